@@ -1,0 +1,9 @@
+namespace Ditty.Common.Enums
+{
+    public enum CameraMode
+    {
+        Front,
+        Back,
+        None
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ditty.Common.Enums
+{
+    public enum ClaimEmailStatus
+    {
+        Success,
+        Taken,
+        Error,
+        ValidationError,
+        Unknown,
+        Checking
+    }
+}

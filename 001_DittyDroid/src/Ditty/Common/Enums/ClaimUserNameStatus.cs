@@ -1,0 +1,11 @@
+namespace Ditty.Common.Enums
+{
+    public enum ClaimUserNameStatus
+    {
+        Success,
+        Taken,
+        Error,
+        Unknown,
+        Checking
+    }
+}

@@ -1,0 +1,8 @@
+namespace Ditty.Common.Enums
+{
+    public enum DatabaseType
+    {
+        Content, 
+        Social
+    }
+}

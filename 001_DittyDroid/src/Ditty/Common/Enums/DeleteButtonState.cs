@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+    public enum DeleteButtonState
+    {
+        Cancel,
+        Delete,
+        LoopingDelete,
+        Hide
+    }
+}

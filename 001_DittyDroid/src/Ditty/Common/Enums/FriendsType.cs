@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+    public enum FriendsType
+    {
+        Ditty,
+        Twitter,
+        Facebook,
+        Contacts
+    }
+}

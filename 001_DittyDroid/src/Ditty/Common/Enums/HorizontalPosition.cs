@@ -1,0 +1,12 @@
+namespace Ditty.Common.Enums
+{
+    /// <summary>
+    /// Don't change the order of these.
+    /// </summary>
+    public enum HorizontalPosition
+    {
+        Left,
+        Middle,
+        Right
+    }
+}

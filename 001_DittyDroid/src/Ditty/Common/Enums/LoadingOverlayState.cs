@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+    public enum LoadingOverlayState
+    {
+        Block,
+        Disabled,
+        Button,
+        Timeout
+    }
+}

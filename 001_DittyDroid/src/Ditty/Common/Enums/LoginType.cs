@@ -1,0 +1,11 @@
+namespace Ditty.Common.Enums
+{
+    public enum LoginType
+    {
+        Unknown,
+        Facebook,
+        Twitter,
+        Email,
+        Google
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+    public enum NotificationOrigin
+    {
+        Activity,
+        Helpshift,
+        Facebook,
+        Firebase
+    }
+}

@@ -1,0 +1,14 @@
+namespace Ditty.Common.Enums
+{
+    public enum PageAnimationDirection
+    {
+        Default,
+        MoveLeft,
+        MoveRight,
+        MoveUp,
+        MoveDown,
+        MoveBackwards,
+        MoveForwards,
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ditty.Common.Enums
+{
+    public enum PurchaseButtonState
+    {
+        Price,
+        Buy,
+        Purchasing
+    }
+}

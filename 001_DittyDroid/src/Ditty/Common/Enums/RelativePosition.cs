@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+    public enum RelativePosition
+    {
+        Left,
+        Top,
+        Right,
+        Bottom
+    }
+}

@@ -1,0 +1,9 @@
+namespace Ditty.Common.Enums
+{
+    public enum SaveType
+    {
+        Default,
+        SavePrivate,
+        Post,
+    }
+}

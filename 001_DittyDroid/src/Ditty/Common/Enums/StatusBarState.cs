@@ -1,0 +1,8 @@
+namespace Ditty.Common.Enums
+{
+    public enum StatusBarState
+    {
+        Light,
+        Dark,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Ditty.Common.Enums
+{
+    public enum TextEntryValidation
+    {
+        Empty,
+        Short,
+        Long,
+        Fail,
+        Success
+    }
+}

@@ -1,0 +1,12 @@
+namespace Ditty.Common.Enums
+{
+    public enum UploadStatus
+    {
+        Default,
+        Uploading,
+        Success,
+        Finishing,
+        Failed,
+        Done 
+    }
+}

@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+	public enum VerticalPosition
+	{
+		Top, 
+		Middle,
+		Bottom
+	}
+
+}

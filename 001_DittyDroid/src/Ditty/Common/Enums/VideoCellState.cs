@@ -1,0 +1,10 @@
+namespace Ditty.Common.Enums
+{
+	public enum VideoCellState
+	{
+		Default,
+		Loading,
+		Add,
+		Check
+	}
+}

@@ -1,0 +1,8 @@
+namespace Ditty.Common
+{
+    public interface ISearchItem
+    {
+        string GetUniqueId();
+        string GetComparisonId();
+    }
+}

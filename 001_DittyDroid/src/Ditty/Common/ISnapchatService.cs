@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+	public interface ISnapchatService
+	{
+		void ShareVideo(string videoPath);
+	}
+}

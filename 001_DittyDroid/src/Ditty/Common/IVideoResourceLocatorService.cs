@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+    public interface IVideoResourceLocatorService
+    {
+        string GetRoot();
+    }
+}

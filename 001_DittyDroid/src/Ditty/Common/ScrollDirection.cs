@@ -1,0 +1,11 @@
+namespace Ditty.Common
+{
+    public enum ScrollDirection
+    {
+        Stopped,
+        Up,
+        Down,
+        Left,
+        Right
+    }
+}

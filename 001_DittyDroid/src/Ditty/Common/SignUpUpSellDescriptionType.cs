@@ -1,0 +1,8 @@
+namespace Ditty.Common
+{
+    public enum SignUpUpSellDescriptionType
+    {
+        Default,
+        Other
+    }
+}

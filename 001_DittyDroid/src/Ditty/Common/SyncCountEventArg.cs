@@ -1,0 +1,9 @@
+using System;
+
+namespace Ditty.Common
+{
+	public class SyncCountEventArg : EventArgs
+	{
+		public int count;
+	}
+}

@@ -1,0 +1,9 @@
+namespace Ditty.Common
+{
+    public enum UsersListType
+    {
+        Following,
+        Followers, 
+        Search
+    }
+}

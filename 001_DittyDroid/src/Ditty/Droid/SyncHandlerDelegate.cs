@@ -1,0 +1,5 @@
+namespace Ditty.Droid
+{
+	public delegate void SetPercentage(double percentage);
+
+}

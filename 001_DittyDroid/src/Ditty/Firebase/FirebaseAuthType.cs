@@ -1,0 +1,10 @@
+namespace Ditty.Firebase
+{
+	public enum FirebaseAuthType
+	{
+		Facebook,
+		Google,
+		Github,
+		Twitter
+	}
+}

@@ -1,0 +1,31 @@
+namespace Ditty.ViewModel
+{
+	public enum LutNames
+	{
+		LutDefault,
+		LutPretty,
+		LutOrangeDuotone,
+		LutPurpleDuotone,
+		LutAquarium,
+		LutBurn,
+		LutDemonRed,
+		LutFogHorizon,
+		LutSpaceCave,
+		LutOldDigital,
+		LutStatue,
+		LutInverted,
+		LutInvertedHarsh,
+		LutStorm,
+		LutSubzero,
+		LutJellyBurn,
+		LutToxic,
+		LutGreenBlue,
+		LutPinkishRed,
+		LutSeaFoam,
+		LutWildStrawberries,
+		LutMars,
+		LutEverest,
+		LutHorizon,
+		LutNostalgia,
+	}
+}

@@ -1,0 +1,9 @@
+namespace Ditty.ViewModel
+{
+	public enum PlayMode
+	{
+		Clip,
+		Cam,
+		Default
+	}
+}

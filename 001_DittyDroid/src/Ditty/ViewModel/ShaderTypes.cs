@@ -1,0 +1,12 @@
+namespace Ditty.ViewModel
+{
+	public enum ShaderTypes
+	{
+		Solid,
+		Sdf,
+		Texture,
+		SolidPlain,
+		SdfPlain,
+		TexturePlain
+	}
+}

@@ -1,0 +1,4 @@
+namespace Ditty_Droid
+{
+    public delegate void SetPercentage(double percentage);
+}

@@ -1,0 +1,90 @@
+using s = System;
+using Android.Content;
+using Android.Runtime;
+using Android.Util;
+using Android.Views;
+using Android.Widget;
+
+namespace Ditty_Droid
+{
+    public class SettingsItemView : RelativeLayout
+    {
+        readonly Context context;
+        readonly IAttributeSet attrs;
+        string settingText;
+        bool separatorVisible;
+
+        public SettingsItemView(Context context) : base(context)
+        {
+            this.context = context;
+            Initialize();
+
+        }
+        public SettingsItemView(Context context, IAttributeSet attrs) : base(context, attrs)
+        {
+            this.context = context;
+            this.attrs = attrs;
+
+            Initialize();
+        }
+        public SettingsItemView(Context context, IAttributeSet attrs, int defStyle) : base(context, attrs, defStyle)
+        {
+            this.context = context;
+            this.attrs = attrs;
+
+            Initialize();
+        }
+
+        DittyTextView textView;
+        public DittyTextView CategoryTextView
+        {
+            get
+            {
+                return textView = textView ?? FindViewById<DittyTextView>(Resource.Id.text_view);
+            }
+        }
+
+        View separator;
+        public View Separator
+        {
+            get
+            {
+                return separator = separator ?? FindViewById<View>(Resource.Id.separator);
+            }
+        }
+
+        RelativeLayout button;
+        public RelativeLayout Button
+        {
+            get
+            {
+                return button = button ?? FindViewById<RelativeLayout>(Resource.Id.button);
+            }
+        }
+
+        void Initialize()
+        {
+            Inflate(context, Resource.Layout.settings_view, this);
+            SetCustomAttrs();
+        }
+
+        void SetCustomAttrs()
+        {
+            if (attrs == null)
+                return;
+            var styledAttributes = context.Theme.ObtainStyledAttributes(attrs, Resource.Styleable.SettingsItem, 0, 0);
+            try
+            {
+                settingText = styledAttributes.GetString(Resource.Styleable.SettingsItem_settingText);
+                separatorVisible = styledAttributes.GetBoolean(Resource.Styleable.SettingsItem_separatorVisible, true);
+            }
+            finally
+            {
+                styledAttributes.Recycle();
+            }
+
+            CategoryTextView.Text = settingText;
+            Separator.Visibility = separatorVisible ? ViewStates.Visible : ViewStates.Invisible;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Evvitec.Video
+{
+    public interface IDittyImageService
+    {
+        VideoInfo GetImageInfo(string imageFilePath);
+    }
+}

@@ -1,0 +1,12 @@
+using Evvitec;
+using TweenEngine;
+using OpenTK;
+
+namespace Evvitec.Video
+{
+    public interface IFXAnimation
+    {
+        Timeline GetTimeline();
+        SceneGraphObject GetScene();
+    }
+}

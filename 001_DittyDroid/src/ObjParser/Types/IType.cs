@@ -1,0 +1,7 @@
+namespace ObjParser.Types
+{
+    interface IType
+    {
+        void LoadFromStringArray( string[] data );
+    }
+}
