@@ -42,8 +42,8 @@ namespace Android.App
 {
 	public partial class Application : Android.Content.ContextWrapper
 	{
-		public Application () { }
-		protected Application (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { }
+		public Application () { current = this; }
+		protected Application (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { current = this; }
 	}
 
 	public partial class Activity : Android.Views.ContextThemeWrapper

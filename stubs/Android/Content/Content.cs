@@ -1,0 +1,162 @@
+// Stand-in for the members of Android.Content (Context, Intent, ContentResolver) the app calls:
+// a context reaches the shared resources and assets, and started intents queue up for the device.
+using System;
+using System.Collections.Generic;
+using Android.Content.Res;
+
+namespace Android.Content
+{
+	public abstract partial class Context
+	{
+		internal static readonly Queue<Intent> StartedIntents = new Queue<Intent> ();
+		static readonly Resources resources = new Resources ();
+		static readonly AssetManager assets = new AssetManager (System.IO.Path.Combine (AppContext.BaseDirectory, "Assets"));
+		Resources.Theme theme;
+		ContentResolver contentResolver;
+
+		public virtual Resources Resources => resources;
+		public virtual AssetManager Assets => assets;
+		public virtual Resources.Theme Theme => theme ??= new Resources.Theme (Resources);
+		public virtual string PackageName => System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Name;
+		public virtual Context ApplicationContext => (Context) Android.App.Application.Context ?? this;
+		public virtual ContentResolver ContentResolver => contentResolver ??= new ContentResolver (this);
+		public string GetString (int resId) => Resources.GetString (resId);
+		public virtual void StartActivity (Intent intent) { lock (StartedIntents) StartedIntents.Enqueue (intent); }
+	}
+
+	public partial class ContextWrapper
+	{
+		public override Resources Resources => BaseContext?.Resources ?? base.Resources;
+		public override AssetManager Assets => BaseContext?.Assets ?? base.Assets;
+		public override string PackageName => BaseContext?.PackageName ?? base.PackageName;
+		public override ContentResolver ContentResolver => BaseContext?.ContentResolver ?? base.ContentResolver;
+	}
+
+	[Flags]
+	public enum ActivityFlags
+	{
+		ClearTop = 0x04000000,
+	}
+
+	public partial class Intent
+	{
+		readonly Android.OS.Bundle extras = new Android.OS.Bundle ();
+		public ActivityFlags Flags { get; private set; }
+		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
+		public Intent PutExtra (string name, string value) { extras.Extras [name] = value; return this; }
+		public string GetStringExtra (string name) => extras.GetString (name);
+	}
+
+	// Resolves content URIs through content providers; the stand-in device has none.
+	public partial class ContentResolver : Java.Lang.Object
+	{
+		public ContentResolver (Context context) { }
+		public Android.Database.ICursor Query (Android.Net.Uri uri, string [] projection, string selection, string [] selectionArgs, string sortOrder) => null;
+	}
+}
+
+namespace Android.Content.Res
+{
+	// The app's resource tables (strings, identifiers by name); the stand-in device fills them.
+	public partial class Resources : Java.Lang.Object
+	{
+		internal readonly Dictionary<int, string> Strings = new Dictionary<int, string> ();
+		internal readonly Dictionary<string, int> Identifiers = new Dictionary<string, int> ();
+
+		internal Resources () { }
+
+		public int GetIdentifier (string name, string defType, string defPackage) =>
+			Identifiers.TryGetValue (defType + "/" + name, out var id) ? id : 0;
+
+		public string GetString (int id) => Strings.TryGetValue (id, out var s) ? s : string.Empty;
+
+		public string GetString (int id, params Java.Lang.Object [] formatArgs)
+		{
+			var format = GetString (id);
+			var n = 0;
+			return System.Text.RegularExpressions.Regex.Replace (format, @"%(?:(\d+)\$)?[sd]", m => {
+				var i = m.Groups [1].Success ? int.Parse (m.Groups [1].Value) - 1 : n++;
+				return i < formatArgs.Length ? formatArgs [i]?.ToString () : m.Value;
+			});
+		}
+
+		public partial class Theme : Java.Lang.Object
+		{
+			internal Theme (Resources resources) { }
+			public TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) => new TypedArray ();
+		}
+	}
+
+	// Styled attribute values; a stand-in array holds none, so every getter answers its default.
+	public partial class TypedArray : Java.Lang.Object
+	{
+		internal TypedArray () { }
+		public string GetString (int index) => null;
+		public float GetFloat (int index, float defValue) => defValue;
+		public int GetResourceId (int index, int defValue) => defValue;
+		public void Recycle () { }
+	}
+
+	// The app's assets, read from the Assets folder next to the app.
+	public partial class AssetManager : Java.Lang.Object
+	{
+		readonly string root;
+		internal AssetManager (string root) { this.root = root; }
+		public System.IO.Stream Open (string fileName) => System.IO.File.OpenRead (System.IO.Path.Combine (root, fileName));
+	}
+}
+
+namespace Android.Content.PM
+{
+	public enum ScreenOrientation
+	{
+		Portrait = 1,
+	}
+}
+
+namespace Android.Net
+{
+	public partial class Uri : Java.Lang.Object
+	{
+		readonly string uriString;
+		internal Uri (string uriString) { this.uriString = uriString; }
+		public override string ToString () => uriString;
+	}
+}
+
+namespace Android.Provider
+{
+	public static partial class MediaStore
+	{
+		public static partial class Images
+		{
+			public static partial class Media
+			{
+				public static Android.Net.Uri ExternalContentUri { get; } = new Android.Net.Uri ("content://media/external/images/media");
+
+				public static partial class InterfaceConsts
+				{
+					public const string Id = "_id";
+					public const string Data = "_data";
+				}
+			}
+		}
+	}
+}
+
+namespace Android.Database
+{
+	public partial interface ICursor : Android.Runtime.IJavaObject
+	{
+		int Count { get; }
+		bool MoveToFirst ();
+		string GetString (int columnIndex);
+		int GetColumnIndexOrThrow (string columnName);
+	}
+
+	public abstract partial class ContentObserver : Java.Lang.Object
+	{
+		protected ContentObserver (Android.OS.Handler handler) { }
+		public virtual void OnChange (bool selfChange, Android.Net.Uri uri) { }
+	}
+}
