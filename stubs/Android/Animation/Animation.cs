@@ -70,8 +70,8 @@ namespace Android.Animation
 			new ValueAnimator { values = values, AnimatedValue = new Java.Lang.Float (values.Length > 0 ? values [0] : 0) };
 
 		public Java.Lang.Object AnimatedValue { get; private set; }
-		public long Duration { get; private set; }
-		public ITimeInterpolator Interpolator { get; private set; }
+		internal long Duration { get; private set; }
+		internal ITimeInterpolator Interpolator { get; private set; }
 
 		public event EventHandler<AnimatorUpdateEventArgs> Update;
 

@@ -18,7 +18,7 @@ namespace Android.Content
 		public virtual AssetManager Assets => assets;
 		public virtual Resources.Theme Theme => theme ??= new Resources.Theme (Resources);
 		public virtual string PackageName => System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Name;
-		public virtual Context ApplicationContext => (Context) Android.App.Application.Context ?? this;
+		public virtual Context ApplicationContext => Android.App.Application.Context ?? this;
 		public virtual ContentResolver ContentResolver => contentResolver ??= new ContentResolver (this);
 		public string GetString (int resId) => Resources.GetString (resId);
 		public virtual void StartActivity (Intent intent) { lock (StartedIntents) StartedIntents.Enqueue (intent); }
@@ -41,7 +41,7 @@ namespace Android.Content
 	public partial class Intent
 	{
 		readonly Android.OS.Bundle extras = new Android.OS.Bundle ();
-		public ActivityFlags Flags { get; private set; }
+		internal ActivityFlags Flags { get; private set; }
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent PutExtra (string name, string value) { extras.Extras [name] = value; return this; }
 		public string GetStringExtra (string name) => extras.GetString (name);

@@ -113,7 +113,7 @@ namespace Android.Graphics
 	public partial class Paint : Java.Lang.Object
 	{
 		public Paint () { }
-		public Typeface Typeface { get; private set; }
+		internal Typeface Typeface { get; private set; }
 		public Typeface SetTypeface (Typeface typeface) { Typeface = typeface; return typeface; }
 	}
 

@@ -19,7 +19,7 @@ namespace Android.Views
 		public bool Clickable { get; set; }
 		public Drawable Background { get; set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
-		public Android.Views.Animations.Animation Animation { get; private set; }
+		internal Android.Views.Animations.Animation Animation { get; private set; }
 		public Android.Content.Res.Resources Resources => Context.Resources;
 
 		public static View Inflate (Android.Content.Context context, int resource, ViewGroup root) => root;
@@ -64,8 +64,8 @@ namespace Android.Views
 		{
 			public const int MatchParent = -1;
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
-			public int Width { get; set; }
-			public int Height { get; set; }
+			internal int Width { get; set; }
+			internal int Height { get; set; }
 		}
 
 		public partial class MarginLayoutParams : LayoutParams
