@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+	public interface IABTesting
+	{
+		bool GetShowSkipValue();
+	}
+}

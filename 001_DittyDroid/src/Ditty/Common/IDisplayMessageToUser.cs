@@ -1,0 +1,6 @@
+namespace Ditty.Common
+{
+	public interface IDisplayMessageToUser
+	{
+	}
+}

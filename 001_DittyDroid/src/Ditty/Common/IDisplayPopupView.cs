@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+	public interface IDisplayPopupView
+	{
+		void PresentShareBottomSheet(DittyVideo dittyVideo);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+	public interface ILoadingViewService
+	{
+		void ToggleLoadingView(bool show);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Ditty.Common
+{
+	public interface ILocalPrefsService
+	{
+		void SaveBool(string key, bool valueToStore);
+
+		bool GetBool(string key);
+	}
+}

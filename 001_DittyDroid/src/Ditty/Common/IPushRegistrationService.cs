@@ -1,0 +1,9 @@
+namespace Ditty.Common
+{
+	public interface IPushRegistrationService
+	{
+		void RegisterDevice();
+
+		void RegisterFCM();
+	}
+}

@@ -1,0 +1,7 @@
+namespace Ditty.Common
+{
+	public interface IRatingPrompt
+	{
+		void Run();
+	}
+}

@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Ditty.Common
+{
+	public interface IShareVideo
+	{
+		Task FinishUploadPublic(DittyVideo localVideo);
+
+		bool UploadFailed();
+	}
+}

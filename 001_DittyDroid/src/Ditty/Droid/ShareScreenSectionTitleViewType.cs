@@ -1,0 +1,8 @@
+namespace Ditty.Droid
+{
+    public enum ShareScreenSectionTitleViewType
+    {
+        DittyShare,
+        SocialShare
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ditty
+{
+	public interface IAdMobService
+	{
+	}
+}

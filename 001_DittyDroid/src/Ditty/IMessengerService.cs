@@ -1,0 +1,7 @@
+namespace Ditty
+{
+	public interface IMessengerService
+	{
+		void ShareVideo(string metadata, byte[] data);
+	}
+}

@@ -1,0 +1,7 @@
+namespace Ditty
+{
+    public enum ImageType
+    {
+        None
+    }
+}

@@ -1,0 +1,4 @@
+namespace Ditty.Utils
+{
+	public delegate void AdEventHandler(bool showingAd);
+}

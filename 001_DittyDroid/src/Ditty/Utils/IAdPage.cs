@@ -1,0 +1,7 @@
+namespace Ditty.Utils
+{
+	public interface IAdPage
+	{
+		bool IsShowingAdPage { get; set; }
+	}
+}

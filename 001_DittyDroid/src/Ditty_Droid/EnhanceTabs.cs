@@ -1,0 +1,9 @@
+namespace Ditty_Droid
+{
+    public enum EnhanceTabs
+    {
+        GifTab,
+        LibraryTab,
+        CameraTab
+    }
+}

@@ -1,0 +1,7 @@
+namespace Ditty_Droid
+{
+    public enum FontTypes
+    {
+        Regular
+    }
+}

@@ -1,0 +1,6 @@
+namespace Ditty_Droid
+{
+    public interface SongCellViewBase
+    {
+    }
+}
