@@ -1,5 +1,10 @@
-// Stand-in for the members of Android.App (Application, Activity, Dialog) the app calls.
+// Stand-in for the members of Android.App (Application, Activity, Dialog) the app calls. The
+// lifecycle methods are run by the stand-in device (Device/StandInDevice.cs): it calls the
+// internal Perform* members, which call the app's overrides.
 using System;
+using System.Collections.Generic;
+using Android.Content;
+using Android.OS;
 using Android.Views;
 
 namespace Android.App
@@ -8,13 +13,108 @@ namespace Android.App
 	{
 		static Application current;
 		public static Android.Content.Context Context => current;
+
+		internal readonly List<IActivityLifecycleCallbacks> LifecycleCallbacks = new List<IActivityLifecycleCallbacks> ();
+
+		public virtual void OnCreate () { }
+		public void RegisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Add (callback);
+		public void UnregisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback) => LifecycleCallbacks.Remove (callback);
+
+		public partial interface IActivityLifecycleCallbacks : Android.Runtime.IJavaObject
+		{
+			void OnActivityCreated (Activity activity, Bundle savedInstanceState);
+			void OnActivityStarted (Activity activity);
+			void OnActivityResumed (Activity activity);
+			void OnActivityPaused (Activity activity);
+			void OnActivityStopped (Activity activity);
+			void OnActivitySaveInstanceState (Activity activity, Bundle outState);
+			void OnActivityDestroyed (Activity activity);
+		}
+	}
+
+	public enum Result
+	{
+		Canceled = 0,
+		Ok = -1,
+		FirstUser = 1,
 	}
 
 	public partial class Activity
 	{
+		LayoutInflater layoutInflater;
+
+		// android.R.id.content: the frame that SetContentView fills.
+		internal Android.Widget.FrameLayout Content { get; private set; }
+		internal Activity Caller { get; set; }
+		internal int RequestCode { get; set; } = -1;
+		internal Result ResultCode { get; private set; } = Result.Canceled;
+		internal Intent ResultData { get; private set; }
+
+		public Intent Intent { get; set; }
+		public bool IsFinishing { get; private set; }
+		public Application Application => Application.Context as Application;
+		public Window Window { get; } = new Window ();
+		public virtual LayoutInflater LayoutInflater => layoutInflater ??= new LayoutInflater (this);
+
 		public void OverridePendingTransition (int enterAnim, int exitAnim) { }
 		public Android.Database.ICursor ManagedQuery (Android.Net.Uri uri, string [] projection, string selection, string [] selectionArgs, string sortOrder) =>
 			ContentResolver.Query (uri, projection, selection, selectionArgs, sortOrder);
+
+		protected virtual void OnCreate (Bundle savedInstanceState) { }
+		protected virtual void OnStart () { }
+		protected virtual void OnRestart () { }
+		protected virtual void OnResume () { }
+		protected virtual void OnPause () { }
+		protected virtual void OnStop () { }
+		protected virtual void OnDestroy () { }
+		protected virtual void OnNewIntent (Intent intent) { }
+		protected virtual void OnActivityResult (int requestCode, Result resultCode, Intent data) { }
+		public virtual void OnBackPressed () => Finish ();
+
+		public virtual void Finish ()
+		{
+			if (IsFinishing)
+				return;
+			IsFinishing = true;
+			Looper.MainLooper.Post (() => Android.Device.StandInDevice.Current?.Remove (this), 0);
+		}
+
+		public virtual void StartActivityForResult (Intent intent, int requestCode) => Android.Device.StandInDevice.Launch (intent, this, requestCode);
+		public void SetResult (Result resultCode) => SetResult (resultCode, null);
+		public void SetResult (Result resultCode, Intent data) { ResultCode = resultCode; ResultData = data; }
+
+		public virtual void SetContentView (int layoutResID)
+		{
+			Content = new Android.Widget.FrameLayout (this);
+			LayoutInflater.Inflate (layoutResID, Content);
+		}
+
+		public virtual void SetContentView (View view)
+		{
+			Content = new Android.Widget.FrameLayout (this);
+			Content.AddView (view);
+		}
+
+		public View FindViewById (int id) => Content?.FindViewById<View> (id);
+		public T FindViewById<T> (int id) where T : View => Content?.FindViewById<T> (id);
+
+		public void RunOnUiThread (Action action)
+		{
+			if (Looper.MainLooper.IsCurrentThread)
+				action ();
+			else
+				Looper.MainLooper.Post (action, 0);
+		}
+
+		internal void PerformCreate (Bundle state) => OnCreate (state);
+		internal void PerformStart () => OnStart ();
+		internal void PerformRestart () => OnRestart ();
+		internal void PerformResume () => OnResume ();
+		internal void PerformPause () => OnPause ();
+		internal void PerformStop () => OnStop ();
+		internal void PerformDestroy () => OnDestroy ();
+		internal void PerformNewIntent (Intent intent) => OnNewIntent (intent);
+		internal void PerformActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 	}
 
 	public partial class Dialog

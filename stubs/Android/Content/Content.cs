@@ -1,5 +1,5 @@
 // Stand-in for the members of Android.Content (Context, Intent, ContentResolver) the app calls:
-// a context reaches the shared resources and assets, and started intents queue up for the device.
+// a context reaches the shared resources and assets, and started activities go to the stand-in device.
 using System;
 using System.Collections.Generic;
 using Android.Content.Res;
@@ -8,20 +8,25 @@ namespace Android.Content
 {
 	public abstract partial class Context
 	{
-		internal static readonly Queue<Intent> StartedIntents = new Queue<Intent> ();
-		static readonly Resources resources = new Resources ();
+		public const string LayoutInflaterService = "layout_inflater";
+		internal static readonly Resources AppResources = new Resources ();
 		static readonly AssetManager assets = new AssetManager (System.IO.Path.Combine (AppContext.BaseDirectory, "Assets"));
 		Resources.Theme theme;
 		ContentResolver contentResolver;
 
-		public virtual Resources Resources => resources;
+		public virtual Resources Resources => AppResources;
 		public virtual AssetManager Assets => assets;
 		public virtual Resources.Theme Theme => theme ??= new Resources.Theme (Resources);
 		public virtual string PackageName => System.Reflection.Assembly.GetEntryAssembly ()?.GetName ().Name;
 		public virtual Context ApplicationContext => Android.App.Application.Context ?? this;
 		public virtual ContentResolver ContentResolver => contentResolver ??= new ContentResolver (this);
 		public string GetString (int resId) => Resources.GetString (resId);
-		public virtual void StartActivity (Intent intent) { lock (StartedIntents) StartedIntents.Enqueue (intent); }
+		public virtual Android.OS.Looper MainLooper => Android.OS.Looper.MainLooper;
+		public virtual void StartActivity (Intent intent) => Android.Device.StandInDevice.Launch (intent, this as Android.App.Activity, -1);
+		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
+
+		public virtual Java.Lang.Object GetSystemService (string name) =>
+			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : null;
 	}
 
 	public partial class ContextWrapper
@@ -30,12 +35,15 @@ namespace Android.Content
 		public override AssetManager Assets => BaseContext?.Assets ?? base.Assets;
 		public override string PackageName => BaseContext?.PackageName ?? base.PackageName;
 		public override ContentResolver ContentResolver => BaseContext?.ContentResolver ?? base.ContentResolver;
+		protected virtual void AttachBaseContext (Context @base) { BaseContext = @base; }
+		internal void Attach (Context @base) => AttachBaseContext (@base);
 	}
 
 	[Flags]
 	public enum ActivityFlags
 	{
 		ClearTop = 0x04000000,
+		SingleTop = 0x20000000,
 	}
 
 	public partial class Intent
@@ -57,10 +65,12 @@ namespace Android.Content
 
 namespace Android.Content.Res
 {
-	// The app's resource tables (strings, identifiers by name); the stand-in device fills them.
+	// The app's resource tables (strings, other values as written, identifiers by name); the stand-in
+	// device fills them from the app's Resource class and Resources/values. The screen has density 1.
 	public partial class Resources : Java.Lang.Object
 	{
 		internal readonly Dictionary<int, string> Strings = new Dictionary<int, string> ();
+		internal readonly Dictionary<int, string> Values = new Dictionary<int, string> ();
 		internal readonly Dictionary<string, int> Identifiers = new Dictionary<string, int> ();
 
 		internal Resources () { }
@@ -69,6 +79,28 @@ namespace Android.Content.Res
 			Identifiers.TryGetValue (defType + "/" + name, out var id) ? id : 0;
 
 		public string GetString (int id) => Strings.TryGetValue (id, out var s) ? s : string.Empty;
+
+		string Value (int id) => Values.TryGetValue (id, out var v) ? v.Trim () : throw new NotFoundException ("Resource ID #0x" + id.ToString ("x"));
+		public Android.Graphics.Color GetColor (int id) => new Android.Graphics.Color (ParseColor (Value (id)));
+		public Android.Graphics.Color GetColor (int id, Theme theme) => GetColor (id);
+		public float GetDimension (int id) => float.Parse (System.Text.RegularExpressions.Regex.Replace (Value (id), "[a-z]+$", ""), System.Globalization.CultureInfo.InvariantCulture);
+		public int GetDimensionPixelSize (int id) => (int) Math.Round (GetDimension (id));
+		public int GetInteger (int id) => int.Parse (Value (id), System.Globalization.CultureInfo.InvariantCulture);
+		public bool GetBoolean (int id) => Value (id) == "true";
+
+		static int ParseColor (string s)
+		{
+			var hex = s.TrimStart ('#');
+			if (hex.Length <= 4)
+				hex = string.Concat (System.Linq.Enumerable.Select (hex, c => new string (c, 2)));
+			var argb = Convert.ToUInt32 (hex, 16);
+			return (int) (hex.Length == 6 ? argb | 0xff000000 : argb);
+		}
+
+		public partial class NotFoundException : Java.Lang.Exception
+		{
+			public NotFoundException (string message) : base (message) { }
+		}
 
 		public string GetString (int id, params Java.Lang.Object [] formatArgs)
 		{

@@ -164,6 +164,34 @@ namespace Android.Text
 	{
 		public TextPaint () { }
 	}
+
+	public partial interface IEditable : Android.Runtime.IJavaObject { }
+
+	// The text of an edit field as its text events hand it over.
+	sealed partial class Editable : Java.Lang.Object, IEditable
+	{
+		readonly string text;
+		internal Editable (string text) { this.text = text; }
+		public override string ToString () => text;
+	}
+
+	public partial class TextChangedEventArgs : EventArgs
+	{
+		public TextChangedEventArgs (System.Collections.Generic.IEnumerable<char> text, int start, int beforeCount, int afterCount)
+		{
+			Text = text; Start = start; BeforeCount = beforeCount; AfterCount = afterCount;
+		}
+		public System.Collections.Generic.IEnumerable<char> Text { get; }
+		public int Start { get; }
+		public int BeforeCount { get; }
+		public int AfterCount { get; }
+	}
+
+	public partial class AfterTextChangedEventArgs : EventArgs
+	{
+		public AfterTextChangedEventArgs (IEditable editable) { Editable = editable; }
+		public IEditable Editable { get; }
+	}
 }
 
 namespace Android.Text.Style

@@ -1,9 +1,7 @@
-// Stand-in for Android.OS: Bundle's extras, Handler (posts to the UI thread's synchronization
-// context when there is one) and Build.VERSION of the stand-in device.
+// Stand-in for Android.OS: Bundle's extras, Handler (posts to a Looper: the stand-in device's UI
+// loop, see Device/Looper.cs) and Build.VERSION of the stand-in device.
 using System;
 using System.Collections.Generic;
-using System.Threading;
-using System.Threading.Tasks;
 
 namespace Android.OS
 {
@@ -13,20 +11,19 @@ namespace Android.OS
 		public string GetString (string key) => Extras.TryGetValue (key, out var v) ? v as string : null;
 	}
 
+	// Posts to its looper: the current thread's, else the stand-in device's main (UI) looper.
 	public partial class Handler : Java.Lang.Object
 	{
-		readonly SynchronizationContext context = SynchronizationContext.Current;
+		public Handler () : this (Looper.MyLooper () ?? Looper.MainLooper) { }
+		public Handler (Looper looper) { Looper = looper; }
 
-		public Handler () { }
+		public Looper Looper { get; }
+
+		public bool Post (Action action) => PostDelayed (action, 0);
 
 		public bool PostDelayed (Action action, long delayMillis)
 		{
-			Task.Delay (TimeSpan.FromMilliseconds (Math.Max (0, delayMillis))).ContinueWith (_ => {
-				if (context != null)
-					context.Post (s => action (), null);
-				else
-					action ();
-			});
+			Looper.Post (action, delayMillis);
 			return true;
 		}
 	}

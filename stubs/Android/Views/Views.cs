@@ -1,6 +1,6 @@
 // Stand-in for the members of Android.Views the app calls: a view's stored state (id, visibility,
 // alpha, translation, layout params), the view tree that FindViewById searches, touch events,
-// Window and Surface. Inflating a layout is left to the stand-in device; here it adds nothing.
+// Window and Surface. Inflating a layout is the LayoutInflater's (Device/LayoutInflater.cs).
 using System;
 using System.Collections.Generic;
 using Android.Graphics.Drawables;
@@ -20,9 +20,18 @@ namespace Android.Views
 		public Drawable Background { get; set; }
 		public ViewGroup.LayoutParams LayoutParameters { get; set; }
 		internal Android.Views.Animations.Animation Animation { get; private set; }
+		internal ViewGroup ParentGroup { get; set; }
 		public Android.Content.Res.Resources Resources => Context.Resources;
 
-		public static View Inflate (Android.Content.Context context, int resource, ViewGroup root) => root;
+		public event EventHandler Click;
+
+		public virtual bool PerformClick ()
+		{
+			Click?.Invoke (this, EventArgs.Empty);
+			return Click != null;
+		}
+
+		public static View Inflate (Android.Content.Context context, int resource, ViewGroup root) => LayoutInflater.From (context).Inflate (resource, root);
 
 		public T FindViewById<T> (int id) where T : View => FindViewTraversal (id) as T;
 
@@ -45,7 +54,7 @@ namespace Android.Views
 
 		public int ChildCount => children.Count;
 		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
-		public virtual void AddView (View child) => children.Add (child);
+		public virtual void AddView (View child) { children.Add (child); child.ParentGroup = this; }
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev) => false;
 
 		internal override View FindViewTraversal (int id)
@@ -77,6 +86,7 @@ namespace Android.Views
 	public enum ViewStates
 	{
 		Visible = 0,
+		Invisible = 4,
 		Gone = 8,
 	}
 

@@ -1,5 +1,5 @@
-// Stand-in for the members of Android.Widget the app calls: TextView's text, ImageView's image,
-// RelativeLayout's layout rules and ProgressBar.
+// Stand-in for the members of Android.Widget the app calls: TextView's text (setting it raises the
+// text events, as typing does), ImageView's image, RelativeLayout's layout rules and ProgressBar.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -9,7 +9,23 @@ namespace Android.Widget
 {
 	public partial class TextView
 	{
-		public string Text { get; set; } = string.Empty;
+		string text = string.Empty;
+
+		public event EventHandler<Android.Text.TextChangedEventArgs> BeforeTextChanged;
+		public event EventHandler<Android.Text.TextChangedEventArgs> TextChanged;
+		public event EventHandler<Android.Text.AfterTextChangedEventArgs> AfterTextChanged;
+
+		public string Text {
+			get => text;
+			set {
+				var old = text;
+				value ??= string.Empty;
+				BeforeTextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (old, 0, old.Length, value.Length));
+				text = value;
+				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (value, 0, old.Length, value.Length));
+				AfterTextChanged?.Invoke (this, new Android.Text.AfterTextChangedEventArgs (new Android.Text.Editable (value)));
+			}
+		}
 	}
 
 	public partial class ImageView

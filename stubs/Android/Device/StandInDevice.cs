@@ -1,0 +1,298 @@
+// Stand-in for the Android device that loads the app: it creates the [Application] class, starts the
+// MainLauncher activity and runs the activity stack's lifecycle, pumps the one UI thread, takes taps,
+// typed text and Back, and prints the screen (the top activity and its views, one a line).
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Android.App;
+using Android.Content;
+using Android.OS;
+using Android.Views;
+
+namespace Android.Device
+{
+	public sealed partial class StandInDevice
+	{
+		enum State { Destroyed, Created, Started, Resumed }
+
+		readonly List<Activity> stack = new List<Activity> ();
+		readonly Dictionary<Activity, (State state, bool stopped)> states = new Dictionary<Activity, (State, bool)> ();
+		readonly Dictionary<Activity, List<(int code, Result result, Intent data)>> results = new Dictionary<Activity, List<(int, Result, Intent)>> ();
+		readonly UiSynchronizationContext sync = new UiSynchronizationContext ();
+		readonly TextWriter log;
+
+		StandInDevice (TextWriter log) { this.log = log; }
+
+		public static StandInDevice Current { get; private set; }
+		public Application Application { get; private set; }
+		public Activity TopActivity => stack.Count > 0 ? stack [stack.Count - 1] : null;
+		// Why the app did not start, or null.
+		public string Problem { get; private set; }
+		// How long a pump waits, at most, for the app's outstanding async work.
+		public TimeSpan IdleTimeout { get; set; } = TimeSpan.FromSeconds (10);
+
+		// Boots the device on the calling thread, which becomes its UI thread: creates the app's
+		// [Application] class, runs OnCreate, starts the MainLauncher activity and pumps until idle.
+		public static StandInDevice Boot (Assembly app, TextWriter log = null)
+		{
+			var device = Current = new StandInDevice (log ?? Console.Out);
+			Looper.MainLooper.Thread = Thread.CurrentThread;
+			SynchronizationContext.SetSynchronizationContext (device.sync);
+			foreach (var name in app.GetReferencedAssemblies ())
+				try { Assembly.Load (name); } catch (Exception) { }
+
+			var types = LoadableTypes (app);
+			var appType = types.FirstOrDefault (t => typeof (Application).IsAssignableFrom (t) && t.IsDefined (typeof (ApplicationAttribute), false));
+			if (appType == null)
+				return device.Fail ("The device found no class marked [Application] in " + app.GetName ().Name + ": the app does not start.");
+			var ns = appType.Namespace;
+			var resource = app.GetType (ns + ".Resource") ?? types.FirstOrDefault (t => t.Name == "Resource" && t.GetNestedType ("Layout") != null);
+			var folder = Path.Combine (Path.GetDirectoryName (app.Location) ?? AppContext.BaseDirectory, "Resources");
+			AppResources.Load (resource, Directory.Exists (folder) ? folder : Path.Combine (AppContext.BaseDirectory, "Resources"));
+
+			var launchers = types.Where (t => typeof (Activity).IsAssignableFrom (t) && t.GetCustomAttribute<ActivityAttribute> (false)?.MainLauncher == true).ToList ();
+			var launcher = launchers.FirstOrDefault (t => t.Namespace == ns) ?? launchers.FirstOrDefault ();
+			if (launcher == null)
+				return device.Fail ("The device found no activity marked [Activity(MainLauncher = true)] in " + app.GetName ().Name + ": the app does not start.");
+
+			device.Application = (Application) Create (appType);
+			device.Application.Attach (new DeviceContext ());
+			device.Application.OnCreate ();
+			Launch (new Intent (device.Application, launcher), null, -1);
+			device.Pump ();
+			return device;
+		}
+
+		StandInDevice Fail (string problem)
+		{
+			Problem = problem;
+			log.WriteLine (problem);
+			return this;
+		}
+
+		static Type [] LoadableTypes (Assembly asm)
+		{
+			try {
+				return asm.GetTypes ();
+			} catch (ReflectionTypeLoadException x) {
+				return x.Types.Where (t => t != null).ToArray ();
+			}
+		}
+
+		// Makes an app's Application or Activity: through its (IntPtr, JniHandleOwnership) constructor, else its plain one.
+		static object Create (Type type)
+		{
+			var flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			try {
+				var jni = type.GetConstructor (flags, null, new [] { typeof (IntPtr), typeof (Android.Runtime.JniHandleOwnership) }, null);
+				return jni != null ? jni.Invoke (new object [] { IntPtr.Zero, Android.Runtime.JniHandleOwnership.DoNotTransfer }) : Activator.CreateInstance (type, true);
+			} catch (TargetInvocationException x) {
+				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (x.InnerException).Throw ();
+				throw;
+			}
+		}
+
+		// Runs the UI thread's messages until the app is idle (bounded). Exceptions of the app's code come out here.
+		public void Pump ()
+		{
+			if (!Looper.MainLooper.IsCurrentThread)
+				throw new InvalidOperationException ("Pump runs on the device's UI thread (the thread that booted it)");
+			Looper.MainLooper.PumpUntilIdle (() => sync.Operations, IdleTimeout);
+		}
+
+		// startActivity: the activity starts on the UI loop, after the caller's code returns.
+		internal static void Launch (Intent intent, Activity from, int requestCode) =>
+			Looper.MainLooper.Post (() => Current?.Start (intent, from, requestCode), 0);
+
+		void Start (Intent intent, Activity from, int requestCode)
+		{
+			var type = intent.Component;
+			if (type == null || !typeof (Activity).IsAssignableFrom (type)) {
+				log.WriteLine ("(device) no activity of this app handles the intent " + (intent.Action ?? type?.FullName) + "; nothing opens");
+				return;
+			}
+			var existing = stack.FindLastIndex (a => a.GetType () == type);
+			if ((intent.Flags & ActivityFlags.ClearTop) != 0 && existing >= 0) {
+				for (var i = stack.Count - 1; i > existing; i--)
+					Remove (stack [i]);
+			}
+			var top = TopActivity;
+			if (top != null && top.GetType () == type && (intent.Flags & ActivityFlags.SingleTop) != 0) {
+				MoveTo (top, State.Started);
+				top.PerformNewIntent (intent);
+				MoveTo (top, State.Resumed);
+				return;
+			}
+			if ((intent.Flags & ActivityFlags.ClearTop) != 0 && existing >= 0)
+				Remove (top);
+			var below = TopActivity;
+			if (below != null)
+				MoveTo (below, State.Started);
+			var activity = (Activity) Create (type);
+			activity.Attach (Application);
+			activity.Intent = intent;
+			activity.Caller = from;
+			activity.RequestCode = requestCode;
+			stack.Add (activity);
+			MoveTo (activity, activity.IsFinishing ? State.Created : State.Resumed);
+			if (below != null && TopActivity == activity)
+				MoveTo (below, State.Created);
+		}
+
+		// finish: takes the activity off the stack; the one below comes back (with its result, if it asked for one).
+		internal void Remove (Activity activity)
+		{
+			var index = stack.IndexOf (activity);
+			if (index < 0)
+				return;
+			var wasTop = index == stack.Count - 1;
+			MoveTo (activity, State.Started);
+			stack.RemoveAt (index);
+			if (activity.RequestCode >= 0 && activity.Caller != null && stack.Contains (activity.Caller)) {
+				if (!results.TryGetValue (activity.Caller, out var list))
+					results [activity.Caller] = list = new List<(int, Result, Intent)> ();
+				list.Add ((activity.RequestCode, activity.ResultCode, activity.ResultData));
+			}
+			if (wasTop && TopActivity != null)
+				MoveTo (TopActivity, State.Resumed);
+			MoveTo (activity, State.Destroyed);
+			states.Remove (activity);
+		}
+
+		void MoveTo (Activity a, State target)
+		{
+			var (state, stopped) = states.TryGetValue (a, out var s) ? s : (State.Destroyed, false);
+			var callbacks = Application?.LifecycleCallbacks.ToArray () ?? new Application.IActivityLifecycleCallbacks [0];
+			while (state != target) {
+				switch (state < target ? state + 1 : state - 1) {
+				case State.Created when state == State.Destroyed:
+					states [a] = (State.Created, false);
+					a.PerformCreate (null);
+					foreach (var c in callbacks) c.OnActivityCreated (a, null);
+					break;
+				case State.Started when state == State.Created:
+					if (stopped)
+						a.PerformRestart ();
+					a.PerformStart ();
+					foreach (var c in callbacks) c.OnActivityStarted (a);
+					break;
+				case State.Resumed:
+					if (results.Remove (a, out var pending))
+						foreach (var r in pending)
+							a.PerformActivityResult (r.code, r.result, r.data);
+					a.PerformResume ();
+					foreach (var c in callbacks) c.OnActivityResumed (a);
+					break;
+				case State.Started:
+					a.PerformPause ();
+					foreach (var c in callbacks) c.OnActivityPaused (a);
+					break;
+				case State.Created:
+					a.PerformStop ();
+					foreach (var c in callbacks) c.OnActivityStopped (a);
+					stopped = true;
+					break;
+				case State.Destroyed:
+					a.PerformDestroy ();
+					foreach (var c in callbacks) c.OnActivityDestroyed (a);
+					break;
+				}
+				state = state < target ? state + 1 : state - 1;
+				if (states.ContainsKey (a))
+					states [a] = (state, stopped);
+			}
+		}
+
+		// Input. Each answers null when done, else why not; then the device pumps until idle.
+		public string Tap (string id)
+		{
+			var view = Find (id, out var problem);
+			if (view == null)
+				return problem;
+			if (!Shown (view))
+				return "The view " + id + " is hidden.";
+			view.PerformClick ();
+			Pump ();
+			return null;
+		}
+
+		public string Type (string id, string text)
+		{
+			var view = Find (id, out var problem);
+			if (view == null)
+				return problem;
+			if (!(view is Android.Widget.EditText edit))
+				return "The view " + id + " is a " + view.GetType ().Name + ", no EditText.";
+			edit.Text = text;
+			Pump ();
+			return null;
+		}
+
+		public void Back ()
+		{
+			TopActivity?.OnBackPressed ();
+			Pump ();
+		}
+
+		public View Find (string id) => Find (id, out _);
+
+		View Find (string id, out string problem)
+		{
+			problem = null;
+			if (TopActivity == null) {
+				problem = "No activity is open.";
+				return null;
+			}
+			var value = Android.Content.Context.AppResources.Identifiers.TryGetValue ("id/" + id, out var v) ? v : 0;
+			var view = value == 0 ? null : TopActivity.FindViewById (value);
+			if (view == null)
+				problem = "There is no view " + id + " on the screen.";
+			return view;
+		}
+
+		static bool Shown (View view)
+		{
+			for (var v = view; v != null; v = v.ParentGroup)
+				if (v.Visibility != ViewStates.Visible)
+					return false;
+			return true;
+		}
+
+		// The top activity's class name, then its views, one a line, indented by depth: type, id, text, shown or hidden.
+		public string Screen ()
+		{
+			var top = TopActivity;
+			if (top == null)
+				return "(no activity: the app is closed)" + Environment.NewLine;
+			var text = new StringBuilder (top.GetType ().Name).AppendLine ();
+			if (top.Content != null)
+				for (var i = 0; i < top.Content.ChildCount; i++)
+					Print (text, top.Content.GetChildAt (i), 1, true);
+			return text.ToString ();
+		}
+
+		static void Print (StringBuilder text, View view, int depth, bool shown)
+		{
+			shown &= view.Visibility == ViewStates.Visible;
+			text.Append (' ', depth * 2).Append (view.GetType ().Name);
+			var id = view.Id == 0 ? null : AppResources.Name ("id", view.Id);
+			if (id != null)
+				text.Append (" #").Append (id);
+			if (view is Android.Widget.TextView tv)
+				text.Append (" \"").Append (tv.Text.Replace ("\n", "\\n")).Append ('"');
+			text.AppendLine (shown ? " shown" : " hidden");
+			if (view is ViewGroup group)
+				for (var i = 0; i < group.ChildCount; i++)
+					Print (text, group.GetChildAt (i), depth + 1, shown);
+		}
+	}
+
+	// The context under the app's Application (Android's ContextImpl).
+	sealed class DeviceContext : Android.Content.Context
+	{
+	}
+}
