@@ -71,6 +71,13 @@ namespace Android.OS
 			}
 		}
 
+		// A new boot starts with an empty queue.
+		internal void Clear ()
+		{
+			lock (queue)
+				queue.Clear ();
+		}
+
 		internal bool IsCurrentThread => Thread == System.Threading.Thread.CurrentThread;
 
 		internal void Post (Action action, long delayMillis)

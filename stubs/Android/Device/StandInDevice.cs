@@ -41,6 +41,7 @@ namespace Android.Device
 		{
 			var device = Current = new StandInDevice (log ?? Console.Out);
 			Looper.MainLooper.Thread = Thread.CurrentThread;
+			Looper.MainLooper.Clear ();
 			SynchronizationContext.SetSynchronizationContext (device.sync);
 			foreach (var name in app.GetReferencedAssemblies ())
 				try { Assembly.Load (name); } catch (Exception) { }
@@ -118,7 +119,7 @@ namespace Android.Device
 			var existing = stack.FindLastIndex (a => a.GetType () == type);
 			if ((intent.Flags & ActivityFlags.ClearTop) != 0 && existing >= 0) {
 				for (var i = stack.Count - 1; i > existing; i--)
-					Remove (stack [i]);
+					Remove (stack [i], false);
 			}
 			var top = TopActivity;
 			if (top != null && top.GetType () == type && (intent.Flags & ActivityFlags.SingleTop) != 0) {
@@ -128,10 +129,10 @@ namespace Android.Device
 				return;
 			}
 			if ((intent.Flags & ActivityFlags.ClearTop) != 0 && existing >= 0)
-				Remove (top);
+				Remove (top, false);
 			var below = TopActivity;
 			if (below != null)
-				MoveTo (below, State.Started);
+				Lower (below, State.Started);
 			var activity = (Activity) Create (type);
 			activity.Attach (Application);
 			activity.Intent = intent;
@@ -140,27 +141,33 @@ namespace Android.Device
 			stack.Add (activity);
 			MoveTo (activity, activity.IsFinishing ? State.Created : State.Resumed);
 			if (below != null && TopActivity == activity)
-				MoveTo (below, State.Created);
+				Lower (below, State.Created);
 		}
 
 		// finish: takes the activity off the stack; the one below comes back (with its result, if it asked for one).
-		internal void Remove (Activity activity)
+		internal void Remove (Activity activity, bool resumeBelow = true)
 		{
 			var index = stack.IndexOf (activity);
 			if (index < 0)
 				return;
 			var wasTop = index == stack.Count - 1;
-			MoveTo (activity, State.Started);
+			Lower (activity, State.Started);
 			stack.RemoveAt (index);
 			if (activity.RequestCode >= 0 && activity.Caller != null && stack.Contains (activity.Caller)) {
 				if (!results.TryGetValue (activity.Caller, out var list))
 					results [activity.Caller] = list = new List<(int, Result, Intent)> ();
 				list.Add ((activity.RequestCode, activity.ResultCode, activity.ResultData));
 			}
-			if (wasTop && TopActivity != null)
+			if (wasTop && resumeBelow && TopActivity != null)
 				MoveTo (TopActivity, State.Resumed);
 			MoveTo (activity, State.Destroyed);
 			states.Remove (activity);
+		}
+
+		void Lower (Activity a, State target)
+		{
+			if (states.TryGetValue (a, out var s) && s.state > target)
+				MoveTo (a, target);
 		}
 
 		void MoveTo (Activity a, State target)

@@ -1,6 +1,7 @@
 // Stand-in for the members of Android.Graphics the app calls. Bitmaps keep their size but no pixels
 // (nothing decodes images here: decoding answers null); Matrix does its arithmetic; shaders,
-// paints and typefaces are plain holders; SurfaceTexture never receives frames.
+// paints and typefaces are plain holders; SurfaceTexture never receives frames. Also Android.Text's
+// TextPaint and the text events' argument types.
 using System;
 using Android.Runtime;
 
