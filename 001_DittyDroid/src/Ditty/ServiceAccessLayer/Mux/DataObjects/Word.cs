@@ -1,0 +1,16 @@
+namespace Ditty.ServiceAccessLayer.Mux.DataObjects
+{
+    /// <summary>
+    /// The timing of one sung word of a song render: its text, part of speech, and when it is sung (seconds).
+    /// </summary>
+    public class Word
+    {
+        public string WordText { get; set; }
+        public string Pos { get; set; }
+        public bool BreathMark { get; set; }
+        public bool IsEnd { get; set; }
+        public float StartTime { get; set; }
+        public float EndTime { get; set; }
+        public float NoteLength { get; set; }
+    }
+}

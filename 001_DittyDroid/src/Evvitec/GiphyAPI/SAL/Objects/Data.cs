@@ -1,0 +1,9 @@
+namespace Evvitec.GiphyAPI.SAL.Objects
+{
+    /// <summary>
+    /// The one GIF a Giphy translate answer holds.
+    /// </summary>
+    public class Data : Datum
+    {
+    }
+}
