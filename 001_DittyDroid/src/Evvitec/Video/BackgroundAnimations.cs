@@ -4,7 +4,7 @@ using OpenTK;
 using PCLStorage;
 using TweenEngine;
 using System.Reflection;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 
 namespace Evvitec.Video
 {

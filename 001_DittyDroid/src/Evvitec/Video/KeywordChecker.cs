@@ -1,4 +1,4 @@
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Newtonsoft.Json;
 
 namespace Evvitec.Video

@@ -1,4 +1,4 @@
-namespace Ditty.ServiceAccessLayer.Mux.DataObjects
+namespace Ditty.Interfaces
 {
     /// <summary>
     /// The timing of one sung word of a song render: its text, part of speech, and when it is sung (seconds).
@@ -12,5 +12,10 @@ namespace Ditty.ServiceAccessLayer.Mux.DataObjects
         public float StartTime { get; set; }
         public float EndTime { get; set; }
         public float NoteLength { get; set; }
+
+        public float Duration
+        {
+            get { return EndTime - StartTime; }
+        }
     }
 }
