@@ -56,6 +56,14 @@ namespace Ditty.Server
 		}
 
 		internal static IResult Json (object value) => Results.Text (JsonConvert.SerializeObject (value), "application/json");
+
+		// The account of the session that a request carries (header X-Ditty-Session), or null for a guest.
+		internal string AccountOf (HttpRequest request)
+		{
+			var session = request.Headers ["X-Ditty-Session"].ToString ();
+			lock (Store.Lock)
+				return session != "" && Store ["sessions"].TryGetValue (session, out var s) ? (string) s ["account"] : null;
+		}
 	}
 
 	// The server's data: named collections of JSON objects by id, guarded by one lock.
