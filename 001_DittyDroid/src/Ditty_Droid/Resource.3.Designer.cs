@@ -2,7 +2,7 @@ namespace Ditty_Droid
 {
     public partial class Resource
     {
-        public class Id
+        public partial class Id
         {
             public const int CircleImage = 2131624088;
             public const int ContentFilter = 2131624161;
@@ -709,7 +709,7 @@ namespace Ditty_Droid
             }
         }
 
-        public class Integer
+        public partial class Integer
         {
             public const int abc_config_activityDefaultDur = 2131492871;
             public const int abc_config_activityShortDur = 2131492872;
@@ -738,7 +738,7 @@ namespace Ditty_Droid
             }
         }
 
-        public class Interpolator
+        public partial class Interpolator
         {
             public const int mr_fast_out_slow_in = 2131099648;
             public const int mr_linear_out_slow_in = 2131099649;

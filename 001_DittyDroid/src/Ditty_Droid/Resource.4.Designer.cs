@@ -5,7 +5,7 @@ namespace Ditty_Droid
 	public partial class Resource
 	{
         
-		public class Layout
+		public partial class Layout
 		{
 			
 			// aapt resource value: 0x7f040000
@@ -747,7 +747,7 @@ namespace Ditty_Droid
 			}
 		}
 		
-		public class Menu
+		public partial class Menu
 		{
 			
 			// aapt resource value: 0x7f110000
@@ -778,7 +778,7 @@ namespace Ditty_Droid
 			}
 		}
 		
-		public class Mipmap
+		public partial class Mipmap
 		{
 			
 			// aapt resource value: 0x7f030000
@@ -860,7 +860,7 @@ namespace Ditty_Droid
 			}
 		}
 		
-		public class Plurals
+		public partial class Plurals
 		{
 			
 			// aapt resource value: 0x7f100000
@@ -879,7 +879,7 @@ namespace Ditty_Droid
 			}
 		}
 		
-		public class Raw
+		public partial class Raw
 		{
 			
 			// aapt resource value: 0x7f080000

@@ -2,7 +2,7 @@ namespace Ditty_Droid
 {
     public partial class Resource
     {
-        public class Color
+        public partial class Color
         {
             // aapt resource value: 0x7f0a00e4
             public const int Grey = 2131362020;

@@ -78,7 +78,7 @@ namespace Ditty_Droid
 			global::FacebookMonoDroid.Resource.String.library_name = global::Ditty_Droid.Resource.String.library_name;
 		}
 		
-		public class Animation
+		public partial class Animation
 		{
 			
 			// aapt resource value: 0x7f040000
