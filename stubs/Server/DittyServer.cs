@@ -40,6 +40,8 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapRender (app);
+			MapGiphy (app);
 		}
 
 		public void Dispose ()
