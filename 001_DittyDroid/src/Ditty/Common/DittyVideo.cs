@@ -410,7 +410,7 @@ namespace Ditty.Common
 				return path;
 			}
 			var basePath = BasePath;
-			if (path.StartsWith(basePath, StringComparison.Ordinal))
+			if (!string.IsNullOrEmpty(basePath) && path.StartsWith(basePath, StringComparison.Ordinal))
 			{
 				return path.Substring(basePath.Length).TrimStart(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
 			}
@@ -419,7 +419,7 @@ namespace Ditty.Common
 
 		static string ToAbsolutePath(string path)
 		{
-			if (string.IsNullOrEmpty(path) || !IsLocalPath(path) || Path.IsPathRooted(path))
+			if (string.IsNullOrEmpty(path) || !IsLocalPath(path) || Path.IsPathRooted(path) || string.IsNullOrEmpty(BasePath))
 			{
 				return path;
 			}
