@@ -255,7 +255,7 @@ namespace Ditty.ViewModel
 
         public EnhanceViewModel()
         {
-            GifButtonCommand = new RelayCommand(async () => await ShuffleGifs(), () => songReady && !BlurGLVisible);
+            GifButtonCommand = new RelayCommand(async () => await ShuffleGifs());
             RecordDown = new RelayCommand(StartRecording);
             RecordUp = new RelayCommand(StopRecording);
             RaiseDeleteCommand = new RelayCommand(RaiseDelete);
@@ -361,7 +361,6 @@ namespace Ditty.ViewModel
             TimeLineBar.FakeClipLength = 0;
             LoadingOverlayStateProperty = LoadingOverlayState.Disabled;
             TabEnabled = true;
-            GifButtonCommand.RaiseCanExecuteChanged();
             Play();
         }
 
@@ -400,6 +399,11 @@ namespace Ditty.ViewModel
         /// </summary>
         private async Task ShuffleGifs()
         {
+            if (!songReady || BlurGLVisible)
+            {
+                return;
+            }
+
             Pause();
             SelectedGifType = GifSelectionType.Shuffle;
             BlurGLVisible = true;

@@ -1,6 +1,5 @@
 using Ditty.Common;
 using Ditty.SAL;
-using Divergent.Common;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using IO = System.IO;
 using Evvitec.GiphyAPI.SAL.Objects;
 using System.Threading;
-using Ditty.Common.Interfaces;
 
 namespace Evvitec.Video
 {

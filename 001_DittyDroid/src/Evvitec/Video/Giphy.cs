@@ -472,7 +472,7 @@ namespace Evvitec.Video
 
                 var eventHandle = new ManualResetEvent(false);
 
-                var result = new List<VideoEntry>();
+                var videoEntries = new List<VideoEntry>();
                 foreach (var instance in cil)
                 {
                     var start = instance.GetStartTime();
@@ -497,7 +497,7 @@ namespace Evvitec.Video
                         }
                     }
 
-                    result.Add(new VideoEntry(instance.Clip.Path, start, dur));
+                    videoEntries.Add(new VideoEntry(instance.Clip.Path, start, dur));
                 }
 
                 eventHandle.Set(); // Signal the waiter.
@@ -505,7 +505,7 @@ namespace Evvitec.Video
 
                 buildTimer.Stop();
 
-                success?.Invoke(result);
+                success?.Invoke(videoEntries);
                 Locator.AnalyticsService.TrackEvent(
                     "Giphy",
                     new Dictionary<string, string> { { "Build Time", buildTimer.ElapsedMilliseconds.ToString() } });

@@ -1,5 +1,4 @@
 using System.Linq;
-using Ditty.Shared.DataClasses.Enum;
 using OpenTK;
 using OpenTK.Graphics;
 
