@@ -4,15 +4,15 @@ using System.Threading.Tasks;
 using Ditty.DAL;
 using Ditty.SAL;
 
-namespace Ditty.ServiceAccessLayer
+namespace Ditty.SAL.Social
 {
     // The client of Ditty's REST API (Config.ApiUrl). Each area of the app adds its calls to
     // this partial class in a file of its own; every call carries the signed-in user's session.
-    public partial class ServiceClient
+    public partial class SocialService
     {
-        private static readonly ServiceClient mInstance = new ServiceClient();
+        private static readonly SocialService mInstance = new SocialService();
 
-        public static ServiceClient Instance
+        public static SocialService Instance
         {
             get { return mInstance; }
         }
