@@ -4,12 +4,13 @@ using System.Threading.Tasks;
 
 using Couchbase.Lite;
 
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 
 using Newtonsoft.Json.Linq;
 
 using JimBobBennett.MvvmLight.AppCompat;
 using Ditty.Utils;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {

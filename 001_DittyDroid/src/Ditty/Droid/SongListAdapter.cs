@@ -11,6 +11,7 @@ using Ditty.Utils;
 using MoonlightGames.Net.Collections;
 using System;
 using System.Threading.Tasks;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {
@@ -37,12 +38,12 @@ namespace Ditty.Droid
             }
         }
 
-        public SongListAdapter(Android.App.Activity context, bool enablePurchaseButton, Com.Bumptech.Glide.RequestManager glide)
+        public SongListAdapter(Android.App.Activity context, bool enablePurchaseButton, Com.Bumptech.Glide.RequestManager glide = null)
         {
             this.context = context;
             this.enablePurchaseButton = enablePurchaseButton;
             this.inflater = (LayoutInflater)context.GetSystemService(Context.LayoutInflaterService);
-            this.glide = glide;
+            this.glide = glide ?? Com.Bumptech.Glide.Glide.With(context);
         }
 
         public override int ViewTypeCount
