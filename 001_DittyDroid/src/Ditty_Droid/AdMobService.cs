@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Android.Gms.Ads;
 
 using Ditty;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Ditty.Utils;
 
 using JimBobBennett.MvvmLight.AppCompat;

@@ -5,8 +5,6 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Ditty.ViewModel;
-using Ditty.Models;
-using Ditty.DependencyServices;
 
 namespace Ditty_Droid
 {

@@ -2,7 +2,6 @@ using Android.App;
 using Android.Widget;
 using Ditty.Common;
 using Ditty.Common.Enums;
-using Ditty.Common.Utilities;
 using JimBobBennett.MvvmLight.AppCompat;
 using Android.Views;
 

@@ -16,7 +16,7 @@ using Android.Content.PM;
 using Ditty.Common;
 using Android.Support.V4.Content;
 using Android.Support.Design.Widget;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using PCLStorage;
 using Newtonsoft.Json;
 using Ditty.ViewModel;

@@ -11,7 +11,7 @@ using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
 using Ditty.Common.Enums;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 
 namespace Ditty_Droid
 {

@@ -6,8 +6,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Ditty.Common;
-using DittyDroid;
-using DittyExtensions;
 using AndroidGraphics = Android.Graphics;
 
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Util;
 using Flurry.Analytics;
-using Ditty.DependencyServices;
 
 namespace Ditty_Droid
 {

@@ -6,10 +6,8 @@ using Android.Media;
 using Android.OS;
 using Android.Support.V4.App;
 using Ditty;
-using Ditty.Android;
 using Ditty.Common;
 using Java.Lang;
-using LeanplumBindings.Annotations;
 using Com.Leanplum;
 using Com.Leanplum.Callbacks;
 

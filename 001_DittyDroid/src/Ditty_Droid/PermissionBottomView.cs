@@ -6,7 +6,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using GalaSoft.MvvmLight.Helpers;
-using Ditty.Utils.LocalizeUtils;
 
 namespace Ditty_Droid
 {

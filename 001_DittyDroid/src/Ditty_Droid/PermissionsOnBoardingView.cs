@@ -10,8 +10,6 @@ using Android.OS;
 using Android.Animation;
 using Android.Graphics;
 using GalaSoft.MvvmLight.Command;
-using Ditty.Utils.LocalizeUtils;
-using Ditty.Common.PlatformTypes;
 
 namespace Ditty_Droid
 {

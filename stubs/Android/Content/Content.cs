@@ -26,7 +26,7 @@ namespace Android.Content
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 
 		public virtual Java.Lang.Object GetSystemService (string name) =>
-			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : null;
+			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : OtherSystemService (name);
 	}
 
 	public partial class ContextWrapper

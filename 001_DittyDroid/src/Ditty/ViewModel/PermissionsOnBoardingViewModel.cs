@@ -8,7 +8,7 @@ using GalaSoft.MvvmLight.Views;
 using Ditty.Common;
 using Ditty.Common.Enums;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Ditty.ViewModel
 {
@@ -17,7 +17,7 @@ namespace Ditty.ViewModel
 		private IPermissionsService permissionsService;
 		private IPushPermissionsService pushPermissionsService;
 
-		private FindFriendsViewModel ViewModelFindFriends => Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<FindFriendsViewModel>();
+		private FindFriendsViewModel ViewModelFindFriends => ServiceLocator.Current.GetInstance<FindFriendsViewModel>();
 
 		public DittyPermissionType CurrentPermissionType { get; set; }
 		public string FindFriendsTargetPage = "FindFriendsView";
