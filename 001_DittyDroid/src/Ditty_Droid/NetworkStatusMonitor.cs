@@ -48,7 +48,7 @@ namespace Ditty_Droid
             var activeConnection = connectivityManager.ActiveNetworkInfo;
 
             if ((activeConnection != null) && activeConnection.IsConnectedOrConnecting)
-                _state = activeConnection.Type == ConnectivityType.Wifi ? NetworkState.Wifi : NetworkState.Cellular;
+                _state = activeConnection.Type == ConnectivityType.Wifi ? NetworkState.ConnectedWifi : NetworkState.ConnectedData;
             else
                 _state = NetworkState.Disconnected;
         }
