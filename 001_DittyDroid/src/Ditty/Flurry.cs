@@ -4,9 +4,7 @@ using Android.Views;
 using Android.Widget;
 using AndroidApp = Android;
 using Ditty;
-using Ditty.Android;
 using Ditty.Common;
-using Ditty.Models;
 using GalaSoft.MvvmLight.Helpers;
 using Couchbase.Lite;
 using Couchbase.Lite.Storage.ForestDB;
@@ -15,7 +13,6 @@ using System;
 using System.Collections.Generic;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Views;
-using Ditty.ViewModels;
 using Android.Content.Res;
 
 namespace Ditty {
