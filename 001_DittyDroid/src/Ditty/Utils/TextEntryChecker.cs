@@ -1,17 +1,15 @@
-using System;
-using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 using Ditty.Common.Enums;
 using Ditty.DAL;
+using Ditty.SAL.Social;
 
 namespace Ditty.Utils
 {
     /// <summary>
-    /// Checks what the user types as email, username and display name, and claims usernames.
-    /// A username is claimed by a document in the social database, named after the username,
-    /// that holds the account owning it.
+    /// Checks what the user types as email, username and display name, and claims usernames
+    /// through the server, which keeps usernames unique.
     /// </summary>
     public static class TextEntryChecker
     {
@@ -19,10 +17,6 @@ namespace Ditty.Utils
         public const int MaxUsernameLength = 15;
         public const int MinDisplayNameLength = 2;
         public const int MaxDisplayNameLength = 20;
-
-        const string UsernameDocumentPrefix = "username_";
-        const string AccountIdKey = "accountId";
-        const string UserNameKey = "userName";
 
         static readonly Regex EmailRegex = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s]+$", RegexOptions.Compiled);
         static readonly Regex UsernameRegex = new Regex(@"^[A-Za-z0-9_.]+$", RegexOptions.Compiled);
@@ -73,76 +67,31 @@ namespace Ditty.Utils
         }
 
         /// <summary>
-        /// Whether the username is free, or already the signed in user's.
+        /// Whether the username is free, or already the signed in user's: the server holds every claimed username.
         /// </summary>
-        public static Task<ClaimUserNameStatus> CheckUsernameAvailability(string username)
-        {
-            return Task.Run(() => GetUsernameStatus(username));
-        }
-
-        /// <summary>
-        /// Claims the username for the signed in user if it is free.
-        /// </summary>
-        public static Task<ClaimUserNameStatus> ClaimUsername(string username)
-        {
-            return Task.Run(() =>
-            {
-                var status = GetUsernameStatus(username);
-                if (status != ClaimUserNameStatus.Success)
-                {
-                    return status;
-                }
-
-                try
-                {
-                    var claim = new Dictionary<string, object>
-                    {
-                        { AccountIdKey, SessionManager.Instance.UserSession.AccountId },
-                        { UserNameKey, username }
-                    };
-                    DataAccess.Instance.CbManager.UpdateDocument(UsernameDocumentId(username), claim, DatabaseType.Social);
-                }
-                catch (Exception)
-                {
-                    return ClaimUserNameStatus.Error;
-                }
-                return ClaimUserNameStatus.Success;
-            });
-        }
-
-        static ClaimUserNameStatus GetUsernameStatus(string username)
+        public static async Task<ClaimUserNameStatus> CheckUsernameAvailability(string username)
         {
             if (ValidateUsername(username) != TextEntryValidation.Success)
             {
                 return ClaimUserNameStatus.Error;
             }
+            return await SocialService.Instance.CheckUserName(username);
+        }
 
-            if (!DataAccess.Instance.SocialDbReady || SessionManager.Instance.UserSession == null)
-            {
-                return ClaimUserNameStatus.Unknown;
-            }
-
-            try
-            {
-                var doc = DataAccess.Instance.CbManager.GetExistingDocument(UsernameDocumentId(username), DatabaseType.Social);
-                if (doc == null || doc.Properties == null || !doc.Properties.ContainsKey(AccountIdKey))
-                {
-                    return ClaimUserNameStatus.Success;
-                }
-
-                var owner = doc.Properties[AccountIdKey]?.ToString();
-                return owner == SessionManager.Instance.UserSession.AccountId ? ClaimUserNameStatus.Success : ClaimUserNameStatus.Taken;
-            }
-            catch (Exception)
+        /// <summary>
+        /// Claims the username for the signed in user if it is free.
+        /// </summary>
+        public static async Task<ClaimUserNameStatus> ClaimUsername(string username)
+        {
+            if (ValidateUsername(username) != TextEntryValidation.Success)
             {
                 return ClaimUserNameStatus.Error;
             }
-        }
-
-        // Usernames are unique whatever their case.
-        static string UsernameDocumentId(string username)
-        {
-            return UsernameDocumentPrefix + username.ToLowerInvariant();
+            if (!SessionManager.Instance.IsLoggedIn)
+            {
+                return ClaimUserNameStatus.Unknown;
+            }
+            return await SocialService.Instance.ClaimUserName(username);
         }
     }
 }
