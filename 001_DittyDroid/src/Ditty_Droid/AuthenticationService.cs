@@ -1,6 +1,5 @@
 using System;
 using Ditty.Common;
-using Amazon;
 using Xamarin.Auth;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
@@ -16,8 +15,13 @@ namespace Ditty_Droid
 
         public LogInButtonsViewModel ViewModelLoginButtons => App.Locator.LoginButtons;
 
-        public override event EventHandler FacebookLoginSucess;
+        public override event EventHandler FacebookLoginSuccess;
         public override event EventHandler TwitterLoginSuccess;
+        // This version has no Google log-in, and keeps no Twitter log-in to end.
+        public override event EventHandler GoogleLoginSuccess;
+        public override void LoginWithGoogle() { }
+        public override void LogoutGoogle() { }
+        public override void LogoutTwitter() { }
 
         /// <summary>
         /// Implements login with Facebook

@@ -12,8 +12,6 @@ using Android.Support.V7.Widget;
 using Android.Support.Design.Widget;
 using GalaSoft.MvvmLight.Messaging;
 using Android.Support.V7.App;
-using Ditty.Android.Extensions;
-using Ditty.Android;
 
 namespace Ditty_Droid
 {

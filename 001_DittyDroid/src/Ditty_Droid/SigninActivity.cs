@@ -15,7 +15,6 @@ using GalaSoft.MvvmLight.Helpers;
 
 using Ditty.Utils;
 using Ditty.Common;
-using Android.Renderscripts;
 
 namespace Ditty_Droid
 {

@@ -8,7 +8,6 @@ using Android.Support.V7.Widget;
 using Android.Text;
 using Android.Views;
 using Android.Widget;
-using Ditty.Android;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
