@@ -41,6 +41,7 @@ namespace Ditty.Server
 		void Map (WebApplication app)
 		{
 			MapServices (app);
+			MapAccounts (app);
 		}
 
 		public void Dispose ()
