@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using Android.Content.Res;
 using Java.Lang;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Java.IO;
 
 namespace Ditty_Droid

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using Android.Graphics;
 using Android.Util;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 
 namespace Ditty.Droid
 {

@@ -4,9 +4,9 @@ using Android.App;
 using Android.Graphics;
 using Android.Media;
 using Java.IO;
-using Evvitec.Graphics;
+using Ditty_Droid;
 using Evvitec.Video;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using TweenEngine;
 
 namespace Ditty.Droid

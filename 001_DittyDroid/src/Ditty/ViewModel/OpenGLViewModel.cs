@@ -9,7 +9,7 @@ using Ditty.Common;
 using Ditty.Common.OpenGL;
 using Ditty.Interfaces;
 using Ditty.SAL.Giphy.Objects;
-using Ditty.ServiceAccessLayer;
+using Ditty.SAL.Social;
 using Ditty.ServiceAccessLayer.Mux.DataObjects;
 using Evvitec.Video;
 using GalaSoft.MvvmLight;
@@ -156,7 +156,7 @@ namespace Ditty.ViewModel
             Timing render;
             try
             {
-                render = await ServiceClient.Instance.RenderSong(text, song?.DatabaseId);
+                render = await SocialService.Instance.RenderSong(text, song?.DatabaseId);
             }
             catch (Exception ex)
             {

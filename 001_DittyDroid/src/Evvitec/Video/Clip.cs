@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Net.Http;
 using System.Threading.Tasks;
-using IO = System.IO;
 using Evvitec.GiphyAPI.SAL.Objects;
 using System.Threading;
 
@@ -110,7 +109,7 @@ namespace Evvitec.Video
                     try
                     {
                         // Copy bytes to storage.
-                        IO.FileStream stream = new IO.FileStream(Path, IO.FileMode.Create, IO.FileAccess.Write);
+                        System.IO.FileStream stream = new System.IO.FileStream(Path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
                         stream.Write(buffer, 0, buffer.Length);
                         stream.Close();
 

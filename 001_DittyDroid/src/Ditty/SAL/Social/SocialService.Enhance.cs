@@ -2,9 +2,9 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Ditty.ServiceAccessLayer.Mux.DataObjects;
 
-namespace Ditty.ServiceAccessLayer
+namespace Ditty.SAL.Social
 {
-    public partial class ServiceClient
+    public partial class SocialService
     {
         /// <summary>
         /// Renders the song for a text (Config.VideoUrl): answers the sung words with their timing.
