@@ -36,6 +36,15 @@ namespace Ditty_Droid
 		}
 
 
+		public void LoadMediaList()
+		{
+			GetVideoList();
+		}
+
+		public void RegisterMediaObserver() { }
+
+		public void UnregisterMediaObserver() { }
+
 		public void GetVideoList()
 		{
 			var contentResolver = context.ContentResolver;

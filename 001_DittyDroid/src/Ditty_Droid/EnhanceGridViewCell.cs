@@ -12,8 +12,6 @@ using Ditty.Common.Enums;
 
 using GalaSoft.MvvmLight.Helpers;
 using Ditty.ViewModel;
-using Ditty.Core.iOS;
-using Ditty.Core.Droid;
 using Android.Support.V7.Widget;
 
 namespace Ditty_Droid

@@ -6,7 +6,6 @@ using Android.Views;
 using Android.Widget;
 using Android.OS;
 
-using Ditty.Int;
 using Ditty.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
 using Android.Util;

@@ -619,7 +619,7 @@ namespace Ditty_Droid
         SceneGraphObject rootObj;
         SceneGraphObject videoObj;
         SceneGraphObject videoMesh;
-        Shader videoShader;
+        Evvitec.Video.Shader videoShader;
         Vector4 RenderClearColor;
         private Matrix4 PerspectiveFieldOfViewWrite;
         private long numFrames;

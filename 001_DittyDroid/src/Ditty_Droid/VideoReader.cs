@@ -10,7 +10,6 @@ using Java.Nio;
 using System.Threading.Tasks;
 using System.Diagnostics;
 using Android.Runtime;
-using Ditty_Droid.Services;
 using Evvitec.Video;
 
 namespace Ditty_Droid

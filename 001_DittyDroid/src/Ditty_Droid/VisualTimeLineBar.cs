@@ -6,6 +6,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using Ditty;
 using Ditty.Common;
 using Ditty.ViewModel;
 using GalaSoft.MvvmLight.Helpers;

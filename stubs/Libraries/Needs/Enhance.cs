@@ -11,3 +11,11 @@ namespace MoonlightGames.Net
 		}
 	}
 }
+
+namespace Android.Support.V7.GridLayout
+{
+	// The resource class of the GridLayout support library (the videos tab imports its namespace).
+	public partial class Resource
+	{
+	}
+}

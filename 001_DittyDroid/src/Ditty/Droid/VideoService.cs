@@ -161,7 +161,7 @@ namespace Ditty.Droid
         {
             if(videoReader != null)
             {
-                await videoReader.Rewind();
+                videoReader.Seek(0);
             }
         }
 
