@@ -55,7 +55,8 @@ namespace Ditty_Droid
         {
             CloseCamera();
 
-            int facing = frontFacing ? (int)CameraFacing.Front : (int)CameraFacing.Back;
+            // camera facing: 0 back, 1 front
+            int facing = frontFacing ? 1 : 0;
             int id = 0;
             for (int i = 0; i < Camera.NumberOfCameras; i++)
             {
