@@ -1,0 +1,184 @@
+// Stand-in for Ditty's feed and activity API: the feeds by type, one Ditty, likes with their
+// counts, the user's activity (likes, follows and comments on their Dittys) and its unseen count.
+//
+// What it reads from the Store (collections of JSON objects by id):
+//   "dittys"   Ditty id -> the Ditty as the share flow uploads it (the keys DittyVideo reads:
+//              "account", "videoUrl", "thumbnailUrl", "caption", "text", "songId", "isPrivate", "createTime", ...)
+//   "likes"    "<dittyId>:<account>" -> { "dittyId", "account", "createTime" } (written here)
+//   "follows"  any id -> { "follower", "followed", "createTime" }
+//   "comments" any id -> { "dittyId", "account", "text", "createTime" }
+//   "accounts" account id -> { "username", "displayName", "profileImageUrl", ... }
+//   "activitySeen" account id -> { "seenUntil" } (written here)
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Http;
+using Newtonsoft.Json.Linq;
+
+namespace Ditty.Server
+{
+	public partial class DittyServer
+	{
+		void MapFeed (WebApplication app)
+		{
+			app.MapGet ("/api/feed", (HttpRequest request) => {
+				var me = AccountOf (request);
+				var type = request.Query ["type"].ToString ();
+				var account = request.Query ["account"].ToString ();
+				int.TryParse (request.Query ["skip"].ToString (), out var skip);
+				if (!int.TryParse (request.Query ["limit"].ToString (), out var limit) || limit <= 0)
+					limit = 20;
+
+				lock (Store.Lock) {
+					IEnumerable<KeyValuePair<string, JObject>> dittys = Store ["dittys"];
+					switch (type) {
+					case "mainFeed":
+					case "main":
+						if (me == null) {
+							dittys = dittys.Where (d => !IsPrivate (d.Value));
+							break;
+						}
+						var followed = new HashSet<string> (Store ["follows"].Values
+							.Where (f => (string) f ["follower"] == me).Select (f => (string) f ["followed"])) { me };
+						dittys = dittys.Where (d => !IsPrivate (d.Value) && followed.Contains ((string) d.Value ["account"]));
+						break;
+					case "public":
+						var owner = account != "" ? account : me;
+						dittys = dittys.Where (d => !IsPrivate (d.Value) && (owner == null || (string) d.Value ["account"] == owner));
+						break;
+					case "private":
+						if (me == null)
+							return Results.Unauthorized ();
+						dittys = dittys.Where (d => IsPrivate (d.Value) && (string) d.Value ["account"] == me);
+						break;
+					case "likes":
+						var liker = account != "" ? account : me;
+						if (liker == null)
+							return Results.Unauthorized ();
+						var liked = new HashSet<string> (Store ["likes"].Values
+							.Where (l => (string) l ["account"] == liker).Select (l => (string) l ["dittyId"]));
+						dittys = dittys.Where (d => !IsPrivate (d.Value) && liked.Contains (d.Key));
+						break;
+					default:
+						return Results.BadRequest ("unknown feed type");
+					}
+
+					return Json (dittys.OrderByDescending (d => CreateTime (d.Value))
+						.Skip (skip).Take (limit).Select (d => DittyFor (d.Key, d.Value, me)).ToList ());
+				}
+			});
+
+			app.MapGet ("/api/feed/ditty", (HttpRequest request) => {
+				var me = AccountOf (request);
+				var id = request.Query ["id"].ToString ();
+				lock (Store.Lock) {
+					if (!Store ["dittys"].TryGetValue (id, out var ditty) || (IsPrivate (ditty) && (string) ditty ["account"] != me))
+						return Results.NotFound ();
+					return Json (DittyFor (id, ditty, me));
+				}
+			});
+
+			app.MapPost ("/api/feed/like", async (HttpRequest request) => {
+				var me = AccountOf (request);
+				if (me == null)
+					return Results.Unauthorized ();
+				var body = await ReadJson (request);
+				var id = (string) body ["dittyId"];
+				var liked = (bool) body ["liked"];
+				lock (Store.Lock) {
+					if (id == null || !Store ["dittys"].ContainsKey (id))
+						return Results.NotFound ();
+					var key = id + ":" + me;
+					if (liked)
+						Store ["likes"] [key] = new JObject { ["dittyId"] = id, ["account"] = me, ["createTime"] = DateTime.UtcNow };
+					else
+						Store ["likes"].Remove (key);
+					return Json (new { DittyId = id, IsLiked = liked, LikeCount = LikeCount (id) });
+				}
+			});
+
+			app.MapGet ("/api/activity", (HttpRequest request) => {
+				var me = AccountOf (request);
+				if (me == null)
+					return Results.Unauthorized ();
+				int.TryParse (request.Query ["skip"].ToString (), out var skip);
+				if (!int.TryParse (request.Query ["limit"].ToString (), out var limit) || limit <= 0)
+					limit = 20;
+				lock (Store.Lock)
+					return Json (ActivityOf (me).Skip (skip).Take (limit).ToList ());
+			});
+
+			app.MapGet ("/api/activity/unseen", (HttpRequest request) => {
+				var me = AccountOf (request);
+				if (me == null)
+					return Json (new { Count = 0 });
+				lock (Store.Lock) {
+					var seen = Store ["activitySeen"].TryGetValue (me, out var s) ? (DateTime) s ["seenUntil"] : DateTime.MinValue;
+					return Json (new { Count = ActivityOf (me).Count (a => (DateTime) a ["createTime"] > seen) });
+				}
+			});
+
+			app.MapPost ("/api/activity/seen", async (HttpRequest request) => {
+				var me = AccountOf (request);
+				if (me == null)
+					return Results.Unauthorized ();
+				var body = await ReadJson (request);
+				var seenUntil = ((DateTime) body ["seenUntil"]).ToUniversalTime ();
+				lock (Store.Lock) {
+					Store ["activitySeen"] [me] = new JObject { ["seenUntil"] = seenUntil };
+					return Json (new { Count = ActivityOf (me).Count (a => (DateTime) a ["createTime"] > seenUntil) });
+				}
+			});
+		}
+
+		static bool IsPrivate (JObject ditty) => ditty.Value<bool?> ("isPrivate") ?? false;
+
+		static DateTime CreateTime (JObject item) => item.Value<DateTime?> ("createTime") ?? DateTime.MinValue;
+
+		int LikeCount (string dittyId) => Store ["likes"].Values.Count (l => (string) l ["dittyId"] == dittyId);
+
+		// The Ditty as the given user sees it: its id, its like count and whether they like it.
+		JObject DittyFor (string id, JObject ditty, string me)
+		{
+			var result = (JObject) ditty.DeepClone ();
+			result ["_id"] = id;
+			result ["likeCount"] = LikeCount (id);
+			result ["isLiked"] = me != null && Store ["likes"].ContainsKey (id + ":" + me);
+			return result;
+		}
+
+		// Likes and comments by others on the user's Dittys, and follows of the user, newest first.
+		// Each item: "type" (ActivityType name), "id" (the other user), "displayName", "photo",
+		// "dittyId", "thumbnailUrl", "createTime".
+		List<JObject> ActivityOf (string me)
+		{
+			var mine = Store ["dittys"].Where (d => (string) d.Value ["account"] == me).ToDictionary (d => d.Key, d => d.Value);
+			var items = new List<JObject> ();
+
+			foreach (var like in Store ["likes"].Values.Where (l => mine.ContainsKey ((string) l ["dittyId"]) && (string) l ["account"] != me))
+				items.Add (ActivityItem ("Like", (string) like ["account"], (string) like ["dittyId"], mine [(string) like ["dittyId"]], like));
+			foreach (var comment in Store ["comments"].Values.Where (c => mine.ContainsKey ((string) c ["dittyId"] ?? "") && (string) c ["account"] != me))
+				items.Add (ActivityItem ("Comment", (string) comment ["account"], (string) comment ["dittyId"], mine [(string) comment ["dittyId"]], comment));
+			foreach (var follow in Store ["follows"].Values.Where (f => (string) f ["followed"] == me))
+				items.Add (ActivityItem ("Follow", (string) follow ["follower"], null, null, follow));
+
+			return items.OrderByDescending (CreateTime).ToList ();
+		}
+
+		JObject ActivityItem (string type, string account, string dittyId, JObject ditty, JObject source)
+		{
+			Store ["accounts"].TryGetValue (account ?? "", out var profile);
+			return new JObject {
+				["type"] = type,
+				["id"] = account,
+				["displayName"] = (string) profile? ["displayName"] ?? (string) profile? ["username"] ?? account,
+				["photo"] = (string) profile? ["profileImageUrl"],
+				["dittyId"] = dittyId,
+				["thumbnailUrl"] = (string) ditty? ["thumbnailUrl"],
+				["text"] = (string) source ["text"],
+				["createTime"] = CreateTime (source)
+			};
+		}
+	}
+}
