@@ -1,0 +1,68 @@
+namespace Ditty.ViewModel
+{
+	using System.ComponentModel;
+	using Common;
+	using Common.Enums;
+	using Model;
+	using ServiceAccessLayer;
+
+	/// <summary>
+	/// The main page (Locator.MainFeed): the main feed view model, with the Ditty being uploaded.
+	/// The Ditty put up for upload heads the main feed and the user's posts while it uploads,
+	/// and its upload status is the feed's.
+	/// </summary>
+	public class MainPageViewModel : MainFeedViewModel
+	{
+		private DittyVideo videoToUpload;
+
+		private DittyFeedViewModel ViewModelDittyFeed => Locator.DittyFeed;
+
+		public DittyVideo VideoToUpload
+		{
+			get { return videoToUpload; }
+			set
+			{
+				var previous = videoToUpload;
+				if (!Set(ref videoToUpload, value))
+				{
+					return;
+				}
+
+				if (previous is INotifyPropertyChanged oldVideo)
+				{
+					oldVideo.PropertyChanged -= VideoToUpload_PropertyChanged;
+				}
+
+				if (value == null)
+				{
+					return;
+				}
+
+				if (value is INotifyPropertyChanged newVideo)
+				{
+					newVideo.PropertyChanged += VideoToUpload_PropertyChanged;
+				}
+
+				ViewModelDittyFeed.UploadStatus = value.UploadStatus;
+				AddToTop(MainFeedListModel, value);
+				AddToTop(UserPublicListModel, value);
+			}
+		}
+
+		private void VideoToUpload_PropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			if (e.PropertyName == nameof(DittyVideo.UploadStatus) && sender == videoToUpload)
+			{
+				ViewModelDittyFeed.UploadStatus = videoToUpload.UploadStatus;
+			}
+		}
+
+		private static void AddToTop(DittyVideoListModel listModel, DittyVideo video)
+		{
+			if (listModel?.DittyVideoList != null && !listModel.DittyVideoList.Contains(video))
+			{
+				listModel.DittyVideoList.Insert(0, video);
+			}
+		}
+	}
+}
