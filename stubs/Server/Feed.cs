@@ -3,7 +3,8 @@
 //
 // What it reads from the Store (collections of JSON objects by id):
 //   "dittys"   Ditty id -> the Ditty as the share flow uploads it (the keys DittyVideo reads:
-//              "account", "videoUrl", "thumbnailUrl", "caption", "text", "songId", "isPrivate", "createTime", ...)
+//              "account", "videoUrl", "thumbnailUrl", "caption", "text", "songId", "isPrivate", "createTime" in ms, ...)
+//              ("playCount" is counted here, "shareCount" read as the share flow keeps it)
 //   "likes"    "<dittyId>:<account>" -> { "dittyId", "account", "createTime" } (written here)
 //   "follows"  any id -> { "follower", "followed", "createTime" }
 //   "comments" any id -> { "dittyId", "account", "text", "createTime" }
@@ -26,7 +27,10 @@ namespace Ditty.Server
 				var me = AccountOf (request);
 				var type = request.Query ["type"].ToString ();
 				var account = request.Query ["account"].ToString ();
-				int.TryParse (request.Query ["skip"].ToString (), out var skip);
+				if (account == "" || account == "no_user")
+					account = null;
+				if (!long.TryParse (request.Query ["before"].ToString (), out var before))
+					before = long.MaxValue;
 				if (!int.TryParse (request.Query ["limit"].ToString (), out var limit) || limit <= 0)
 					limit = 20;
 
@@ -34,18 +38,18 @@ namespace Ditty.Server
 					IEnumerable<KeyValuePair<string, JObject>> dittys = Store ["dittys"];
 					switch (type) {
 					case "mainFeed":
-					case "main":
-						if (me == null) {
+						if (account == null) {
 							dittys = dittys.Where (d => !IsPrivate (d.Value));
 							break;
 						}
 						var followed = new HashSet<string> (Store ["follows"].Values
-							.Where (f => (string) f ["follower"] == me).Select (f => (string) f ["followed"])) { me };
+							.Where (f => (string) f ["follower"] == account).Select (f => (string) f ["followed"])) { account };
 						dittys = dittys.Where (d => !IsPrivate (d.Value) && followed.Contains ((string) d.Value ["account"]));
 						break;
 					case "public":
-						var owner = account != "" ? account : me;
-						dittys = dittys.Where (d => !IsPrivate (d.Value) && (owner == null || (string) d.Value ["account"] == owner));
+						if (account == null)
+							return Results.BadRequest ("no account");
+						dittys = dittys.Where (d => !IsPrivate (d.Value) && (string) d.Value ["account"] == account);
 						break;
 					case "private":
 						if (me == null)
@@ -53,19 +57,19 @@ namespace Ditty.Server
 						dittys = dittys.Where (d => IsPrivate (d.Value) && (string) d.Value ["account"] == me);
 						break;
 					case "likes":
-						var liker = account != "" ? account : me;
-						if (liker == null)
-							return Results.Unauthorized ();
+						if (account == null)
+							return Results.BadRequest ("no account");
 						var liked = new HashSet<string> (Store ["likes"].Values
-							.Where (l => (string) l ["account"] == liker).Select (l => (string) l ["dittyId"]));
+							.Where (l => (string) l ["account"] == account).Select (l => (string) l ["dittyId"]));
 						dittys = dittys.Where (d => !IsPrivate (d.Value) && liked.Contains (d.Key));
 						break;
 					default:
 						return Results.BadRequest ("unknown feed type");
 					}
 
-					return Json (dittys.OrderByDescending (d => CreateTime (d.Value))
-						.Skip (skip).Take (limit).Select (d => DittyFor (d.Key, d.Value, me)).ToList ());
+					return Json (dittys.Where (d => Ms (CreateTime (d.Value)) < before)
+						.OrderByDescending (d => CreateTime (d.Value))
+						.Take (limit).Select (d => DittyFor (d.Key, d.Value, me)).ToList ());
 				}
 			});
 
@@ -91,10 +95,32 @@ namespace Ditty.Server
 						return Results.NotFound ();
 					var key = id + ":" + me;
 					if (liked)
-						Store ["likes"] [key] = new JObject { ["dittyId"] = id, ["account"] = me, ["createTime"] = DateTime.UtcNow };
+						Store ["likes"] [key] = new JObject { ["dittyId"] = id, ["account"] = me, ["createTime"] = Ms (DateTime.UtcNow) };
 					else
 						Store ["likes"].Remove (key);
-					return Json (new { DittyId = id, IsLiked = liked, LikeCount = LikeCount (id) });
+					return Json (CountsFor (id, Store ["dittys"] [id], me));
+				}
+			});
+
+			app.MapGet ("/api/feed/counts", (HttpRequest request) => {
+				var me = AccountOf (request);
+				var id = request.Query ["id"].ToString ();
+				lock (Store.Lock) {
+					if (!Store ["dittys"].TryGetValue (id, out var ditty))
+						return Results.NotFound ();
+					return Json (CountsFor (id, ditty, me));
+				}
+			});
+
+			app.MapPost ("/api/feed/play", async (HttpRequest request) => {
+				var me = AccountOf (request);
+				var body = await ReadJson (request);
+				var id = (string) body ["dittyId"];
+				lock (Store.Lock) {
+					if (id == null || !Store ["dittys"].TryGetValue (id, out var ditty))
+						return Results.NotFound ();
+					ditty ["playCount"] = (ditty.Value<int?> ("playCount") ?? 0) + 1;
+					return Json (CountsFor (id, ditty, me));
 				}
 			});
 
@@ -112,10 +138,10 @@ namespace Ditty.Server
 			app.MapGet ("/api/activity/unseen", (HttpRequest request) => {
 				var me = AccountOf (request);
 				if (me == null)
-					return Json (new { Count = 0 });
+					return Json (new { count = 0 });
 				lock (Store.Lock) {
-					var seen = Store ["activitySeen"].TryGetValue (me, out var s) ? (DateTime) s ["seenUntil"] : DateTime.MinValue;
-					return Json (new { Count = ActivityOf (me).Count (a => (DateTime) a ["createTime"] > seen) });
+					var seen = Store ["activitySeen"].TryGetValue (me, out var s) ? CreateTime (s, "seenUntil") : DateTime.MinValue;
+					return Json (new { count = ActivityOf (me).Count (a => CreateTime (a) > seen) });
 				}
 			});
 
@@ -127,30 +153,49 @@ namespace Ditty.Server
 				var seenUntil = ((DateTime) body ["seenUntil"]).ToUniversalTime ();
 				lock (Store.Lock) {
 					Store ["activitySeen"] [me] = new JObject { ["seenUntil"] = seenUntil };
-					return Json (new { Count = ActivityOf (me).Count (a => (DateTime) a ["createTime"] > seenUntil) });
+					return Json (new { count = ActivityOf (me).Count (a => CreateTime (a) > seenUntil) });
 				}
 			});
 		}
 
 		static bool IsPrivate (JObject ditty) => ditty.Value<bool?> ("isPrivate") ?? false;
 
-		static DateTime CreateTime (JObject item) => item.Value<DateTime?> ("createTime") ?? DateTime.MinValue;
+		// A time as the app writes it (ms since 1970) or as a date.
+		static DateTime CreateTime (JObject item, string key = "createTime")
+		{
+			var token = item [key];
+			if (token == null || token.Type == JTokenType.Null)
+				return DateTime.MinValue;
+			if (token.Type == JTokenType.Date)
+				return ((DateTime) token).ToUniversalTime ();
+			if (token.Type == JTokenType.Integer || token.Type == JTokenType.Float)
+				return DateTime.UnixEpoch.AddMilliseconds ((double) token);
+			return DateTime.TryParse (token.ToString (), null, System.Globalization.DateTimeStyles.AdjustToUniversal, out var time) ? time : DateTime.MinValue;
+		}
+
+		static long Ms (DateTime time) => (long) (time - DateTime.UnixEpoch).TotalMilliseconds;
 
 		int LikeCount (string dittyId) => Store ["likes"].Values.Count (l => (string) l ["dittyId"] == dittyId);
 
-		// The Ditty as the given user sees it: its id, its like count and whether they like it.
+		// The Ditty as the given user sees it: its id, its counts and whether they like it.
 		JObject DittyFor (string id, JObject ditty, string me)
 		{
 			var result = (JObject) ditty.DeepClone ();
-			result ["_id"] = id;
-			result ["likeCount"] = LikeCount (id);
-			result ["isLiked"] = me != null && Store ["likes"].ContainsKey (id + ":" + me);
+			result ["id"] = id;
+			result.Merge (CountsFor (id, ditty, me));
 			return result;
 		}
 
+		JObject CountsFor (string id, JObject ditty, string me) => new JObject {
+			["likeCount"] = LikeCount (id),
+			["playCount"] = ditty.Value<int?> ("playCount") ?? 0,
+			["shareCount"] = ditty.Value<int?> ("shareCount") ?? 0,
+			["liked"] = me != null && Store ["likes"].ContainsKey (id + ":" + me)
+		};
+
 		// Likes and comments by others on the user's Dittys, and follows of the user, newest first.
 		// Each item: "type" (ActivityType name), "id" (the other user), "displayName", "photo",
-		// "dittyId", "thumbnailUrl", "createTime".
+		// "dittyId", "thumbnailUrl", "text", "createTime" (ms).
 		List<JObject> ActivityOf (string me)
 		{
 			var mine = Store ["dittys"].Where (d => (string) d.Value ["account"] == me).ToDictionary (d => d.Key, d => d.Value);
@@ -163,7 +208,7 @@ namespace Ditty.Server
 			foreach (var follow in Store ["follows"].Values.Where (f => (string) f ["followed"] == me))
 				items.Add (ActivityItem ("Follow", (string) follow ["follower"], null, null, follow));
 
-			return items.OrderByDescending (CreateTime).ToList ();
+			return items.OrderByDescending (i => CreateTime (i)).ToList ();
 		}
 
 		JObject ActivityItem (string type, string account, string dittyId, JObject ditty, JObject source)
@@ -177,7 +222,7 @@ namespace Ditty.Server
 				["dittyId"] = dittyId,
 				["thumbnailUrl"] = (string) ditty? ["thumbnailUrl"],
 				["text"] = (string) source ["text"],
-				["createTime"] = CreateTime (source)
+				["createTime"] = Ms (CreateTime (source))
 			};
 		}
 	}

@@ -57,13 +57,14 @@ namespace Ditty_Droid
 			{
 				try
 				{
-					video = new DittyVideo (await ServiceClient.Instance.GetDitty (dittyId));
+					var doc = await ServiceClient.Instance.GetDitty (dittyId);
+					video = new DittyVideo (doc.ToObject<System.Collections.Generic.Dictionary<string, object>> ()) { IsPrivate = false };
 					DittyDataDictionary.AddDittyVideo (video);
 					video = DittyDataDictionary.GetDittyItem (video.Id) ?? video;
 				}
 				catch (Exception e)
 				{
-					Locator.CrashLogService.Log (e.Message + "\n" + e.StackTrace);
+					Locator.CrashLogService.Report (e);
 					Finish ();
 					return;
 				}

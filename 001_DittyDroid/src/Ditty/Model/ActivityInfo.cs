@@ -5,7 +5,7 @@ using Ditty.Common.Enums;
 namespace Ditty.Model
 {
 	/// <summary>
-	/// One item of the user's activity feed: another user (Id, DisplayName, Photo) liked, commented
+	/// One item of the user's activity feed (its time in ms since 1970): another user (Id, DisplayName, Photo) liked, commented
 	/// on or shared one of the user's Dittys (DittyId, ThumbnailUrl), or followed the user.
 	/// </summary>
 	public class ActivityInfo
@@ -34,7 +34,15 @@ namespace Ditty.Model
 			object time;
 			if (dictionary.TryGetValue("createTime", out time) && time != null)
 			{
-				CreateTime = time is DateTime ? (DateTime)time : DateTime.Parse(time.ToString()).ToUniversalTime();
+				long ms;
+				if (long.TryParse(time.ToString(), out ms))
+				{
+					CreateTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddMilliseconds(ms);
+				}
+				else if (time is DateTime)
+				{
+					CreateTime = ((DateTime)time).ToUniversalTime();
+				}
 			}
 		}
 

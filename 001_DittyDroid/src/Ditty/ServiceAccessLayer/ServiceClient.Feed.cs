@@ -1,39 +1,30 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
 
 namespace Ditty.ServiceAccessLayer
 {
     // The feed and activity calls: the Dittys of a feed (newest first, a page at a time),
-    // one Ditty, likes with their counts, and the user's activity with its unseen count.
+    // one Ditty, its counts, plays and likes, and the user's activity with its unseen count.
     public partial class ServiceClient
     {
-        public class LikeResult
-        {
-            public string DittyId { get; set; }
-            public bool IsLiked { get; set; }
-            public int LikeCount { get; set; }
-        }
-
-        public class CountResult
-        {
-            public int Count { get; set; }
-        }
-
         #region Feeds
 
         /// <summary>
-        /// One page of a feed. feedType is one of FeedTypes (mainFeed, public, private, likes);
-        /// account names the user whose public feed is asked for (null: the signed-in user).
-        /// Each Ditty comes as the dictionary that DittyVideo reads.
+        /// The Dittys of a feed created before the given time (ms since 1970), newest first.
+        /// feedType is one of FeedTypes: mainFeed (the account's own and followed users' public
+        /// Dittys; all public ones for no_user), public (the account's public Dittys), likes
+        /// (the public Dittys the account liked), private (the signed-in user's private ones).
+        /// Each Ditty comes as the document that DittyVideo reads.
         /// </summary>
-        public Task<List<Dictionary<string, object>>> GetFeed(string feedType, int skip, int limit, string account = null)
+        public Task<JArray> GetFeed(string feedType, string account, int limit, long before)
         {
             var query = new Dictionary<string, string>
             {
                 { "type", feedType },
-                { "skip", skip.ToString() },
-                { "limit", limit.ToString() }
+                { "limit", limit.ToString() },
+                { "before", before.ToString() }
             };
 
             if (!string.IsNullOrEmpty(account))
@@ -41,17 +32,30 @@ namespace Ditty.ServiceAccessLayer
                 query["account"] = account;
             }
 
-            return Get<List<Dictionary<string, object>>>("feed", query);
+            return Get<JArray>("feed", query);
         }
 
-        public Task<Dictionary<string, object>> GetDitty(string dittyId)
+        public Task<JObject> GetDitty(string dittyId)
         {
-            return Get<Dictionary<string, object>>("feed/ditty", new Dictionary<string, string> { { "id", dittyId } });
+            return Get<JObject>("feed/ditty", new Dictionary<string, string> { { "id", dittyId } });
         }
 
-        public Task<LikeResult> LikeDitty(string dittyId, bool liked)
+        /// <summary>
+        /// likeCount, playCount, shareCount of a Ditty and whether the user likes it (liked).
+        /// </summary>
+        public Task<JObject> GetDittyCounts(string dittyId)
         {
-            return Post<LikeResult>("feed/like", new Dictionary<string, object> { { "dittyId", dittyId }, { "liked", liked } });
+            return Get<JObject>("feed/counts", new Dictionary<string, string> { { "id", dittyId } });
+        }
+
+        public Task<JObject> LikeDitty(string dittyId, bool liked)
+        {
+            return Post<JObject>("feed/like", new Dictionary<string, object> { { "dittyId", dittyId }, { "liked", liked } });
+        }
+
+        public Task<JObject> AddPlay(string dittyId)
+        {
+            return Post<JObject>("feed/play", new Dictionary<string, object> { { "dittyId", dittyId } });
         }
 
         #endregion
@@ -72,16 +76,17 @@ namespace Ditty.ServiceAccessLayer
 
         public async Task<int> GetUnseenActivityCount()
         {
-            var result = await Get<CountResult>("activity/unseen");
-            return result?.Count ?? 0;
+            var result = await Get<JObject>("activity/unseen");
+            return result?.Value<int?>("count") ?? 0;
         }
 
         /// <summary>
-        /// Marks the user's activity up to the given time as seen.
+        /// Marks the user's activity up to the given time as seen; answers the count still unseen.
         /// </summary>
-        public Task<CountResult> UpdateActivityStatus(DateTime seenUntil)
+        public async Task<int> UpdateActivityStatus(DateTime seenUntil)
         {
-            return Post<CountResult>("activity/seen", new Dictionary<string, object> { { "seenUntil", seenUntil.ToUniversalTime() } });
+            var result = await Post<JObject>("activity/seen", new Dictionary<string, object> { { "seenUntil", seenUntil.ToUniversalTime() } });
+            return result?.Value<int?>("count") ?? 0;
         }
 
         #endregion

@@ -139,7 +139,7 @@ namespace Ditty.ViewModel
 			}
 			catch (Exception e)
 			{
-				Locator.CrashLogService.Log(e.Message + "\n" + e.StackTrace);
+				Locator.CrashLogService.Report(e);
 			}
 			finally
 			{
@@ -163,12 +163,11 @@ namespace Ditty.ViewModel
 
 			try
 			{
-				var result = await ServiceClient.Instance.UpdateActivityStatus(ActivityList[0].CreateTime);
-				NotificationCount = result?.Count ?? 0;
+				NotificationCount = await ServiceClient.Instance.UpdateActivityStatus(ActivityList[0].CreateTime);
 			}
 			catch (Exception e)
 			{
-				Locator.CrashLogService.Log(e.Message + "\n" + e.StackTrace);
+				Locator.CrashLogService.Report(e);
 			}
 		}
 
@@ -190,7 +189,7 @@ namespace Ditty.ViewModel
 			}
 			catch (Exception e)
 			{
-				Locator.CrashLogService.Log(e.Message + "\n" + e.StackTrace);
+				Locator.CrashLogService.Report(e);
 			}
 		}
 		#endregion

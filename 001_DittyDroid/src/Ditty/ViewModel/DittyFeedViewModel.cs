@@ -7,6 +7,7 @@ namespace Ditty.ViewModel
 	using Common;
 	using Common.Enums;
 	using DAL;
+	using Droid;
 	using GalaSoft.MvvmLight.Command;
 	using ServiceAccessLayer;
 
@@ -162,21 +163,57 @@ namespace Ditty.ViewModel
 			RebuildDittyVideos();
 		}
 
-		public Task BuildPublicDittyVideos()
+		/// <summary>
+		/// The user's public Dittys, from the server.
+		/// </summary>
+		public async Task BuildPublicDittyVideos()
 		{
-			return BuildDittyVideos(FeedTypes.Public, DittyListPublic);
+			var videos = new List<DittyVideo>();
+
+			if (SessionManager.Instance.IsLoggedIn)
+			{
+				ShowDittyLoadingView = true;
+				try
+				{
+					var feed = await ServiceClient.Instance.GetFeed(FeedTypes.Public, SessionManager.Instance.UserSession.AccountId, OwnDittysPageSize, long.MaxValue);
+					foreach (var token in feed)
+					{
+						var video = new DittyVideo(token.ToObject<Dictionary<string, object>>()) { IsPrivate = false };
+						DittyDataDictionary.AddDittyVideo(video);
+						videos.Add(DittyDataDictionary.GetDittyItem(video.Id) ?? video);
+					}
+				}
+				catch (Exception e)
+				{
+					Locator.CrashLogService.Report(e);
+				}
+				finally
+				{
+					ShowDittyLoadingView = false;
+				}
+			}
+
+			Fill(DittyListPublic, videos);
 		}
 
-		public async Task BuildPrivateDittyVideos()
+		/// <summary>
+		/// The user's private Dittys: the ones saved on the device.
+		/// </summary>
+		public void BuildPrivateDittyVideos()
 		{
-			await BuildDittyVideos(FeedTypes.Private, DittyListPrivate);
+			var directory = (Locator.ShareService as ShareVideo)?.GetVideoPrivatePath();
+			var videos = !SessionManager.Instance.IsLoggedIn || string.IsNullOrEmpty(directory)
+				? new List<DittyVideo>()
+				: DittyVideoManager.Instance.LoadPrivateDittyVideos(directory);
+
+			Fill(DittyListPrivate, videos);
 			PrivateListCount = DittyListPrivate.Count;
 		}
 
 		public async void RebuildDittyVideos()
 		{
 			await BuildPublicDittyVideos();
-			await BuildPrivateDittyVideos();
+			BuildPrivateDittyVideos();
 
 			ListUpdated?.Invoke();
 		}
@@ -187,36 +224,8 @@ namespace Ditty.ViewModel
 			RebuildDittyVideos();
 		}
 
-		private async Task BuildDittyVideos(string feedType, ObservableCollection<DittyVideo> list)
+		private static void Fill(ObservableCollection<DittyVideo> list, List<DittyVideo> videos)
 		{
-			if (!SessionManager.Instance.IsLoggedIn)
-			{
-				list.Clear();
-				return;
-			}
-
-			ShowDittyLoadingView = true;
-			var videos = new List<DittyVideo>();
-
-			try
-			{
-				var docs = await ServiceClient.Instance.GetFeed(feedType, 0, OwnDittysPageSize);
-				foreach (var doc in docs)
-				{
-					var video = new DittyVideo(doc);
-					DittyDataDictionary.AddDittyVideo(video);
-					videos.Add(DittyDataDictionary.GetDittyItem(video.Id) ?? video);
-				}
-			}
-			catch (Exception e)
-			{
-				Locator.CrashLogService.Log(e.Message + "\n" + e.StackTrace);
-			}
-			finally
-			{
-				ShowDittyLoadingView = false;
-			}
-
 			list.Clear();
 			foreach (var video in videos)
 			{
