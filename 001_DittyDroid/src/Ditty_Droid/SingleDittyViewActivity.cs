@@ -5,6 +5,7 @@ using Android.Views;
 using Android.Support.V7.Widget;
 
 using Ditty.Common;
+using Ditty.SAL.Social;
 using Ditty.ServiceAccessLayer;
 
 namespace Ditty_Droid
@@ -57,8 +58,8 @@ namespace Ditty_Droid
 			{
 				try
 				{
-					var doc = await ServiceClient.Instance.GetDitty (dittyId);
-					video = new DittyVideo (doc.ToObject<System.Collections.Generic.Dictionary<string, object>> ()) { IsPrivate = false };
+					var doc = await SocialService.Instance.GetDitty (dittyId);
+					video = new DittyVideo (doc) { IsPrivate = false };
 					DittyDataDictionary.AddDittyVideo (video);
 					video = DittyDataDictionary.GetDittyItem (video.Id) ?? video;
 				}

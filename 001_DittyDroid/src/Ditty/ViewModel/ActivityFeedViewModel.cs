@@ -10,7 +10,7 @@ namespace Ditty.ViewModel
 	using GalaSoft.MvvmLight.Command;
 	using JimBobBennett.MvvmLight.AppCompat;
 	using Model;
-	using ServiceAccessLayer;
+	using SAL.Social;
 
 	/// <summary>
 	/// The signed-in user's activity (likes, follows and comments on their Dittys) as the server
@@ -107,7 +107,7 @@ namespace Ditty.ViewModel
 			try
 			{
 				var skip = refreshMode ? 0 : ActivityList.Count;
-				var docs = await ServiceClient.Instance.GetActivity(skip, PageSize);
+				var docs = await SocialService.Instance.GetActivity(skip, PageSize);
 				var items = docs.Select(doc => new ActivityInfo(doc)).ToList();
 
 				AppCompatDispatcherHelper.CheckBeginInvokeOnUI(() =>
@@ -163,7 +163,7 @@ namespace Ditty.ViewModel
 
 			try
 			{
-				NotificationCount = await ServiceClient.Instance.UpdateActivityStatus(ActivityList[0].CreateTime);
+				NotificationCount = await SocialService.UpdateActivityStatus(SessionManager.Instance.UserSession.AccountId, ActivityList[0].CreateTime);
 			}
 			catch (Exception e)
 			{
@@ -185,7 +185,7 @@ namespace Ditty.ViewModel
 		{
 			try
 			{
-				NotificationCount = await ServiceClient.Instance.GetUnseenActivityCount();
+				NotificationCount = await SocialService.Instance.GetUnseenActivityCount();
 			}
 			catch (Exception e)
 			{

@@ -9,7 +9,9 @@ namespace Ditty.ViewModel
 	using DAL;
 	using Droid;
 	using GalaSoft.MvvmLight.Command;
+	using SAL.Social;
 	using ServiceAccessLayer;
+	using Newtonsoft.Json.Linq;
 
 	/// <summary>
 	/// The signed-in user's own Dittys (public and private), the upload in progress, and the
@@ -175,8 +177,8 @@ namespace Ditty.ViewModel
 				ShowDittyLoadingView = true;
 				try
 				{
-					var feed = await ServiceClient.Instance.GetFeed(FeedTypes.Public, SessionManager.Instance.UserSession.AccountId, OwnDittysPageSize, long.MaxValue);
-					foreach (var token in feed)
+					var response = await SocialService.Instance.GetFeed(FeedTypes.Public, SessionManager.Instance.UserSession.AccountId, OwnDittysPageSize, long.MaxValue);
+					foreach (var token in JArray.Parse(response))
 					{
 						var video = new DittyVideo(token.ToObject<Dictionary<string, object>>()) { IsPrivate = false };
 						DittyDataDictionary.AddDittyVideo(video);
