@@ -4,6 +4,7 @@ using Ditty.Common.ControlViewModel;
 using Ditty.Common.Enums;
 using Ditty.ViewModel;
 using Ditty.Common;
+using Ditty.Droid;
 
 namespace Ditty_Droid
 {

@@ -21,7 +21,7 @@ namespace Ditty.Common
         public static MainPageViewModel MainFeed { get { return ServiceLocator.Current.GetInstance<MainPageViewModel>(); } }
         public static ActivityFeedViewModel ActivityFeed { get { return ServiceLocator.Current.GetInstance<ActivityFeedViewModel>(); } }
         public static ShareViewModel Share { get { return ServiceLocator.Current.GetInstance<ShareViewModel>(); } }
-        public static PermissionsOnboardingViewModel PermissionsOnboardingViewModel { get { return ServiceLocator.Current.GetInstance<PermissionsOnboardingViewModel>(); } }
+        public static PermissionsOnBoardingViewModel PermissionsOnBoardingViewModel { get { return ServiceLocator.Current.GetInstance<PermissionsOnBoardingViewModel>(); } }
 
         #region Service Interfaces
         public static IAuthenticationService AuthenticationService { get { return ServiceLocator.Current.GetInstance<IAuthenticationService>(); } }

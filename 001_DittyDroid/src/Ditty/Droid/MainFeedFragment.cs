@@ -20,6 +20,7 @@ namespace Ditty.Droid
     using System.Threading.Tasks;
     using GalaSoft.MvvmLight.Messaging;
     using Common.Messenger;
+    using Ditty_Droid;
     
     public class MainFeedFragment : Android.Support.V4.App.Fragment, SwipeRefreshLayout.IOnRefreshListener
 	{
@@ -49,7 +50,7 @@ namespace Ditty.Droid
         #region Controls
 
         public RecyclerView DittyFeedView => listView ?? (listView = mRootView.FindViewById<RecyclerView>(Resource.Id.dittyFeedView));
-        public ProfileFeedSignInUpsellView SignInUpsellView => signInUpsellView ?? (signInUpsellView = mRootView.FindViewById<ProfileFeedSignInUpsellView>(Resource.Id.signInUpsellView));
+        public ProfileFeedSignInUpsellView SignInUpsellView => signInUpsellView ?? (signInUpsellView = mRootView.FindViewById<ProfileFeedSignInUpsellView>(Ditty_Droid.Resource.Id.signInUpsellView));
         public FetchingDittyLoadingView FetchingDittysView => fetchingDittysView ?? (fetchingDittysView = mRootView.FindViewById<FetchingDittyLoadingView>(Resource.Id.fetchingDittysListView));
         public DittyFeedPullToRefreshView PullToRefresh => pullToRefresh ?? (pullToRefresh = mRootView.FindViewById<DittyFeedPullToRefreshView>(Resource.Id.dittyFeedPullToRefresh));
         public EmptyFeedFeatureView EmptyFeedView => emptyFeedFeatureView ?? (emptyFeedFeatureView = mRootView.FindViewById<EmptyFeedFeatureView>(Resource.Id.emptyFeedFeatureView));

@@ -41,7 +41,7 @@ namespace Ditty.Droid
 			}
 		}
 		
-		public class Color
+		public partial class Color
 		{
 			
 			public const int FeaturedDitty = 2131558647;
