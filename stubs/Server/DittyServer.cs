@@ -41,6 +41,7 @@ namespace Ditty.Server
 		void Map (WebApplication app)
 		{
 			MapFeed (app);
+			MapServices (app);
 		}
 
 		public void Dispose ()
