@@ -6,6 +6,7 @@ using Ditty.ViewModel;
 using Ditty.Droid;
 using Android.Text;
 using JimBobBennett.MvvmLight.AppCompat;
+using Ditty_Droid;
 
 namespace Ditty.Common
 {
