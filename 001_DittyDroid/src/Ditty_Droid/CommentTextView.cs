@@ -5,7 +5,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using Ditty.Common;
-using Ditty.Utils.Fonts;
 using System.Collections.Generic;
 
 

@@ -4,7 +4,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Ditty.Common;
 using Ditty.Common.Enums;
-using Ditty.Common.Tools;
 using FFImageLoading;
 using GalaSoft.MvvmLight.Helpers;
 using Java.Lang;

@@ -16,7 +16,6 @@ using Android.Widget;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
-using Ditty.Droid.Html.Spanner;
 using Java.Util;
 using JimBobBennett.MvvmLight.AppCompat;
 using GalaSoft.MvvmLight.Helpers;
@@ -25,9 +24,7 @@ using Android.Support.V4.Widget;
 using Android.Support.V7.App;
 using System.Linq.Expressions;
 using System.Timers;
-using Ditty.Common.Interfaces;
 using Android.Support.V4.View;
-using Ditty_Droid.Listeners;
 
 
 namespace Ditty_Droid

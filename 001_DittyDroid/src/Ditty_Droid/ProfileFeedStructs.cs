@@ -1,6 +1,7 @@
 using System;
 using static Android.Support.V7.Widget.RecyclerView;
 using Ditty.Common;
+using Ditty.Model;
 
 namespace Ditty_Droid
 {

@@ -10,7 +10,6 @@ using Android.OS;
 using Ditty.ViewModel;
 using Ditty.Common;
 
-using Ditty_Droid.UserInterface.Widgets.Controls;
 
 using Android.Gms.Common.Apis;
 using Com.Facebook.Appevents;

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Ditty.Common.Utils;
-using Ditty.CoreNet.Base;
 using Ditty.DAL;
 using Ditty.SAL.Social;
 using Ditty.Utils.Time;

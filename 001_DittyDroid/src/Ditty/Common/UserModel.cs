@@ -1,5 +1,4 @@
 using System;
-using Ditty.CoreNet.Base;
 namespace Ditty.Common
 {
     public class UserModel : ISearchItem

@@ -19,7 +19,6 @@ namespace Ditty.Droid
     using GalaSoft.MvvmLight.Helpers;
     using System.Threading.Tasks;
     using GalaSoft.MvvmLight.Messaging;
-    using Common.Messenger;
     using Ditty_Droid;
     
     public class MainFeedFragment : Android.Support.V4.App.Fragment, SwipeRefreshLayout.IOnRefreshListener

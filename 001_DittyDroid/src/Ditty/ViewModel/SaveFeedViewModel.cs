@@ -1,9 +1,6 @@
-using Ditty.Background;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
-using Ditty.Data.LowLevel;
-using Ditty.Domain;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 
