@@ -5,12 +5,14 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using Ditty.DependencyServices;
 using Android.Support.V4.App;
 using Ditty.Common.Enums;
 using Android.Graphics;
 using Android.Animation;
 using Android.Views.Animations;
+using Android.Text;
+using Android.Text.Style;
+using System.Text.RegularExpressions;
 
 namespace Ditty_Droid
 {
@@ -58,6 +60,51 @@ namespace Ditty_Droid
 			  gradient.Init(direction, Fcolors, Flocations);
 
 			  return gradient;
+        }
+
+        /// <summary>
+        /// A comment ready to show: its @mentions and #hashtags highlighted and clickable
+        /// (symbolClicked gets the symbol), and its "name: " prefix clickable (prefixClicked).
+        /// </summary>
+        public static SpannableString HighlightSymbols(string text, Context context, Action<string> symbolClicked, Action prefixClicked, Action regularWordsClicked)
+        {
+            var spannable = new SpannableString(text ?? string.Empty);
+            if (string.IsNullOrEmpty(text))
+            {
+                return spannable;
+            }
+
+            var prefixEnd = text.IndexOf(": ", StringComparison.Ordinal);
+            if (prefixEnd > 0)
+            {
+                spannable.SetSpan(new ActionSpan(() => prefixClicked?.Invoke()), 0, prefixEnd, SpanTypes.ExclusiveExclusive);
+            }
+
+            var highlight = new Color(Android.Support.V4.Content.ContextCompat.GetColor(context ?? Application.Context, Resource.Color.themeAccentColor));
+            foreach (Match match in Regex.Matches(text, @"[@#]\w+"))
+            {
+                var symbol = match.Value;
+                spannable.SetSpan(new ForegroundColorSpan(highlight), match.Index, match.Index + match.Length, SpanTypes.ExclusiveExclusive);
+                spannable.SetSpan(new ActionSpan(() => symbolClicked?.Invoke(symbol)), match.Index, match.Index + match.Length, SpanTypes.ExclusiveExclusive);
+            }
+
+            return spannable;
+        }
+
+        // A span that runs an action when its text is clicked.
+        class ActionSpan : ClickableSpan
+        {
+            readonly Action action;
+
+            public ActionSpan(Action action)
+            {
+                this.action = action;
+            }
+
+            public override void OnClick(View widget)
+            {
+                action?.Invoke();
+            }
         }
 
         static ValueAnimator animatorTranslationX;

@@ -557,7 +557,7 @@ namespace Android.Support.Design.Widget
 		public CoordinatorLayout (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 	}
 
-	// The tabs of a pager: one tab a page; selecting a tab shows its page, and a page shown selects its tab.
+	// The tabs of a pager: one tab a page; selecting a tab shows its page; the selected tab is the page shown.
 	public partial class TabLayout : Android.Widget.FrameLayout
 	{
 		readonly List<Tab> tabs = new List<Tab> ();
@@ -567,23 +567,30 @@ namespace Android.Support.Design.Widget
 		public TabLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
 
 		public int TabCount => tabs.Count;
-		public int SelectedTabPosition { get; private set; }
+		int selectedTab;
+
+		// The tab of the pager's current page.
+		public int SelectedTabPosition {
+			get => pager != null ? (int) ((dynamic) pager).CurrentItem : selectedTab;
+			private set => selectedTab = value;
+		}
 
 		public Tab GetTabAt (int index) => index >= 0 && index < tabs.Count ? tabs [index] : null;
 
 		public void SetSelectedTabIndicatorColor (int color) { }
 
+		// The pager's Adapter and CurrentItem are the support stand-in's (bound late,
+		// so that this file does not depend on which ViewPager members are written where).
 		public void SetupWithViewPager (Android.Support.V4.View.ViewPager viewPager)
 		{
 			pager = viewPager;
 			tabs.Clear ();
-			var count = viewPager?.Adapter?.Count ?? 0;
+			if (viewPager == null)
+				return;
+			dynamic page = viewPager;
+			int count = page.Adapter?.Count ?? 0;
 			for (var i = 0; i < count; i++)
 				tabs.Add (new Tab (this, i));
-			if (viewPager != null) {
-				SelectedTabPosition = viewPager.CurrentItem;
-				viewPager.PageSelected += (sender, e) => SelectedTabPosition = e.Position;
-			}
 		}
 
 		public partial class Tab : Java.Lang.Object
@@ -601,7 +608,7 @@ namespace Android.Support.Design.Widget
 			{
 				parent.SelectedTabPosition = Position;
 				if (parent.pager != null)
-					parent.pager.CurrentItem = Position;
+					((dynamic) parent.pager).CurrentItem = Position;
 			}
 		}
 	}
@@ -766,8 +773,23 @@ namespace Android.Text
 	}
 }
 
+namespace Android.Text
+{
+	public partial class TextPaint : Android.Graphics.Paint
+	{
+		public bool UnderlineText { get; set; }
+	}
+}
+
 namespace Android.Text.Style
 {
+	// A span of text that reacts to clicks.
+	public abstract partial class ClickableSpan : Java.Lang.Object
+	{
+		public abstract void OnClick (Android.Views.View widget);
+		public virtual void UpdateDrawState (Android.Text.TextPaint ds) { }
+	}
+
 	public partial class ForegroundColorSpan : Java.Lang.Object
 	{
 		public ForegroundColorSpan (Android.Graphics.Color color) { }
