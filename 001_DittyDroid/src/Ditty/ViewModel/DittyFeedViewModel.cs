@@ -7,7 +7,6 @@ namespace Ditty.ViewModel
 	using Common;
 	using Common.Enums;
 	using DAL;
-	using Droid;
 	using GalaSoft.MvvmLight.Command;
 	using SAL.Social;
 	using ServiceAccessLayer;
@@ -203,7 +202,7 @@ namespace Ditty.ViewModel
 		/// </summary>
 		public void BuildPrivateDittyVideos()
 		{
-			var directory = (Locator.ShareService as ShareVideo)?.GetVideoPrivatePath();
+			var directory = (Locator.ShareService as Ditty.Droid.ShareVideo)?.GetVideoPrivatePath();
 			var videos = !SessionManager.Instance.IsLoggedIn || string.IsNullOrEmpty(directory)
 				? new List<DittyVideo>()
 				: DittyVideoManager.Instance.LoadPrivateDittyVideos(directory);

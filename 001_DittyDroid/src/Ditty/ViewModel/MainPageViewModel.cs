@@ -2,9 +2,7 @@ namespace Ditty.ViewModel
 {
 	using System.ComponentModel;
 	using Common;
-	using Common.Enums;
-	using Model;
-	using ServiceAccessLayer;
+	using Common.ControlViewModel;
 
 	/// <summary>
 	/// The main page (Locator.MainFeed): the main feed view model, with the Ditty being uploaded.
