@@ -44,6 +44,45 @@ namespace Android.App
 	}
 }
 
+namespace Android.App
+{
+	public partial class Activity
+	{
+		public virtual bool OnOptionsItemSelected (Android.Views.IMenuItem item) => false;
+
+		// The task goes to the background: the activity stays as it is.
+		public bool MoveTaskToBack (bool nonRoot) => true;
+
+		// Adds a view over the activity's content.
+		public void AddContentView (Android.Views.View view, Android.Views.ViewGroup.LayoutParams @params)
+		{
+			view.LayoutParameters = @params;
+			Content?.AddView (view);
+		}
+	}
+
+	public partial class Dialog
+	{
+		public bool IsShowing { get; private set; }
+		public bool Cancelable { get; private set; } = true;
+
+		public void SetCancelable (bool flag) { Cancelable = flag; }
+		public void Show () { IsShowing = true; }
+		public void Hide () { IsShowing = false; }
+		public void Dismiss () { IsShowing = false; }
+	}
+}
+
+namespace Android.Support.V7.App
+{
+	public partial class AppCompatActivity
+	{
+		public Android.Support.V7.Widget.Toolbar SupportToolbar { get; private set; }
+
+		public void SetSupportActionBar (Android.Support.V7.Widget.Toolbar toolbar) { SupportToolbar = toolbar; }
+	}
+}
+
 namespace Android.Content.PM
 {
 	public enum LaunchMode
@@ -113,8 +152,15 @@ namespace Android.Views
 		public ViewPropertyAnimator Animate () => animator ??= new ViewPropertyAnimator (this);
 	}
 
+	public partial class Window
+	{
+		public void SetBackgroundDrawableResource (int resId) { }
+	}
+
 	public abstract partial class ViewGroup
 	{
+		protected virtual void OnLayout (bool changed, int l, int t, int r, int b) { }
+
 		public virtual void RemoveView (View view)
 		{
 			if (children.Remove (view))
@@ -325,6 +371,13 @@ namespace Android.Support.V7.Widget
 		public AppCompatImageButton (Context context) : base (context) { }
 		public AppCompatImageButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public AppCompatImageButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+	}
+
+	public partial class Toolbar : Android.Views.ViewGroup
+	{
+		public Toolbar (Context context) : base (context) { }
+		public Toolbar (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public Toolbar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 	}
 
 	public partial class CardView : Android.Widget.FrameLayout
