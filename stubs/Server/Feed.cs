@@ -7,6 +7,7 @@
 //              ("playCount" is counted here, "shareCount" read as the share flow keeps it)
 //   "likes"    "<dittyId>:<account>" -> { "dittyId", "account", "createTime" } (written here)
 //   "follows"  any id -> { "follower", "followed", "createTime" }
+//   "blocks"   "<blocker>:<blocked>" -> { ... } (the requester sees nothing of users they blocked)
 //   "comments" any id -> { "dittyId", "account", "text", "createTime" }
 //   "accounts" account id -> { "userName", "displayName", "photo", ... }
 //   "activitySeen" account id -> { "seenUntil" } (written here)
@@ -66,6 +67,10 @@ namespace Ditty.Server
 					default:
 						return Results.BadRequest ("unknown feed type");
 					}
+
+					// nothing of the users the requester blocked
+					if (me != null)
+						dittys = dittys.Where (d => !Store ["blocks"].ContainsKey (me + ":" + (string) d.Value ["account"])).ToList ();
 
 					return Json (dittys.Where (d => Ms (CreateTime (d.Value)) < before)
 						.OrderByDescending (d => CreateTime (d.Value))
