@@ -1,5 +1,5 @@
 // Stand-in for Ditty's feed and activity API: the feeds by type, one Ditty, likes with their
-// counts, the user's activity (likes, follows and comments on their Dittys) and its unseen count.
+// counts, the user's activity (likes, shares and comments on their Dittys, follows) and its unseen count.
 //
 // What it reads from the Store (collections of JSON objects by id):
 //   "dittys"   Ditty id -> the Ditty as the share flow uploads it (the keys DittyVideo reads:
@@ -9,6 +9,7 @@
 //   "follows"  any id -> { "follower", "followed", "createTime" }
 //   "blocks"   "<blocker>:<blocked>" -> { ... } (the requester sees nothing of users they blocked)
 //   "comments" any id -> { "dittyId", "account", "text", "createTime" }
+//   "shares"   any id -> { "dittyId", "account", "createTime" }
 //   "accounts" account id -> { "userName", "displayName", "photo", ... }
 //   "activitySeen" account id -> { "seenUntil" } (written here)
 using System;
@@ -198,7 +199,7 @@ namespace Ditty.Server
 			["liked"] = me != null && Store ["likes"].ContainsKey (id + ":" + me)
 		};
 
-		// Likes and comments by others on the user's Dittys, and follows of the user, newest first.
+		// Likes, shares and comments by others on the user's Dittys, and follows of the user, newest first.
 		// Each item: "type" (ActivityType name), "id" (the other user), "displayName", "photo",
 		// "dittyId", "thumbnailUrl", "text", "createTime" (ms).
 		List<JObject> ActivityOf (string me)
@@ -208,6 +209,8 @@ namespace Ditty.Server
 
 			foreach (var like in Store ["likes"].Values.Where (l => mine.ContainsKey ((string) l ["dittyId"]) && (string) l ["account"] != me))
 				items.Add (ActivityItem ("Like", (string) like ["account"], (string) like ["dittyId"], mine [(string) like ["dittyId"]], like));
+			foreach (var share in Store ["shares"].Values.Where (x => mine.ContainsKey ((string) x ["dittyId"] ?? "") && (string) x ["account"] != me))
+				items.Add (ActivityItem ("Share", (string) share ["account"], (string) share ["dittyId"], mine [(string) share ["dittyId"]], share));
 			foreach (var comment in Store ["comments"].Values.Where (c => mine.ContainsKey ((string) c ["dittyId"] ?? "") && (string) c ["account"] != me))
 				items.Add (ActivityItem ("Comment", (string) comment ["account"], (string) comment ["dittyId"], mine [(string) comment ["dittyId"]], comment));
 			foreach (var follow in Store ["follows"].Values.Where (f => (string) f ["followed"] == me))
