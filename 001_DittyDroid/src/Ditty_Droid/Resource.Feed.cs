@@ -36,6 +36,11 @@ namespace Ditty_Droid
             public const int snackbar_upload_message = 0x7f334013;
             public const int snackbar_upload_success = 0x7f334014;
             public const int themeAccentColor = 0x7f334015;
+            public const int gradient_teal_start = 0x7f334016;
+            public const int gradient_teal_mid = 0x7f334017;
+            public const int gradient_teal_mid2 = 0x7f334018;
+            public const int gradient_teal_mid3 = 0x7f334019;
+            public const int gradient_teal_end = 0x7f33401a;
         }
 
         public partial class Drawable
@@ -156,6 +161,9 @@ namespace Ditty_Droid
             public const int userName = 0x7f331052;
             public const int userProfileInfoContainer = 0x7f331053;
             public const int userThumbnail = 0x7f331054;
+            public const int dittyButtonLayout = 0x7f331055;
+            public const int dittyButtonText = 0x7f331056;
+            public const int dittyButtonIcon = 0x7f331057;
         }
 
         public partial class Layout
@@ -178,6 +186,7 @@ namespace Ditty_Droid
             public const int sharebuttons_layout = 0x7f33200f;
             public const int ShareCaption = 0x7f332010;
             public const int view_activity_cell = 0x7f332011;
+            public const int button_layout = 0x7f332012;
         }
 
         public partial class String
