@@ -1,12 +1,18 @@
 // Stand-in for JimBobBennett.MvvmLight.AppCompat: the activity base that tracks the resumed activity
-// (for navigation) and the dispatcher helper that runs an action on the UI thread.
+// (for navigation), the dispatcher helper that runs an action on the UI thread, and the dialog service.
+// The stand-in device draws no dialogs: a dialog is written to the console and answered with its
+// confirm button.
 using System;
+using System.Threading.Tasks;
 
 namespace JimBobBennett.MvvmLight.AppCompat
 {
 	public partial class AppCompatActivityBase : Android.Support.V7.App.AppCompatActivity
 	{
 		public static AppCompatActivityBase CurrentActivity { get; private set; }
+
+		// The app's launcher activity, once it has resumed (it need not be an AppCompatActivityBase).
+		public static Android.App.Activity MainActivity { get; set; }
 
 		// The key of the page being navigated to; the next activity to resume takes it as its own.
 		public static string NextPageKey { get; set; }
@@ -28,15 +34,73 @@ namespace JimBobBennett.MvvmLight.AppCompat
 
 	public static partial class AppCompatDispatcherHelper
 	{
+		public static void Initialize () { }
+
 		public static void CheckBeginInvokeOnUI (Action action)
 		{
 			if (action == null)
 				return;
 			var activity = AppCompatActivityBase.CurrentActivity;
 			if (activity == null)
-				action ();
+				GalaSoft.MvvmLight.Threading.DispatcherHelper.CheckBeginInvokeOnUI (action);
 			else
 				activity.RunOnUiThread (action);
 		}
+	}
+
+	public partial class AppCompatDialogService : GalaSoft.MvvmLight.Views.IDialogService
+	{
+		static void Show (string title, string message, params string [] buttons)
+		{
+			Console.WriteLine ("(dialog) " + (string.IsNullOrEmpty (title) ? "" : title + ": ") + message + (buttons.Length > 0 ? " [" + string.Join (" | ", buttons) + "] -> " + buttons [0] : ""));
+		}
+
+		public Task ShowError (string message, string title, string buttonText, Action afterHideCallback)
+		{
+			Show (title, message, buttonText ?? "OK");
+			afterHideCallback?.Invoke ();
+			return Task.CompletedTask;
+		}
+
+		public Task ShowError (Exception error, string title, string buttonText, Action afterHideCallback) =>
+			ShowError (error?.Message, title, buttonText, afterHideCallback);
+
+		public Task ShowMessage (string message, string title) => ShowMessage (message, title, "OK", null);
+
+		public Task ShowMessage (string message, string title, string buttonText, Action afterHideCallback)
+		{
+			Show (title, message, buttonText ?? "OK");
+			afterHideCallback?.Invoke ();
+			return Task.CompletedTask;
+		}
+
+		public Task<bool> ShowMessage (string message, string title, string buttonConfirmText, string buttonCancelText, Action<bool> afterHideCallback)
+		{
+			Show (title, message, buttonConfirmText ?? "OK", buttonCancelText ?? "Cancel");
+			afterHideCallback?.Invoke (true);
+			return Task.FromResult (true);
+		}
+
+		public Task ShowMessageBox (string message, string title) => ShowMessage (message, title);
+	}
+}
+
+namespace JimBobBennett.JimLib.Threading
+{
+	// The app imports this namespace; nothing in it is called.
+	public static partial class JimLibThreadingNamespace
+	{
+	}
+}
+
+namespace Microsoft.Practices.ServiceLocation
+{
+	// The older namespace of CommonServiceLocator: hands on to the real package's ServiceLocator.
+	public static partial class ServiceLocator
+	{
+		public static CommonServiceLocator.IServiceLocator Current => CommonServiceLocator.ServiceLocator.Current;
+
+		public static void SetLocatorProvider (CommonServiceLocator.ServiceLocatorProvider newProvider) =>
+			CommonServiceLocator.ServiceLocator.SetLocatorProvider (newProvider);
 	}
 }
