@@ -41,6 +41,9 @@ namespace Ditty.Server
 		void Map (WebApplication app)
 		{
 			MapFeed (app);
+			MapRender (app);
+			MapGiphy (app);
+			MapShare (app);
 		}
 
 		public void Dispose ()
