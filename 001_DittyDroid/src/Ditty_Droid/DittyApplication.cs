@@ -167,6 +167,7 @@ namespace Ditty_Droid
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<IShareVideo, Ditty.Droid.ShareVideo>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<IRatingPrompt, Ditty.Droid.RatingPrompt>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<Ditty.IMessengerService, MessengerService>();
+            GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<ISnapchatService, SnapchatService>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<Ditty.Common.IHelpshiftService, Ditty.Droid.HelpshiftService>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<IAnalyticsService>(() => analytics);
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<ICrashLogService, CrashLogService>();

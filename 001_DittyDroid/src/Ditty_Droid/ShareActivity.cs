@@ -410,7 +410,7 @@ namespace Ditty_Droid
             }
 
 
-            var custom_price = Locator.DittyViewModel.CurrentSong.GetPrice();
+            var custom_price = DittySession.Instance.CurrentSong.GetPrice();
             if (custom_price == null || custom_price == string.Empty)
             {
                 PurchaseBarView.MyPurchaseButton.Price = "$0.99";
@@ -628,6 +628,7 @@ namespace Ditty_Droid
             int index = _pagerAdapter.SlutList.Count * SlutsPagerAdapter.LOOPS_COUNT / 2 + App.Locator.OpenGL.FEOIndex;
 
             MyDittyInteractionView.SlutsPager.SetCurrentItem(index, false);
+            MyDittyInteractionView.SlutsPager.PageSelected += (sender, e) => App.Locator.OpenGL.FEOIndex = e.Position % Math.Max(1, _pagerAdapter.SlutList?.Count ?? 1);
         }
 
 
