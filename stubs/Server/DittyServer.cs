@@ -42,6 +42,10 @@ namespace Ditty.Server
 		{
 			MapServices (app);
 			MapAccounts (app);
+			MapFeed (app);
+			MapRender (app);
+			MapGiphy (app);
+			MapShare (app);
 		}
 
 		public void Dispose ()
