@@ -6,12 +6,9 @@ using System.Threading.Tasks;
 
 using Ditty.Common;
 using Ditty.Common.Enums;
-using Ditty.Common.Logging;
-using Ditty.Common.Time;
 using Ditty.SAL;
 using Ditty.SAL.Social;
 using Ditty.ServiceAccessLayer;
-using Ditty.Utils.Logging;
 using Ditty.Utils.Time;
 using Ditty.ViewModel;
 

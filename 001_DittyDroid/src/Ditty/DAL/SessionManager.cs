@@ -5,9 +5,6 @@ using CommonServiceLocator;
 
 using Ditty.Common;
 using Ditty.Common.Enums;
-using Ditty.Common.Logging;
-using Ditty.Common.Messages;
-using Ditty.Common.Time;
 using Ditty.ServiceAccessLayer;
 using Ditty.ViewModel;
 

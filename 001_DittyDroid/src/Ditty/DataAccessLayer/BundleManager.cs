@@ -60,6 +60,17 @@ namespace Ditty.DataAccessLayer
             }
         }
 
+        /// <summary>
+        /// The bundles, in their order.
+        /// </summary>
+        public List<SongBundle> GetSongBundles()
+        {
+            lock (accessLock)
+            {
+                return new List<SongBundle>(bundles);
+            }
+        }
+
         public SongBundle GetSongBundleByID(string id)
         {
             lock (accessLock)

@@ -61,6 +61,17 @@ namespace Ditty.DataAccessLayer
             FirstTimeLoaded = true;
         }
 
+        /// <summary>
+        /// The categories, in their order.
+        /// </summary>
+        public List<Category> GetCategories()
+        {
+            lock (accessLock)
+            {
+                return new List<Category>(categories);
+            }
+        }
+
         public bool HasCategory(string name)
         {
             return GetCategory(name) != null;

@@ -1,7 +1,6 @@
 using Ditty.Common.Enums;
 using Ditty.Common;
 using Couchbase.Lite;
-using Ditty.Common.Models;
 
 namespace Ditty.DataAccessLayer
 {
