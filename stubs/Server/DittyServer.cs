@@ -40,6 +40,7 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapSync (app);
 		}
 
 		public void Dispose ()
