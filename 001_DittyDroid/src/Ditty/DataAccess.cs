@@ -33,6 +33,7 @@ namespace Ditty
         private Replication socialPull;
         private Replication socialPush;
         private string cdnUrl;
+        private string contentDatabasePath;
         private readonly object accessLock = new object();
 
         /// <summary>
@@ -68,10 +69,21 @@ namespace Ditty
         {
             lock (accessLock)
             {
-                if (ContentDatabase != null)
+                var databasePath = Path.Combine(path, dbName);
+                if (ContentDatabase != null && databasePath == contentDatabasePath)
                 {
+                    // Opened by an earlier start of the app in this process.
+                    if (DbReady)
+                    {
+                        Task.Run(() => dataBaseReady?.Invoke());
+                    }
                     return;
                 }
+                if (ContentDatabase != null)
+                {
+                    CloseDatabases();
+                }
+                contentDatabasePath = databasePath;
                 this.cdnUrl = cdnUrl;
                 Plugin.Register();
                 manager = new Manager(new DirectoryInfo(path), ManagerOptions.Default);
@@ -92,9 +104,21 @@ namespace Ditty
             }
         }
 
+        void CloseDatabases()
+        {
+            contentPull?.Stop();
+            socialPull?.Stop();
+            socialPush?.Stop();
+            contentPull = socialPull = socialPush = null;
+            manager.Close();
+            ContentDatabase = null;
+            SocialDatabase = null;
+            DbReady = false;
+        }
+
         void ContentReplicationChanged(object sender, ReplicationChangeEventArgs e)
         {
-            if (e.Status != ReplicationStatus.Stopped || DbReady)
+            if (e.Status != ReplicationStatus.Stopped || DbReady || e.Source != contentPull)
             {
                 return;
             }

@@ -162,7 +162,7 @@ namespace Ditty.ViewModel
 								{
 									Locator.PermissionsOnBoardingViewService.Hide();
 								}
-								DataAccess.DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
+								DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
 							}
 						}
 						catch (Exception ex)
@@ -215,7 +215,7 @@ namespace Ditty.ViewModel
 		private void HideCurrentView()
 		{
 			Locator.PermissionsOnBoardingViewService.Hide();
-			DataAccess.DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
+			DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
 		}
 
 		private void NavigateToFindFriendsScreen()
@@ -285,7 +285,7 @@ namespace Ditty.ViewModel
 		{
 			try
 			{
-				if (DataAccess.DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true) == false)
+				if (DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true) == false)
 				{
 					if (HasPermission(DittyPermissionType.PushNotification) == false)
 					{
@@ -307,9 +307,9 @@ namespace Ditty.ViewModel
 
 		public void RemovePermissionsOnboardingLocalDocument()
 		{
-			if (DataAccess.DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true))
+			if (DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true))
 			{
-				DataAccess.DataAccess.Instance.CbManager.RemoveLocalDocument("permissionsOnboarding");
+				DataAccess.Instance.CbManager.RemoveLocalDocument("permissionsOnboarding");
 			}
 		}
 
