@@ -40,6 +40,8 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapServices (app);
+			MapAccounts (app);
 			MapSync (app);
 		}
 
