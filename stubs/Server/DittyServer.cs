@@ -42,6 +42,11 @@ namespace Ditty.Server
 		{
 			MapFeed (app);
 			MapServices (app);
+			MapAccounts (app);
+			MapRender (app);
+			MapGiphy (app);
+			MapShare (app);
+			MapSync (app);
 		}
 
 		public void Dispose ()
