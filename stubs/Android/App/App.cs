@@ -106,31 +106,18 @@ namespace Android.App
 				Looper.MainLooper.Post (action, 0);
 		}
 
-		internal void PerformCreate (Bundle state) => OnCreate (state);
+		// The activities created and not yet destroyed, oldest first.
+		internal static readonly List<Activity> Alive = new List<Activity> ();
+
+		internal void PerformCreate (Bundle state) { Alive.Add (this); OnCreate (state); }
 		internal void PerformStart () => OnStart ();
 		internal void PerformRestart () => OnRestart ();
 		internal void PerformResume () => OnResume ();
 		internal void PerformPause () => OnPause ();
 		internal void PerformStop () => OnStop ();
-		internal void PerformDestroy () => OnDestroy ();
+		internal void PerformDestroy () { Alive.Remove (this); IsDestroyed = true; OnDestroy (); }
 		internal void PerformNewIntent (Intent intent) => OnNewIntent (intent);
 		internal void PerformActivityResult (int requestCode, Result resultCode, Intent data) => OnActivityResult (requestCode, resultCode, data);
 	}
 
-	public partial class Dialog
-	{
-		Android.Widget.FrameLayout content;
-
-		public Dialog (Android.Content.Context context, int themeResId) : this (context) { }
-
-		public Window Window { get; } = new Window ();
-
-		public void SetContentView (int layoutResID)
-		{
-			content = new Android.Widget.FrameLayout (Context);
-			View.Inflate (Context, layoutResID, content);
-		}
-
-		public T FindViewById<T> (int id) where T : View => content?.FindViewById<T> (id);
-	}
 }

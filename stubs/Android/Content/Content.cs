@@ -26,7 +26,7 @@ namespace Android.Content
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 
 		public virtual Java.Lang.Object GetSystemService (string name) =>
-			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : null;
+			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : SystemService (name);
 	}
 
 	public partial class ContextWrapper
@@ -39,13 +39,6 @@ namespace Android.Content
 		internal void Attach (Context @base) => AttachBaseContext (@base);
 	}
 
-	[Flags]
-	public enum ActivityFlags
-	{
-		ClearTop = 0x04000000,
-		SingleTop = 0x20000000,
-	}
-
 	public partial class Intent
 	{
 		readonly Android.OS.Bundle extras = new Android.OS.Bundle ();
@@ -55,11 +48,9 @@ namespace Android.Content
 		public string GetStringExtra (string name) => extras.GetString (name);
 	}
 
-	// Resolves content URIs through content providers; the stand-in device has none.
 	public partial class ContentResolver : Java.Lang.Object
 	{
 		public ContentResolver (Context context) { }
-		public Android.Database.ICursor Query (Android.Net.Uri uri, string [] projection, string selection, string [] selectionArgs, string sortOrder) => null;
 	}
 }
 
@@ -135,60 +126,5 @@ namespace Android.Content.Res
 		readonly string root;
 		internal AssetManager (string root) { this.root = root; }
 		public System.IO.Stream Open (string fileName) => System.IO.File.OpenRead (System.IO.Path.Combine (root, fileName));
-	}
-}
-
-namespace Android.Content.PM
-{
-	public enum ScreenOrientation
-	{
-		Portrait = 1,
-	}
-}
-
-namespace Android.Net
-{
-	public partial class Uri : Java.Lang.Object
-	{
-		readonly string uriString;
-		internal Uri (string uriString) { this.uriString = uriString; }
-		public override string ToString () => uriString;
-	}
-}
-
-namespace Android.Provider
-{
-	public static partial class MediaStore
-	{
-		public static partial class Images
-		{
-			public static partial class Media
-			{
-				public static Android.Net.Uri ExternalContentUri { get; } = new Android.Net.Uri ("content://media/external/images/media");
-
-				public static partial class InterfaceConsts
-				{
-					public const string Id = "_id";
-					public const string Data = "_data";
-				}
-			}
-		}
-	}
-}
-
-namespace Android.Database
-{
-	public partial interface ICursor : Android.Runtime.IJavaObject
-	{
-		int Count { get; }
-		bool MoveToFirst ();
-		string GetString (int columnIndex);
-		int GetColumnIndexOrThrow (string columnName);
-	}
-
-	public abstract partial class ContentObserver : Java.Lang.Object
-	{
-		protected ContentObserver (Android.OS.Handler handler) { }
-		public virtual void OnChange (bool selfChange, Android.Net.Uri uri) { }
 	}
 }

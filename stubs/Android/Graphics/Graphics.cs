@@ -1,5 +1,5 @@
 // Stand-in for the members of Android.Graphics the app calls. Bitmaps keep their size but no pixels
-// (nothing decodes images here: decoding answers null); Matrix does its arithmetic; shaders,
+// (decoding reads a PNG's or JPEG's size); Matrix does its arithmetic; shaders,
 // paints and typefaces are plain holders; SurfaceTexture never receives frames. Also Android.Text's
 // TextPaint and the text events' argument types.
 using System;
@@ -50,10 +50,33 @@ namespace Android.Graphics
 
 	public partial class BitmapFactory : Java.Lang.Object
 	{
-		public static Bitmap DecodeFile (string pathName) => null;
-		public static Bitmap DecodeFile (string pathName, Options opts) => null;
-		public static Bitmap DecodeStream (System.IO.Stream stream) => null;
-		public static Bitmap DecodeStream (System.IO.Stream stream, Rect outPadding, Options opts) => null;
+		public static Bitmap DecodeFile (string pathName) => DecodeFile (pathName, null);
+		public static Bitmap DecodeStream (System.IO.Stream stream) => DecodeStream (stream, null, null);
+
+		public static Bitmap DecodeFile (string pathName, Options opts)
+		{
+			if (pathName == null || !System.IO.File.Exists (pathName))
+				return null;
+			using (var s = System.IO.File.OpenRead (pathName))
+				return DecodeStream (s, null, opts);
+		}
+
+		// Reads the image's size (PNG or JPEG); the bitmap has that size (scaled by InSampleSize) and no pixels.
+		public static Bitmap DecodeStream (System.IO.Stream stream, Rect outPadding, Options opts)
+		{
+			var size = stream == null ? null : ReadSize (stream);
+			if (size == null)
+				return null;
+			var sample = Math.Max (1, opts?.InSampleSize ?? 1);
+			var (w, h) = (size.Value.w / sample, size.Value.h / sample);
+			if (opts != null) {
+				opts.OutWidth = w;
+				opts.OutHeight = h;
+				if (opts.InJustDecodeBounds)
+					return null;
+			}
+			return Bitmap.CreateBitmap (w, h, Bitmap.Config.Argb8888);
+		}
 
 		public partial class Options : Java.Lang.Object
 		{
@@ -166,15 +189,6 @@ namespace Android.Text
 		public TextPaint () { }
 	}
 
-	public partial interface IEditable : Android.Runtime.IJavaObject { }
-
-	// The text of an edit field as its text events hand it over.
-	sealed partial class Editable : Java.Lang.Object, IEditable
-	{
-		readonly string text;
-		internal Editable (string text) { this.text = text; }
-		public override string ToString () => text;
-	}
 
 	public partial class TextChangedEventArgs : EventArgs
 	{
@@ -192,16 +206,5 @@ namespace Android.Text
 	{
 		public AfterTextChangedEventArgs (IEditable editable) { Editable = editable; }
 		public IEditable Editable { get; }
-	}
-}
-
-namespace Android.Text.Style
-{
-	// Applies a font family to text; the stand-in draws no text, so the updates change nothing.
-	public partial class TypefaceSpan : Java.Lang.Object
-	{
-		public TypefaceSpan (string family) { }
-		public virtual void UpdateDrawState (Android.Text.TextPaint ds) { }
-		public virtual void UpdateMeasureState (Android.Text.TextPaint paint) { }
 	}
 }

@@ -75,16 +75,20 @@ namespace Java.Lang
 		public static explicit operator int (Object value) => ((Integer) value).IntValue ();
 	}
 
-	public sealed class String : Object
+	public sealed partial class String : Object, ICharSequence
 	{
 		readonly string value;
+		public int Length () => value.Length;
+		public char CharAt (int index) => value [index];
+		public ICharSequence SubSequenceFormatted (int start, int end) => new String (value.Substring (start, end - start));
+		public string SubSequence (int start, int end) => value.Substring (start, end - start);
 		public String (string value) { this.value = value; }
 		public override string ToString () => value;
 		public override bool Equals (object obj) => obj is String s && s.value == value;
 		public override int GetHashCode () => value.GetHashCode ();
 	}
 
-	public sealed class Integer : Object
+	public sealed partial class Integer : Object
 	{
 		readonly int value;
 		public Integer (int value) { this.value = value; }
@@ -94,7 +98,7 @@ namespace Java.Lang
 		public override int GetHashCode () => value;
 	}
 
-	public sealed class Boolean : Object
+	public sealed partial class Boolean : Object
 	{
 		readonly bool value;
 		public Boolean (bool value) { this.value = value; }
@@ -103,7 +107,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Class", DoNotGenerateAcw = true)]
-	public sealed class Class : Object
+	public sealed partial class Class : Object
 	{
 		public Class (System.Type type) { Type = type; }
 		public System.Type Type { get; }
@@ -111,7 +115,7 @@ namespace Java.Lang
 		public static Class FromType (System.Type type) => new Class (type);
 	}
 
-	public class Throwable : System.Exception, IJavaObject
+	public partial class Throwable : System.Exception, IJavaObject
 	{
 		public Throwable () { }
 		public Throwable (string message) : base (message) { }
@@ -122,7 +126,7 @@ namespace Java.Lang
 		public void Dispose () { }
 	}
 
-	public class Exception : Throwable
+	public partial class Exception : Throwable
 	{
 		public Exception () { }
 		public Exception (string message) : base (message) { }

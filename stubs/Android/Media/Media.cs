@@ -1,7 +1,7 @@
-// Stand-in for the members of Android.Media the app calls. There are no codecs here: an encoder
-// accepts its input and never has output ready, an extractor finds no tracks, a muxer writes nothing,
-// and EXIF tags answer their defaults.
+// Stand-in for the members of Android.Media the app calls (EXIF, formats, extractor; the codecs, muxer,
+// players and metadata are in Codecs.cs). An extractor finds no tracks and EXIF tags answer their defaults.
 using System;
+using System.Collections.Generic;
 using Android.Views;
 using Java.Nio;
 
@@ -34,13 +34,19 @@ namespace Android.Media
 	[Flags]
 	public enum MediaCodecConfigFlags
 	{
+		None = 0,
 		Encode = 1,
 	}
 
 	[Flags]
 	public enum MediaCodecBufferFlags
 	{
+		None = 0,
+		KeyFrame = 1,
+		SyncFrame = 1,
 		CodecConfig = 2,
+		EndOfStream = 4,
+		PartialFrame = 8,
 	}
 
 	public enum MuxerOutputType
@@ -50,6 +56,8 @@ namespace Android.Media
 
 	public enum MediaExtractorSeekTo
 	{
+		PreviousSync = 0,
+		NextSync = 1,
 		ClosestSync = 2,
 	}
 
@@ -57,6 +65,8 @@ namespace Android.Media
 	public enum MediaExtractorSampleFlags
 	{
 		None = 0,
+		Sync = 1,
+		Encrypted = 2,
 	}
 
 	public sealed partial class MediaFormat : Java.Lang.Object
@@ -71,9 +81,45 @@ namespace Android.Media
 
 		readonly System.Collections.Generic.Dictionary<string, int> integers = new System.Collections.Generic.Dictionary<string, int> ();
 
+		public const string KeyMime = "mime";
+		public const string KeyWidth = "width";
+		public const string KeyHeight = "height";
+		public const string KeyDuration = "durationUs";
+		public const string KeyRotation = "rotation-degrees";
+		public const string KeySampleRate = "sample-rate";
+		public const string KeyChannelCount = "channel-count";
+		public const string KeyMaxInputSize = "max-input-size";
+		public const string MimetypeAudioAac = "audio/mp4a-latm";
+
+		readonly System.Collections.Generic.Dictionary<string, string> strings = new System.Collections.Generic.Dictionary<string, string> ();
+		readonly System.Collections.Generic.Dictionary<string, long> longs = new System.Collections.Generic.Dictionary<string, long> ();
+
 		public MediaFormat () { }
-		public static MediaFormat CreateVideoFormat (string mime, int width, int height) => new MediaFormat ();
+		public static MediaFormat CreateVideoFormat (string mime, int width, int height)
+		{
+			var f = new MediaFormat ();
+			f.SetString (KeyMime, mime);
+			f.SetInteger (KeyWidth, width);
+			f.SetInteger (KeyHeight, height);
+			return f;
+		}
+		public static MediaFormat CreateAudioFormat (string mime, int sampleRate, int channelCount)
+		{
+			var f = new MediaFormat ();
+			f.SetString (KeyMime, mime);
+			f.SetInteger (KeySampleRate, sampleRate);
+			f.SetInteger (KeyChannelCount, channelCount);
+			return f;
+		}
 		public void SetInteger (string name, int value) => integers [name] = value;
+		public void SetString (string name, string value) => strings [name] = value;
+		public void SetLong (string name, long value) => longs [name] = value;
+		public void SetFloat (string name, float value) => integers [name] = (int) value;
+		public int GetInteger (string name) => integers.TryGetValue (name, out var v) ? v : throw new Java.Lang.NullPointerException (name);
+		public string GetString (string name) => strings.TryGetValue (name, out var v) ? v : null;
+		public long GetLong (string name) => longs.TryGetValue (name, out var v) ? v : throw new Java.Lang.NullPointerException (name);
+		public bool ContainsKey (string name) => integers.ContainsKey (name) || strings.ContainsKey (name) || longs.ContainsKey (name);
+		public override string ToString () => "{" + string.Join (", ", System.Linq.Enumerable.Concat (System.Linq.Enumerable.Select (strings, p => p.Key + "=" + p.Value), System.Linq.Enumerable.Select (integers, p => p.Key + "=" + p.Value))) + "}";
 	}
 
 	public sealed partial class MediaCrypto : Java.Lang.Object
@@ -86,10 +132,27 @@ namespace Android.Media
 		internal MediaCodecInfo () { }
 		public CodecCapabilities GetCapabilitiesForType (string type) => new CodecCapabilities ();
 
+		public string Name => "OMX.standin.avc.encoder";
+		public bool IsEncoder => true;
+		public string [] GetSupportedTypes () => new [] { MediaFormat.MimetypeVideoAvc };
+
 		public sealed partial class CodecCapabilities : Java.Lang.Object
 		{
 			internal CodecCapabilities () { }
 			public EncoderCapabilities EncoderCapabilities { get; } = new EncoderCapabilities ();
+			public IList<CodecProfileLevel> ProfileLevels { get; } = new [] {
+				new CodecProfileLevel { Profile = MediaCodecProfileType.Avcprofilebaseline, Level = MediaCodecProfileLevel.Avclevel41 },
+				new CodecProfileLevel { Profile = MediaCodecProfileType.Avcprofilemain, Level = MediaCodecProfileLevel.Avclevel41 },
+				new CodecProfileLevel { Profile = MediaCodecProfileType.Avcprofilehigh, Level = MediaCodecProfileLevel.Avclevel41 },
+			};
+			public int [] ColorFormats { get; } = { (int) MediaCodecCapabilities.Formatsurface };
+		}
+
+		public sealed partial class CodecProfileLevel : Java.Lang.Object
+		{
+			public CodecProfileLevel () { }
+			public MediaCodecProfileType Profile { get; set; }
+			public MediaCodecProfileLevel Level { get; set; }
 		}
 
 		public sealed partial class EncoderCapabilities : Java.Lang.Object
@@ -99,53 +162,13 @@ namespace Android.Media
 		}
 	}
 
-	public sealed partial class MediaCodec : Java.Lang.Object
-	{
-		const int InfoTryAgainLater = -1;
-
-		MediaCodec () { }
-
-		public static MediaCodec CreateEncoderByType (string type) => new MediaCodec ();
-		public MediaCodecInfo CodecInfo { get; } = new MediaCodecInfo ();
-		public MediaFormat OutputFormat { get; } = new MediaFormat ();
-
-		public void Configure (MediaFormat format, Surface surface, MediaCrypto crypto, MediaCodecConfigFlags flags) { }
-		public Surface CreateInputSurface () => new Surface ();
-		public void Start () { }
-		public void Stop () { }
-		public void Release () { }
-		public ByteBuffer [] GetOutputBuffers () => new ByteBuffer [0];
-		public ByteBuffer GetOutputBuffer (int index) => null;
-		public int DequeueOutputBuffer (BufferInfo info, long timeoutUs) => InfoTryAgainLater;
-		public void ReleaseOutputBuffer (int index, bool render) { }
-
-		public sealed partial class BufferInfo : Java.Lang.Object
-		{
-			public BufferInfo () { }
-			public int Offset { get; set; }
-			public int Size { get; set; }
-			public long PresentationTimeUs { get; set; }
-			public MediaCodecBufferFlags Flags { get; set; }
-		}
-	}
-
-	public sealed partial class MediaMuxer : Java.Lang.Object
-	{
-		int tracks;
-		public MediaMuxer (string path, MuxerOutputType format) { }
-		public int AddTrack (MediaFormat format) => tracks++;
-		public void Start () { }
-		public void Stop () { }
-		public void Release () { }
-		public void WriteSampleData (int trackIndex, ByteBuffer byteBuf, MediaCodec.BufferInfo bufferInfo) { }
-	}
-
 	public sealed partial class MediaExtractor : Java.Lang.Object
 	{
 		public MediaExtractor () { }
 		public int TrackCount => 0;
 		public long SampleTime => -1;
-		public MediaExtractorSampleFlags SampleFlags => MediaExtractorSampleFlags.None;
+		// The app assigns it to MediaCodec.BufferInfo.Flags, with and without a cast: so it is of that type here.
+		public MediaCodecBufferFlags SampleFlags => MediaCodecBufferFlags.None;
 		public void SetDataSource (Java.IO.FileDescriptor fd, long offset, long length) { }
 		public void SetDataSource (string path) { }
 		public void SelectTrack (int index) => throw new ArgumentOutOfRangeException (nameof (index));
@@ -153,5 +176,10 @@ namespace Android.Media
 		public void SeekTo (long timeUs, MediaExtractorSeekTo mode) { }
 		public int ReadSampleData (ByteBuffer byteBuf, int offset) => -1;
 		public bool Advance () => false;
+		public int SampleTrackIndex => -1;
+		public void UnselectTrack (int index) { }
+		public void SetDataSource (Android.Content.Res.AssetFileDescriptor afd) { }
+		public void SetDataSource (Java.IO.FileDescriptor fd) { }
+		public void Release () { }
 	}
 }

@@ -28,11 +28,6 @@ namespace Android.OS
 		}
 	}
 
-	public enum BuildVersionCodes
-	{
-		P = 28,
-	}
-
 	public static partial class Build
 	{
 		public static partial class VERSION

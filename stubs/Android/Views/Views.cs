@@ -125,14 +125,6 @@ namespace Android.Views
 	}
 }
 
-namespace Android.Views.InputMethods
-{
-	// The app imports this namespace; no member of the input method manager is called yet.
-	public sealed partial class InputMethodManager : Java.Lang.Object
-	{
-		internal InputMethodManager () { }
-	}
-}
 
 namespace Android.Views.Animations
 {

@@ -23,7 +23,7 @@ namespace Android.Widget
 				BeforeTextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (old, 0, old.Length, value.Length));
 				text = value;
 				TextChanged?.Invoke (this, new Android.Text.TextChangedEventArgs (value, 0, old.Length, value.Length));
-				AfterTextChanged?.Invoke (this, new Android.Text.AfterTextChangedEventArgs (new Android.Text.Editable (value)));
+				AfterTextChanged?.Invoke (this, new Android.Text.AfterTextChangedEventArgs (new Android.Text.SpannableStringBuilder (value)));
 			}
 		}
 	}
@@ -43,11 +43,6 @@ namespace Android.Widget
 		public ProgressBar (Context context, IAttributeSet attrs) : base (context, attrs) { }
 		public ProgressBar (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
 		protected ProgressBar (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-
-	public enum LayoutRules
-	{
-		AlignParentBottom = 12,
 	}
 
 	public partial class RelativeLayout

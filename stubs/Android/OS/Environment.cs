@@ -1,0 +1,27 @@
+// Stand-in for Android.OS.Environment: the shared storage folders, under the app's data folder.
+// It is off unless ANDROID_OS_ENVIRONMENT is defined: with it, files that import both System and
+// Android.OS and say "Environment" (Device/StandInDevice.cs:277, Ditty_Droid/AndroidUtils.cs:74,
+// Ditty_Droid/VideoReader.cs:191-243) turn ambiguous and need "System.Environment", as on Xamarin.
+#if ANDROID_OS_ENVIRONMENT
+using System.IO;
+
+namespace Android.OS
+{
+	public static partial class Environment
+	{
+		public const string MediaMounted = "mounted";
+		public static string DirectoryDcim => "DCIM";
+		public static string DirectoryPictures => "Pictures";
+		public static string DirectoryMovies => "Movies";
+		public static string DirectoryMusic => "Music";
+		public static string DirectoryDownloads => "Download";
+		public static string ExternalStorageState => MediaMounted;
+
+		static Java.IO.File Folder (string path) { Directory.CreateDirectory (path); return new Java.IO.File (path); }
+		public static Java.IO.File ExternalStorageDirectory => Folder (Path.Combine (Android.Content.Context.DataRoot, "sdcard"));
+		public static Java.IO.File DataDirectory => Folder (Android.Content.Context.DataRoot);
+		public static Java.IO.File GetExternalStoragePublicDirectory (string type) => Folder (Path.Combine (ExternalStorageDirectory.AbsolutePath, type ?? ""));
+		public static string GetExternalStorageState (Java.IO.File path) => MediaMounted;
+	}
+}
+#endif
