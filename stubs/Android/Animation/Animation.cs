@@ -15,7 +15,10 @@ namespace Android.Animation
 		public virtual long StartDelay { get; set; }
 		public virtual bool IsRunning { get; private set; }
 
+		public event EventHandler AnimationStart;
 		public event EventHandler AnimationEnd;
+		public event EventHandler AnimationCancel;
+		public event EventHandler AnimationRepeat;
 
 		public void AddListener (IAnimatorListener listener) => listeners.Add (listener);
 
@@ -24,6 +27,7 @@ namespace Android.Animation
 			IsRunning = true;
 			foreach (var l in listeners.ToArray ())
 				l.OnAnimationStart (this);
+			AnimationStart?.Invoke (this, EventArgs.Empty);
 			End ();
 		}
 
@@ -33,6 +37,7 @@ namespace Android.Animation
 				return;
 			foreach (var l in listeners.ToArray ())
 				l.OnAnimationCancel (this);
+			AnimationCancel?.Invoke (this, EventArgs.Empty);
 			Finish ();
 		}
 

@@ -250,7 +250,7 @@ namespace Android.App
 		public void AddContentView (View view, ViewGroup.LayoutParams @params) { view.LayoutParameters = @params; if (Content == null) Content = new Android.Widget.FrameLayout (this); Content.AddView (view); }
 		public void SetTitle (int titleId) { }
 		public string Title { get; set; }
-		public void StartIntentSenderForResult (IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags) { }
+		public virtual void StartIntentSenderForResult (IntentSender intent, int requestCode, Intent fillInIntent, ActivityFlags flagsMask, ActivityFlags flagsValues, int extraFlags) { }
 		public bool RequestWindowFeature (WindowFeatures featureId) => true;
 		public void StartActivityForResult (Type activityType, int requestCode) => StartActivityForResult (new Intent (this, activityType), requestCode);
 		public void SetFinishOnTouchOutside (bool finish) { }
@@ -401,6 +401,9 @@ namespace Android.App
 
 		public partial class RecentTaskInfo : Java.Lang.Object
 		{
+			public int Id => 1;
+			public int PersistentId => 1;
+			public int AffiliatedTaskId => 1;
 			public ComponentName TopActivity => Android.Device.StandInDevice.Current?.TopActivity?.ComponentName;
 			public ComponentName BaseActivity => TopActivity;
 			public int NumActivities => Activity.Alive.Count;
@@ -408,6 +411,8 @@ namespace Android.App
 
 		public partial class RunningTaskInfo : Java.Lang.Object
 		{
+			public int Id { get; set; } = 1;
+			public string Description { get; set; }
 			public ComponentName TopActivity { get; set; }
 			public ComponentName BaseActivity { get; set; }
 			public int NumActivities { get; set; }

@@ -518,6 +518,8 @@ namespace Android.Content.PM
 
 	public partial class ActivityInfo : Java.Lang.Object
 	{
+		public string TaskAffinity { get; set; }
+		public LaunchMode LaunchMode { get; set; }
 		public string Name { get; set; }
 		public string PackageName { get; set; }
 	}

@@ -289,7 +289,7 @@ namespace Android.Media
 	public enum RingerMode { Silent = 0, Vibrate = 1, Normal = 2 }
 
 	public enum MediaError { Unknown = 1, ServerDied = 100 }
-	public enum MediaInfo { Unknown = 1, VideoRenderingStart = 3, BufferingStart = 701, BufferingEnd = 702 }
+	public enum MediaInfo { Unknown = 1, VideoRenderingStart = 3, VideoTrackLagging = 700, BufferingStart = 701, BufferingEnd = 702, BadInterleaving = 800, NotSeekable = 801, MetadataUpdate = 802, UnsupportedSubtitle = 901, SubtitleTimedOut = 902 }
 
 	// Plays nothing: prepares at once, and once started completes after its duration.
 	public partial class MediaPlayer : Java.Lang.Object

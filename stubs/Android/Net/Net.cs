@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Android.Net
 {
-	public partial class Uri : Java.Lang.Object
+	public partial class Uri : Java.Lang.Object, Android.OS.IParcelable
 	{
 		readonly string uriString;
 		internal Uri (string uriString) { this.uriString = uriString ?? string.Empty; }

@@ -433,6 +433,25 @@ namespace Android.Views
 		}
 	}
 
+	public partial class ViewConfiguration : Java.Lang.Object
+	{
+		public ViewConfiguration () { }
+		public static ViewConfiguration Get (Context context) => new ViewConfiguration ();
+		public int ScaledTouchSlop => 8;
+		public int ScaledFadingEdgeLength => 12;
+		public int ScaledMinimumFlingVelocity => 50;
+		public int ScaledMaximumFlingVelocity => 8000;
+		public static int LongPressTimeout => 500;
+		public static int TapTimeout => 100;
+		public static int DoubleTapTimeout => 300;
+	}
+
+	public static partial class ViewAnimationUtils
+	{
+		// A circular reveal: a plain animator (the stand-in draws nothing), started by the caller.
+		public static Android.Animation.Animator CreateCircularReveal (View view, int centerX, int centerY, float startRadius, float endRadius) => Android.Animation.ValueAnimator.OfFloat (startRadius, endRadius);
+	}
+
 	public partial interface IMenu : IJavaObject
 	{
 		IMenuItem FindItem (int id);

@@ -73,8 +73,8 @@ namespace Android.Views
 		{
 			public const int MatchParent = -1;
 			public LayoutParams (int width, int height) { Width = width; Height = height; }
-			internal int Width { get; set; }
-			internal int Height { get; set; }
+			public int Width { get; set; }
+			public int Height { get; set; }
 		}
 
 		public partial class MarginLayoutParams : LayoutParams
@@ -92,31 +92,80 @@ namespace Android.Views
 
 	public enum MotionEventActions
 	{
+		Down = 0,
 		Up = 1,
 		Move = 2,
+		Cancel = 3,
+		Outside = 4,
+		PointerDown = 5,
+		PointerUp = 6,
+		Mask = 255,
 	}
 
 	public sealed partial class MotionEvent : Java.Lang.Object
 	{
-		readonly float y;
-		internal MotionEvent (MotionEventActions action, float x, float y) { Action = action; this.y = y; }
+		readonly float x, y;
+		internal MotionEvent (MotionEventActions action, float x, float y) { Action = action; this.x = x; this.y = y; RawX = x; RawY = y; }
 		public MotionEventActions Action { get; }
+		public MotionEventActions ActionMasked => Action & MotionEventActions.Mask;
+		public float GetX () => x;
 		public float GetY () => y;
+		public float GetX (int pointerIndex) => x;
+		public float GetY (int pointerIndex) => y;
+		public float RawX { get; }
+		public float RawY { get; }
+		public int PointerCount => 1;
+		public long EventTime { get; } = Android.OS.SystemClock.UptimeMillis ();
+		public long DownTime => EventTime;
+		public static MotionEvent Obtain (long downTime, long eventTime, MotionEventActions action, float x, float y, Android.Views.MetaKeyStates metaState) => new MotionEvent (action, x, y);
+		public void Recycle () { }
 	}
+
+	[Flags] public enum MetaKeyStates { None = 0 }
 
 	[Flags]
 	public enum SoftInput
 	{
+		StateUnspecified = 0x00,
+		StateUnchanged = 0x01,
+		StateHidden = 0x02,
+		StateAlwaysHidden = 0x03,
 		StateVisible = 0x04,
+		StateAlwaysVisible = 0x05,
+		AdjustUnspecified = 0x00,
 		AdjustResize = 0x10,
+		AdjustPan = 0x20,
+		AdjustNothing = 0x30,
 	}
 
+	// A window's settings (flags, layout, colours): kept as set.
 	public partial class Window : Java.Lang.Object
 	{
 		internal Window () { }
 		internal SoftInput SoftInputMode { get; private set; }
+		internal int BackgroundResource { get; private set; }
+		public WindowManagerLayoutParams Attributes { get; set; } = new WindowManagerLayoutParams ();
+		public Android.Graphics.Color StatusBarColor { get; private set; }
+		public Android.Graphics.Color NavigationBarColor { get; set; }
+		public View DecorView => decorView ??= new Android.Widget.FrameLayout (Android.App.Application.Context);
+		View decorView;
+		public View CurrentFocus => null;
 		public void SetSoftInputMode (SoftInput mode) { SoftInputMode = mode; }
+		public void AddFlags (WindowManagerFlags flags) { Attributes.Flags |= flags; }
+		public void ClearFlags (WindowManagerFlags flags) { Attributes.Flags &= ~flags; }
+		public void SetFlags (WindowManagerFlags flags, WindowManagerFlags mask) { Attributes.Flags = (Attributes.Flags & ~mask) | (flags & mask); }
+		public void SetLayout (int width, int height) { Attributes.Width = width; Attributes.Height = height; }
+		public void SetGravity (GravityFlags gravity) { Attributes.Gravity = gravity; }
+		public void SetStatusBarColor (Android.Graphics.Color color) { StatusBarColor = color; }
+		public void SetBackgroundDrawableResource (int resId) { BackgroundResource = resId; }
+		public void SetBackgroundDrawable (Android.Graphics.Drawables.Drawable drawable) { }
+		public void SetDimAmount (float amount) { Attributes.DimAmount = amount; }
+		public bool RequestFeature (WindowFeatures featureId) => true;
+		public void SetWindowAnimations (int resId) { }
+		public void SetType (WindowManagerTypes type) { }
 	}
+
+	public enum WindowManagerTypes { Application = 2, ApplicationPanel = 1000, Toast = 2005 }
 
 	public partial class Surface : Java.Lang.Object
 	{
@@ -139,6 +188,53 @@ namespace Android.Views.Animations
 	public partial class DecelerateInterpolator : Java.Lang.Object, IInterpolator
 	{
 		public DecelerateInterpolator () { }
+		public DecelerateInterpolator (float factor) { }
+	}
+
+	public partial class AccelerateInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public AccelerateInterpolator () { }
+		public AccelerateInterpolator (float factor) { }
+	}
+
+	public partial class LinearInterpolator : Java.Lang.Object, IInterpolator { public LinearInterpolator () { } }
+	public partial class OvershootInterpolator : Java.Lang.Object, IInterpolator { public OvershootInterpolator () { } public OvershootInterpolator (float tension) { } }
+	public partial class AnticipateInterpolator : Java.Lang.Object, IInterpolator { public AnticipateInterpolator () { } }
+	public partial class BounceInterpolator : Java.Lang.Object, IInterpolator { public BounceInterpolator () { } }
+
+	public enum RepeatMode { Restart = 1, Reverse = 2 }
+
+	public partial class TranslateAnimation : Animation
+	{
+		public TranslateAnimation (float fromXDelta, float toXDelta, float fromYDelta, float toYDelta) { }
+		public TranslateAnimation (Dimension fromXType, float fromXValue, Dimension toXType, float toXValue, Dimension fromYType, float fromYValue, Dimension toYType, float toYValue) { }
+	}
+
+	public partial class RotateAnimation : Animation
+	{
+		public RotateAnimation (float fromDegrees, float toDegrees) { }
+		public RotateAnimation (float fromDegrees, float toDegrees, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
+	}
+
+	public partial class AnimationSet : Animation
+	{
+		readonly System.Collections.Generic.List<Animation> animations = new System.Collections.Generic.List<Animation> ();
+		public AnimationSet (bool shareInterpolator) { }
+		public void AddAnimation (Animation a) => animations.Add (a);
+	}
+
+	// An animation named by its resource id (android:anim): a plain one (the stand-in has no frames).
+	sealed partial class ResourceAnimation : Animation
+	{
+		internal ResourceAnimation (int id) { Id = id; }
+		internal int Id { get; }
+	}
+
+	public static partial class AnimationUtils
+	{
+		public static Animation LoadAnimation (Android.Content.Context context, int id) => new ResourceAnimation (id);
+		public static IInterpolator LoadInterpolator (Android.Content.Context context, int id) => new LinearInterpolator ();
+		public static long CurrentAnimationTimeMillis () => Android.OS.SystemClock.UptimeMillis ();
 	}
 
 	public partial class AccelerateDecelerateInterpolator : Java.Lang.Object, IInterpolator
@@ -149,6 +245,11 @@ namespace Android.Views.Animations
 	// A view animation; the stand-in has no frames to draw, so it starts and ends at once.
 	public abstract partial class Animation : Java.Lang.Object
 	{
+		public long StartOffset { get; set; }
+		public int RepeatCount { get; set; }
+		public RepeatMode RepeatMode { get; set; }
+		public bool FillBefore { get; set; } = true;
+		public bool FillEnabled { get; set; }
 		public long Duration { get; set; }
 		public bool FillAfter { get; set; }
 		public IInterpolator Interpolator { get; set; }

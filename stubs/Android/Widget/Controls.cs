@@ -287,8 +287,6 @@ namespace Android.Widget
 		public void SmoothScrollTo (int x, int y) => ScrollTo (x, y);
 	}
 
-	public partial interface IMediaController : IJavaObject { }
-
 	// Plays nothing: a set video reports prepared; a started one reports completion (its duration is 0).
 	public partial class VideoView : SurfaceView
 	{
