@@ -231,7 +231,7 @@ namespace Android.App
 		public virtual bool OnPrepareOptionsMenu (IMenu menu) => true;
 		public virtual bool OnOptionsItemSelected (IMenuItem item) => false;
 		public virtual void OnLowMemory () { }
-		public virtual void OnTrimMemory (TrimMemory level) { }
+		public virtual void OnTrimMemory (Android.Content.TrimMemory level) { }
 		public virtual bool OnKeyDown (Keycode keyCode, KeyEvent e) => false;
 		public virtual bool DispatchTouchEvent (MotionEvent ev) => false;
 		public virtual void OnRequestPermissionsResult (int requestCode, string [] permissions, Android.Content.PM.Permission [] grantResults) { }
@@ -279,12 +279,10 @@ namespace Android.App
 	{
 		public virtual void OnTerminate () { }
 		public virtual void OnLowMemory () { }
-		public virtual void OnTrimMemory (TrimMemory level) { }
+		public virtual void OnTrimMemory (Android.Content.TrimMemory level) { }
 		public virtual void OnConfigurationChanged (Android.Content.Res.Configuration newConfig) { }
 		public static Android.OS.Handler SynchronizationContextHandler => new Android.OS.Handler (Looper.MainLooper);
 	}
-
-	public enum TrimMemory { RunningModerate = 5, RunningLow = 10, RunningCritical = 15, UiHidden = 20, Background = 40, Moderate = 60, Complete = 80 }
 
 	// A background service: started services get OnCreate then OnStartCommand on the UI loop.
 	public abstract partial class Service : ContextWrapper
@@ -329,6 +327,8 @@ namespace Android.App
 		public const string ExtraText = "android.text";
 		public const string ExtraTitle = "android.title";
 	}
+
+	public enum NotificationPriority { Min = -2, Low = -1, Default = 0, High = 1, Max = 2 }
 
 	[Flags] public enum NotificationDefaults { Sound = 1, Vibrate = 2, Lights = 4, All = -1 }
 	[Flags] public enum NotificationFlags { ShowLights = 1, OngoingEvent = 2, OnlyAlertOnce = 8, AutoCancel = 16, NoClear = 32 }

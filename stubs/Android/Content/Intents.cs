@@ -36,7 +36,7 @@ namespace Android.Content
 		// The app's private folder on the stand-in device; the start may point it elsewhere before boot.
 		internal static string DataRoot = Path.Combine (AppContext.BaseDirectory, "device-data");
 		static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object> ();
-		static readonly List<(BroadcastReceiver receiver, IntentFilter filter)> receivers = new List<(BroadcastReceiver, IntentFilter)> ();
+		internal static readonly List<(BroadcastReceiver receiver, IntentFilter filter)> Receivers = new List<(BroadcastReceiver, IntentFilter)> ();
 
 		static Java.IO.File Folder (params string [] parts)
 		{
@@ -79,7 +79,7 @@ namespace Android.Content
 					ActivityService => new Android.App.ActivityManager (),
 					AlarmService => new Android.App.AlarmManager (),
 					ClipboardService => new ClipboardManager (),
-					ConnectivityService => new Android.Net.ConnectivityManager (),
+					ConnectivityService => Android.Net.ConnectivityManager.Instance,
 					InputMethodService => new Android.Views.InputMethods.InputMethodManager (),
 					NotificationService => Android.App.NotificationManager.Instance,
 					TelephonyService => new Android.Telephony.TelephonyManager (),
@@ -97,25 +97,35 @@ namespace Android.Content
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter)
 		{
-			lock (receivers)
-				receivers.Add ((receiver, filter));
+			lock (Receivers)
+				Receivers.Add ((receiver, filter));
 			return null;
 		}
 
 		public virtual void UnregisterReceiver (BroadcastReceiver receiver)
 		{
-			lock (receivers)
-				receivers.RemoveAll (r => r.receiver == receiver);
+			lock (Receivers)
+				Receivers.RemoveAll (r => r.receiver == receiver);
 		}
 
-		// Delivers the intent, on the UI loop, to each registered receiver whose filter names its action.
+		// Delivers the intent on the UI loop: to each registered receiver whose filter takes its action, then
+		// to each of the app's [BroadcastReceiver] classes with an [IntentFilter] for it (made anew, as Android does).
 		public virtual void SendBroadcast (Intent intent)
 		{
-			(BroadcastReceiver receiver, IntentFilter filter) [] matching;
-			lock (receivers)
-				matching = receivers.Where (r => r.filter.Actions.Contains (intent.Action)).ToArray ();
+			BroadcastReceiver [] matching;
+			lock (Receivers)
+				matching = Receivers.Where (r => r.filter.HasAction (intent.Action)).Select (r => r.receiver).ToArray ();
+			var context = ApplicationContext ?? this;
 			foreach (var r in matching)
-				Looper.MainLooper.Post (() => r.receiver.OnReceive (this, intent), 0);
+				Looper.MainLooper.Post (() => r.OnReceive (context, intent), 0);
+			var app = Android.App.Application.Context?.GetType ().Assembly;
+			if (app == null)
+				return;
+			Type [] types;
+			try { types = app.GetTypes (); } catch (System.Reflection.ReflectionTypeLoadException x) { types = x.Types.Where (t => t != null).ToArray (); }
+			foreach (var type in types.Where (t => typeof (BroadcastReceiver).IsAssignableFrom (t) && !t.IsAbstract && t.IsDefined (typeof (BroadcastReceiverAttribute), false)))
+				if (type.GetCustomAttributes (typeof (Android.App.IntentFilterAttribute), false).Cast<Android.App.IntentFilterAttribute> ().Any (f => f.Actions.Contains (intent.Action)))
+					Looper.MainLooper.Post (() => ((BroadcastReceiver) Activator.CreateInstance (type, true)).OnReceive (context, intent), 0);
 		}
 
 		// Starts a service: creates it (once) and gives it the intent.
@@ -150,6 +160,8 @@ namespace Android.Content
 
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) => SharedPreferences.Open (name);
 	}
+
+	public enum TrimMemory { RunningModerate = 5, RunningLow = 10, RunningCritical = 15, UiHidden = 20, Background = 40, Moderate = 60, Complete = 80 }
 
 	public enum FileCreationMode { Private = 0, WorldReadable = 1, WorldWriteable = 2, Append = 0x8000, MultiProcess = 4 }
 
@@ -276,6 +288,8 @@ namespace Android.Content
 		public IntentFilter () { }
 		public IntentFilter (string action) { Actions.Add (action); }
 		public void AddAction (string action) => Actions.Add (action);
+		public bool HasAction (string action) => Actions.Contains (action);
+		public int CountActions () => Actions.Count;
 		public void AddCategory (string category) { }
 		public int Priority { get; set; }
 	}

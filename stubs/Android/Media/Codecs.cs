@@ -288,6 +288,13 @@ namespace Android.Media
 
 	public enum RingerMode { Silent = 0, Vibrate = 1, Normal = 2 }
 
+	[Flags] public enum RingtoneType { Ringtone = 1, Notification = 2, Alarm = 4, All = 7 }
+
+	public partial class RingtoneManager : Java.Lang.Object
+	{
+		public static Android.Net.Uri GetDefaultUri (RingtoneType type) => Android.Net.Uri.Parse ("content://settings/system/" + type.ToString ().ToLowerInvariant () + "_sound");
+	}
+
 	public enum MediaError { Unknown = 1, ServerDied = 100 }
 	public enum MediaInfo { Unknown = 1, VideoRenderingStart = 3, VideoTrackLagging = 700, BufferingStart = 701, BufferingEnd = 702, BadInterleaving = 800, NotSeekable = 801, MetadataUpdate = 802, UnsupportedSubtitle = 901, SubtitleTimedOut = 902 }
 

@@ -80,23 +80,27 @@ namespace Android.Net
 
 	public partial class NetworkInfo : Java.Lang.Object
 	{
-		internal NetworkInfo () { }
+		internal NetworkInfo (ConnectivityType type) { Type = type; }
 		public bool IsConnected => true;
 		public bool IsConnectedOrConnecting => true;
 		public bool IsAvailable => true;
 		public bool IsRoaming => false;
-		public ConnectivityType Type => ConnectivityType.Wifi;
-		public string TypeName => "WIFI";
+		public ConnectivityType Type { get; }
+		public string TypeName => Type == ConnectivityType.Wifi ? "WIFI" : "MOBILE";
 		public NetworkInfo.State GetState () => NetworkInfo.State.Connected;
 		public enum State { Connecting = 0, Connected = 1, Suspended = 2, Disconnecting = 3, Disconnected = 4, Unknown = 5 }
 	}
 
+	// The device's network: connected over Wi-Fi until the device sets Network (null: offline) and
+	// broadcasts ConnectivityAction.
 	public partial class ConnectivityManager : Java.Lang.Object
 	{
 		public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
-		internal ConnectivityManager () { }
-		public NetworkInfo ActiveNetworkInfo { get; } = new NetworkInfo ();
-		public NetworkInfo GetNetworkInfo (ConnectivityType networkType) => networkType == ConnectivityType.Wifi ? ActiveNetworkInfo : null;
-		public NetworkInfo [] GetAllNetworkInfo () => new [] { ActiveNetworkInfo };
+		internal static readonly ConnectivityManager Instance = new ConnectivityManager ();
+		internal NetworkInfo Network = new NetworkInfo (ConnectivityType.Wifi);
+		ConnectivityManager () { }
+		public NetworkInfo ActiveNetworkInfo => Network;
+		public NetworkInfo GetNetworkInfo (ConnectivityType networkType) => Network?.Type == networkType ? Network : null;
+		public NetworkInfo [] GetAllNetworkInfo () => Network == null ? new NetworkInfo [0] : new [] { Network };
 	}
 }

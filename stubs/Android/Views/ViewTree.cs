@@ -52,7 +52,7 @@ namespace Android.Views
 		public Android.OS.IBinder WindowToken { get; } = new Android.OS.Binder ();
 		public bool IsShown { get { for (var v = this; v != null; v = v.ParentGroup) if (v.Visibility != ViewStates.Visible) return false; return true; } }
 		public bool IsAttachedToWindow => RootView is Android.Widget.FrameLayout;
-		public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver ();
+		public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver (this);
 		public Android.Views.TextAlignment TextAlignment { get; set; }
 		public Android.Views.LayoutDirection LayoutDirection { get; set; }
 		public SystemUiFlags SystemUiVisibility { get; set; }
@@ -83,6 +83,18 @@ namespace Android.Views
 			OnLayout (changed, l, t, r, b);
 			LayoutChange?.Invoke (this, new LayoutChangeEventArgs (l, t, r, b, l, t, r, b));
 			viewTreeObserver?.DispatchGlobalLayout ();
+		}
+
+		// A view never laid out gets the size its layout params ask, else the screen's; answers whether it laid out.
+		internal bool EnsureLaidOut ()
+		{
+			if (Width > 0 || Height > 0)
+				return false;
+			var p = LayoutParameters;
+			int w = p != null && p.Width > 0 ? p.Width : Android.Util.DisplayMetrics.Device.WidthPixels;
+			int h = p != null && p.Height > 0 ? p.Height : Android.Util.DisplayMetrics.Device.HeightPixels;
+			Layout (0, 0, w, h);
+			return true;
 		}
 
 		public void Measure (int widthMeasureSpec, int heightMeasureSpec) => OnMeasure (widthMeasureSpec, heightMeasureSpec);
@@ -335,12 +347,33 @@ namespace Android.Views
 	public partial class ViewTreeObserver : Java.Lang.Object
 	{
 		readonly List<IOnGlobalLayoutListener> layoutListeners = new List<IOnGlobalLayoutListener> ();
-		internal ViewTreeObserver () { }
+		readonly View owner;
+		EventHandler globalLayout;
+		bool pending;
+		internal ViewTreeObserver (View owner) { this.owner = owner; }
 		public bool IsAlive => true;
-		public event EventHandler GlobalLayout;
 		public event EventHandler<PreDrawEventArgs> PreDraw;
 		public event EventHandler ScrollChanged;
-		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener) => layoutListeners.Add (listener);
+
+		// A layout pass follows when a listener comes: the stand-in lays the view out (see View.EnsureLaidOut) and reports it.
+		public event EventHandler GlobalLayout {
+			add { globalLayout += value; SchedulePass (); }
+			remove { globalLayout -= value; }
+		}
+
+		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener) { layoutListeners.Add (listener); SchedulePass (); }
+
+		void SchedulePass ()
+		{
+			if (pending)
+				return;
+			pending = true;
+			Android.OS.Looper.MainLooper.Post (() => {
+				pending = false;
+				if (!owner.EnsureLaidOut ())
+					DispatchGlobalLayout ();
+			}, 0);
+		}
 		public void RemoveOnGlobalLayoutListener (IOnGlobalLayoutListener victim) => layoutListeners.Remove (victim);
 		public void RemoveGlobalOnLayoutListener (IOnGlobalLayoutListener victim) => layoutListeners.Remove (victim);
 		public void AddOnPreDrawListener (IOnPreDrawListener listener) { }
@@ -351,7 +384,7 @@ namespace Android.Views
 		{
 			foreach (var l in layoutListeners.ToArray ())
 				l.OnGlobalLayout ();
-			GlobalLayout?.Invoke (this, EventArgs.Empty);
+			globalLayout?.Invoke (this, EventArgs.Empty);
 		}
 
 		public partial interface IOnGlobalLayoutListener : IJavaObject { void OnGlobalLayout (); }

@@ -187,20 +187,45 @@ namespace Android.Views.Animations
 
 	public partial class DecelerateInterpolator : Java.Lang.Object, IInterpolator
 	{
+		readonly float factor = 1;
 		public DecelerateInterpolator () { }
-		public DecelerateInterpolator (float factor) { }
+		public DecelerateInterpolator (float factor) { this.factor = factor; }
+		public float GetInterpolation (float input) => factor == 1 ? 1 - (1 - input) * (1 - input) : 1 - (float) System.Math.Pow (1 - input, 2 * factor);
 	}
 
 	public partial class AccelerateInterpolator : Java.Lang.Object, IInterpolator
 	{
+		readonly float factor = 1;
 		public AccelerateInterpolator () { }
-		public AccelerateInterpolator (float factor) { }
+		public AccelerateInterpolator (float factor) { this.factor = factor; }
+		public float GetInterpolation (float input) => factor == 1 ? input * input : (float) System.Math.Pow (input, 2 * factor);
 	}
 
-	public partial class LinearInterpolator : Java.Lang.Object, IInterpolator { public LinearInterpolator () { } }
-	public partial class OvershootInterpolator : Java.Lang.Object, IInterpolator { public OvershootInterpolator () { } public OvershootInterpolator (float tension) { } }
-	public partial class AnticipateInterpolator : Java.Lang.Object, IInterpolator { public AnticipateInterpolator () { } }
-	public partial class BounceInterpolator : Java.Lang.Object, IInterpolator { public BounceInterpolator () { } }
+	public partial class LinearInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public LinearInterpolator () { }
+		public float GetInterpolation (float input) => input;
+	}
+
+	public partial class OvershootInterpolator : Java.Lang.Object, IInterpolator
+	{
+		readonly float tension = 2;
+		public OvershootInterpolator () { }
+		public OvershootInterpolator (float tension) { this.tension = tension; }
+		public float GetInterpolation (float t) { t -= 1; return t * t * ((tension + 1) * t + tension) + 1; }
+	}
+
+	public partial class AnticipateInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public AnticipateInterpolator () { }
+		public float GetInterpolation (float t) => t * t * (3 * t - 2);
+	}
+
+	public partial class BounceInterpolator : Java.Lang.Object, IInterpolator
+	{
+		public BounceInterpolator () { }
+		public float GetInterpolation (float t) => t;
+	}
 
 	public enum RepeatMode { Restart = 1, Reverse = 2 }
 
@@ -240,6 +265,7 @@ namespace Android.Views.Animations
 	public partial class AccelerateDecelerateInterpolator : Java.Lang.Object, IInterpolator
 	{
 		public AccelerateDecelerateInterpolator () { }
+		public float GetInterpolation (float input) => (float) (System.Math.Cos ((input + 1) * System.Math.PI) / 2 + 0.5);
 	}
 
 	// A view animation; the stand-in has no frames to draw, so it starts and ends at once.
