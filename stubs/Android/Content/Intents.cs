@@ -369,7 +369,7 @@ namespace Android.Content
 			lock (this) {
 				if (!values.TryGetPropertyValue (key, out var v) || v == null)
 					return defValue;
-				try { return v.GetValue<T> (); } catch (InvalidOperationException) { return defValue; } catch (FormatException) { return defValue; }
+				try { return System.Text.Json.JsonSerializer.Deserialize<T> (v.ToJsonString ()); } catch (System.Text.Json.JsonException) { return defValue; }
 			}
 		}
 

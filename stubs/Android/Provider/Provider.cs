@@ -174,6 +174,9 @@ namespace Android.Media
 
 namespace Android.Provider
 {
+	public enum ThumbnailKind { MiniKind = 1, FullScreenKind = 2, MicroKind = 3 }
+	public enum VideoThumbnailKind { MiniKind = 1, FullScreenKind = 2, MicroKind = 3 }
+
 	public static partial class MediaStore
 	{
 		public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
@@ -240,8 +243,6 @@ namespace Android.Provider
 				return c.Count > 0 ? Android.Graphics.Bitmap.CreateBitmap (side, side * 3 / 4, Android.Graphics.Bitmap.Config.Argb8888) : null;
 		}
 
-		public enum ThumbnailKind { MiniKind = 1, FullScreenKind = 2, MicroKind = 3 }
-
 		public static partial class Video
 		{
 			public static partial class VideoColumns
@@ -293,8 +294,6 @@ namespace Android.Provider
 					Thumbnail (cr, Media.ExternalContentUri, origId, (ThumbnailKind) kind);
 			}
 		}
-
-		public enum VideoThumbnailKind { MiniKind = 1, FullScreenKind = 2, MicroKind = 3 }
 	}
 
 	public static partial class ContactsContract

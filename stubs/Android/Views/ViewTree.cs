@@ -14,10 +14,10 @@ namespace Android.Views
 		ViewTreeObserver viewTreeObserver;
 		readonly Dictionary<int, Java.Lang.Object> keyedTags = new Dictionary<int, Java.Lang.Object> ();
 
-		public int Left { get; private set; }
-		public int Top { get; private set; }
-		public int Right { get; private set; }
-		public int Bottom { get; private set; }
+		public int Left { get; set; }
+		public int Top { get; set; }
+		public int Right { get; set; }
+		public int Bottom { get; set; }
 		public int Width => Right - Left;
 		public int Height => Bottom - Top;
 		public int MeasuredWidth { get; private set; }

@@ -309,6 +309,8 @@ namespace Android.Views.Animations
 
 	public partial class ScaleAnimation : Animation
 	{
+		public ScaleAnimation (float fromX, float toX, float fromY, float toY) { }
+		public ScaleAnimation (float fromX, float toX, float fromY, float toY, float pivotX, float pivotY) { }
 		public ScaleAnimation (float fromX, float toX, float fromY, float toY, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
 	}
 }

@@ -105,7 +105,8 @@ namespace Android.Widget
 
 		View Make (int layout, int position, View convertView, ViewGroup parent)
 		{
-			var view = convertView ?? LayoutInflater.From (context).Inflate (layout, parent, false) ?? new TextView (context);
+			// The platform's own item layouts (android.R.layout.*) are a single TextView.
+			var view = convertView ?? ((uint) layout < 0x7f000000u ? new TextView (context) { Id = Android.Resource.Id.Text1 } : LayoutInflater.From (context).Inflate (layout, parent, false));
 			var text = textViewResourceId != 0 ? view.FindViewById<TextView> (textViewResourceId) : view as TextView;
 			if (text != null)
 				text.Text = Items [position]?.ToString ();

@@ -399,7 +399,7 @@ namespace Android.Widget
 	// A short message over the screen. The stand-in device lists the toasts shown (Toast.Shown, newest last).
 	public partial class Toast : Java.Lang.Object
 	{
-		public static readonly List<string> Shown = new List<string> ();
+		internal static readonly List<string> Shown = new List<string> ();
 		readonly Context context;
 
 		public Toast (Context context) { this.context = context; }
@@ -420,7 +420,7 @@ namespace Android.Widget
 	// A floating window with a content view; shown ones are listed for the stand-in device (PopupWindow.Showing).
 	public partial class PopupWindow : Java.Lang.Object
 	{
-		public static readonly List<PopupWindow> Showing = new List<PopupWindow> ();
+		internal static readonly List<PopupWindow> Showing = new List<PopupWindow> ();
 
 		public PopupWindow () { }
 		public PopupWindow (Context context) { }
