@@ -85,14 +85,27 @@ namespace Android.App
 
 		public virtual void SetContentView (int layoutResID)
 		{
+			var old = Content;
 			Content = new Android.Widget.FrameLayout (this);
 			LayoutInflater.Inflate (layoutResID, Content);
+			Reattach (old);
 		}
 
 		public virtual void SetContentView (View view)
 		{
+			var old = Content;
 			Content = new Android.Widget.FrameLayout (this);
 			Content.AddView (view);
+			Reattach (old);
+		}
+
+		// New content of a shown window attaches at once (the old leaves).
+		void Reattach (Android.Widget.FrameLayout old)
+		{
+			if (old == null || !old.IsAttachedToWindow)
+				return;
+			old.DispatchAttached (false);
+			Content.DispatchAttached (true);
 		}
 
 		public View FindViewById (int id) => Content?.FindViewById<View> (id);
@@ -112,8 +125,18 @@ namespace Android.App
 		internal void PerformCreate (Bundle state) { Alive.Add (this); OnCreate (state); }
 		internal void PerformStart () => OnStart ();
 		internal void PerformRestart () => OnRestart ();
-		internal void PerformResume () => OnResume ();
-		internal void PerformPause () => OnPause ();
+		// After it resumes, the activity's window is shown: its content attaches and it has the focus.
+		internal void PerformResume ()
+		{
+			OnResume ();
+			if (Content != null && !Content.IsAttachedToWindow) {
+				OnAttachedToWindow ();
+				Content.DispatchAttached (true);
+			}
+			OnWindowFocusChanged (true);
+		}
+
+		internal void PerformPause () { OnPause (); OnWindowFocusChanged (false); }
 		internal void PerformStop () => OnStop ();
 		internal void PerformDestroy () { Alive.Remove (this); IsDestroyed = true; OnDestroy (); }
 		internal void PerformNewIntent (Intent intent) => OnNewIntent (intent);

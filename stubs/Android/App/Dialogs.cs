@@ -72,16 +72,18 @@ namespace Android.App
 			if (IsShowing)
 				return;
 			Showing.Add (this);
+			Content?.DispatchAttached (true);
 			OnStart ();
 			ShowEvent?.Invoke (this, EventArgs.Empty);
 		}
 
-		public virtual void Hide () => Showing.Remove (this);
+		public virtual void Hide () { if (Showing.Remove (this)) Content?.DispatchAttached (false); }
 
 		public virtual void Dismiss ()
 		{
 			if (!Showing.Remove (this))
 				return;
+			Content?.DispatchAttached (false);
 			OnStop ();
 			DismissEvent?.Invoke (this, EventArgs.Empty);
 		}

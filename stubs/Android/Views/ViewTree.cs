@@ -51,7 +51,7 @@ namespace Android.Views
 		public View RootView { get { var v = this; while (v.ParentGroup != null) v = v.ParentGroup; return v; } }
 		public Android.OS.IBinder WindowToken { get; } = new Android.OS.Binder ();
 		public bool IsShown { get { for (var v = this; v != null; v = v.ParentGroup) if (v.Visibility != ViewStates.Visible) return false; return true; } }
-		public bool IsAttachedToWindow => RootView is Android.Widget.FrameLayout;
+		public bool IsAttachedToWindow { get; private set; }
 		public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver (this);
 		public Android.Views.TextAlignment TextAlignment { get; set; }
 		public Android.Views.LayoutDirection LayoutDirection { get; set; }
@@ -125,8 +125,42 @@ namespace Android.Views
 		public void SetOnClickListener (IOnClickListener l) { if (l != null) Click += (s, e) => l.OnClick (this); }
 		public void SetOnTouchListener (IOnTouchListener l) { if (l != null) Touch += (s, e) => e.Handled = l.OnTouch (this, e.Event); }
 		public void SetOnLongClickListener (IOnLongClickListener l) { if (l != null) LongClick += (s, e) => e.Handled = l.OnLongClick (this); }
-		public void AddOnAttachStateChangeListener (IOnAttachStateChangeListener listener) { }
-		public void RemoveOnAttachStateChangeListener (IOnAttachStateChangeListener listener) { }
+		readonly List<IOnAttachStateChangeListener> attachListeners = new List<IOnAttachStateChangeListener> ();
+		public void AddOnAttachStateChangeListener (IOnAttachStateChangeListener listener) => attachListeners.Add (listener);
+		public void RemoveOnAttachStateChangeListener (IOnAttachStateChangeListener listener) => attachListeners.Remove (listener);
+		public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
+		public event EventHandler<ViewDetachedFromWindowEventArgs> ViewDetachedFromWindow;
+
+		// The view (and its subtree) joins or leaves a shown window: an activity's content once it resumes.
+		internal virtual void DispatchAttached (bool attached)
+		{
+			if (IsAttachedToWindow == attached)
+				return;
+			IsAttachedToWindow = attached;
+			if (attached) {
+				OnAttachedToWindow ();
+				foreach (var l in attachListeners.ToArray ())
+					l.OnViewAttachedToWindow (this);
+				ViewAttachedToWindow?.Invoke (this, new ViewAttachedToWindowEventArgs (this));
+			} else {
+				OnDetachedFromWindow ();
+				foreach (var l in attachListeners.ToArray ())
+					l.OnViewDetachedFromWindow (this);
+				ViewDetachedFromWindow?.Invoke (this, new ViewDetachedFromWindowEventArgs (this));
+			}
+		}
+
+		public partial class ViewAttachedToWindowEventArgs : EventArgs
+		{
+			public ViewAttachedToWindowEventArgs (View attachedView) { AttachedView = attachedView; }
+			public View AttachedView { get; }
+		}
+
+		public partial class ViewDetachedFromWindowEventArgs : EventArgs
+		{
+			public ViewDetachedFromWindowEventArgs (View detachedView) { DetachedView = detachedView; }
+			public View DetachedView { get; }
+		}
 		public Java.Lang.Object GetTag (int key) => keyedTags.TryGetValue (key, out var v) ? v : null;
 		public void SetTag (int key, Java.Lang.Object tag) { keyedTags [key] = tag; }
 		public View FindViewById (int id) => FindViewTraversal (id);
@@ -280,9 +314,30 @@ namespace Android.Views
 		public virtual void AddView (View child, LayoutParams @params) { child.LayoutParameters = @params; AddView (child); }
 		public virtual void AddView (View child, int index, LayoutParams @params) { child.LayoutParameters = @params; AddView (child, index); }
 		public virtual void AddView (View child, int width, int height) => AddView (child, new LayoutParams (width, height));
-		public virtual void RemoveView (View view) { if (view != null && children.Remove (view)) view.ParentGroup = null; }
+		public virtual void RemoveView (View view)
+		{
+			if (view == null || !children.Remove (view))
+				return;
+			view.ParentGroup = null;
+			view.DispatchAttached (false);
+		}
+
+		internal override void DispatchAttached (bool attached)
+		{
+			base.DispatchAttached (attached);
+			foreach (var c in children.ToArray ())
+				c.DispatchAttached (attached);
+		}
 		public virtual void RemoveViewAt (int index) => RemoveView (GetChildAt (index));
-		public virtual void RemoveAllViews () { foreach (var c in children) c.ParentGroup = null; children.Clear (); }
+		public virtual void RemoveAllViews ()
+		{
+			var old = children.ToArray ();
+			children.Clear ();
+			foreach (var c in old) {
+				c.ParentGroup = null;
+				c.DispatchAttached (false);
+			}
+		}
 		public void RemoveAllViewsInLayout () => RemoveAllViews ();
 		public int IndexOfChild (View child) => children.IndexOf (child);
 		public void SetClipChildren (bool clipChildren) { ClipChildren = clipChildren; }

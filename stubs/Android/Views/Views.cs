@@ -54,7 +54,13 @@ namespace Android.Views
 
 		public int ChildCount => children.Count;
 		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
-		public virtual void AddView (View child) { children.Add (child); child.ParentGroup = this; }
+		public virtual void AddView (View child)
+		{
+			children.Add (child);
+			child.ParentGroup = this;
+			if (IsAttachedToWindow)
+				child.DispatchAttached (true);
+		}
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev) => false;
 
 		internal override View FindViewTraversal (int id)
