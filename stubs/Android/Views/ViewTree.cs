@@ -663,6 +663,9 @@ namespace Android.Views
 		public float DimAmount { get; set; }
 		public float ScreenBrightness { get; set; } = -1;
 		public SoftInput SoftInputMode { get; set; }
+		public int WindowAnimations { get; set; }
+		public Android.Graphics.Format Format { get; set; }
+		public string Title { get; set; }
 		public int X { get; set; }
 		public int Y { get; set; }
 		public new int Width { get => base.Width; set => base.Width = value; }
