@@ -7,23 +7,6 @@ using System.Collections.Generic;
 using Android.Content;
 using Android.Util;
 
-namespace Android
-{
-	public partial class Resource
-	{
-		public partial class Id
-		{
-			public const int Home = 0x0102002c;
-			public const int Content = 0x01020002;
-		}
-
-		public partial class Style
-		{
-			public const int ThemeNoTitleBarFullScreen = 0x0103000a;
-			public const int ThemeTranslucentNoTitleBar = 0x0103000f;
-		}
-	}
-}
 
 namespace Android.Support.Design
 {
@@ -36,42 +19,7 @@ namespace Android.Support.Design
 	}
 }
 
-namespace Android.App
-{
-	public sealed partial class ActivityAttribute
-	{
-		public Android.Content.PM.LaunchMode LaunchMode { get; set; }
-	}
-}
 
-namespace Android.App
-{
-	public partial class Activity
-	{
-		public virtual bool OnOptionsItemSelected (Android.Views.IMenuItem item) => false;
-
-		// The task goes to the background: the activity stays as it is.
-		public bool MoveTaskToBack (bool nonRoot) => true;
-
-		// Adds a view over the activity's content.
-		public void AddContentView (Android.Views.View view, Android.Views.ViewGroup.LayoutParams @params)
-		{
-			view.LayoutParameters = @params;
-			Content?.AddView (view);
-		}
-	}
-
-	public partial class Dialog
-	{
-		public bool IsShowing { get; private set; }
-		public bool Cancelable { get; private set; } = true;
-
-		public void SetCancelable (bool flag) { Cancelable = flag; }
-		public void Show () { IsShowing = true; }
-		public void Hide () { IsShowing = false; }
-		public void Dismiss () { IsShowing = false; }
-	}
-}
 
 namespace Android.Support.V7.App
 {
@@ -83,213 +31,8 @@ namespace Android.Support.V7.App
 	}
 }
 
-namespace Android.Content.PM
-{
-	public enum LaunchMode
-	{
-		Multiple = 0,
-		SingleTop = 1,
-		SingleTask = 2,
-		SingleInstance = 3,
-	}
-}
 
-namespace Android.Views
-{
-	public partial class View
-	{
-		IOnClickListener clickListener;
-		readonly List<IOnAttachStateChangeListener> attachStateListeners = new List<IOnAttachStateChangeListener> ();
-		float x, y;
-		ViewPropertyAnimator animator;
 
-		public partial interface IOnClickListener
-		{
-			void OnClick (View v);
-		}
-
-		public partial interface IOnAttachStateChangeListener
-		{
-			void OnViewAttachedToWindow (View attachedView);
-			void OnViewDetachedFromWindow (View detachedView);
-		}
-
-		// The listener runs on a click, as the Click event's handlers do.
-		public void SetOnClickListener (IOnClickListener l)
-		{
-			if (clickListener == null && l != null)
-				Click += (sender, e) => clickListener?.OnClick (this);
-			clickListener = l;
-			Clickable = true;
-		}
-
-		public void AddOnAttachStateChangeListener (IOnAttachStateChangeListener listener) => attachStateListeners.Add (listener);
-
-		internal void DispatchAttachedToWindow (bool attached)
-		{
-			foreach (var l in attachStateListeners.ToArray ()) {
-				if (attached)
-					l.OnViewAttachedToWindow (this);
-				else
-					l.OnViewDetachedFromWindow (this);
-			}
-		}
-
-		public int Width => LayoutParameters?.Width > 0 ? LayoutParameters.Width : 0;
-		public int Height => LayoutParameters?.Height > 0 ? LayoutParameters.Height : 0;
-		public View RootView => ParentGroup?.RootView ?? this;
-		public float Elevation { get; set; }
-		public Android.Graphics.Drawables.Drawable Foreground { get; set; }
-		public ViewTreeObserver ViewTreeObserver { get; } = new ViewTreeObserver ();
-
-		public float GetX () => x;
-		public float GetY () => y;
-		public void SetX (float x) { this.x = x; }
-		public void SetY (float y) { this.y = y; }
-
-		public void SetBackgroundColor (Android.Graphics.Color color) { }
-
-		public ViewPropertyAnimator Animate () => animator ??= new ViewPropertyAnimator (this);
-	}
-
-	public partial class Window
-	{
-		public void SetBackgroundDrawableResource (int resId) { }
-	}
-
-	public abstract partial class ViewGroup
-	{
-		protected virtual void OnLayout (bool changed, int l, int t, int r, int b) { }
-
-		public virtual void RemoveView (View view)
-		{
-			if (children.Remove (view))
-				view.ParentGroup = null;
-		}
-
-		public void RemoveAllViews ()
-		{
-			foreach (var child in children)
-				child.ParentGroup = null;
-			children.Clear ();
-		}
-
-		internal void RemoveChildAt (int index)
-		{
-			if (index >= 0 && index < children.Count)
-				RemoveView (children [index]);
-		}
-
-		// Puts view at index, in place of the child there (or last).
-		internal void ReplaceChildAt (int index, View view)
-		{
-			if (index >= 0 && index < children.Count) {
-				children [index].ParentGroup = null;
-				children [index] = view;
-				view.ParentGroup = this;
-			} else {
-				AddView (view);
-			}
-		}
-
-		public void SetClipToPadding (bool clipToPadding) { }
-		public void SetClipChildren (bool clipChildren) { }
-	}
-
-	// Animates at once: the end values are set when it starts, then the end action runs.
-	public partial class ViewPropertyAnimator : Java.Lang.Object
-	{
-		readonly View view;
-		readonly List<Action> changes = new List<Action> ();
-		Java.Lang.IRunnable endAction;
-
-		internal ViewPropertyAnimator (View view) { this.view = view; }
-
-		public ViewPropertyAnimator SetDuration (long duration) => this;
-		public ViewPropertyAnimator SetInterpolator (Android.Animation.ITimeInterpolator interpolator) => this;
-		public ViewPropertyAnimator Y (float value) { changes.Add (() => view.SetY (value)); return this; }
-		public ViewPropertyAnimator Alpha (float value) { changes.Add (() => view.Alpha = value); return this; }
-		public ViewPropertyAnimator TranslationY (float value) { changes.Add (() => view.TranslationY = value); return this; }
-		public ViewPropertyAnimator WithEndAction (Java.Lang.IRunnable runnable) { endAction = runnable; return this; }
-
-		public void Start ()
-		{
-			var run = changes.ToArray ();
-			var end = endAction;
-			changes.Clear ();
-			endAction = null;
-			foreach (var change in run)
-				change ();
-			end?.Run ();
-		}
-	}
-
-	public partial class ViewTreeObserver : Java.Lang.Object
-	{
-		readonly List<IOnGlobalLayoutListener> globalLayoutListeners = new List<IOnGlobalLayoutListener> ();
-
-		public partial interface IOnGlobalLayoutListener
-		{
-			void OnGlobalLayout ();
-		}
-
-		public void AddOnGlobalLayoutListener (IOnGlobalLayoutListener listener) => globalLayoutListeners.Add (listener);
-		public void RemoveOnGlobalLayoutListener (IOnGlobalLayoutListener listener) => globalLayoutListeners.Remove (listener);
-	}
-
-	public partial interface IMenuItem
-	{
-		int ItemId { get; }
-	}
-
-	public partial interface ISurfaceHolderCallback
-	{
-		void SurfaceCreated (ISurfaceHolder holder);
-		void SurfaceChanged (ISurfaceHolder holder, Android.Graphics.Format format, int width, int height);
-		void SurfaceDestroyed (ISurfaceHolder holder);
-	}
-
-	public partial interface ISurfaceHolderCallback2 : ISurfaceHolderCallback
-	{
-		void SurfaceRedrawNeeded (ISurfaceHolder holder);
-	}
-
-	public partial interface ISurfaceHolder
-	{
-		Surface Surface { get; }
-		void AddCallback (ISurfaceHolderCallback callback);
-		void RemoveCallback (ISurfaceHolderCallback callback);
-		void SetFixedSize (int width, int height);
-	}
-
-	// The surface of a video: its holder tells its callbacks that the surface exists once one is added.
-	public partial class SurfaceView : View
-	{
-		public SurfaceView (Context context) : base (context) { Holder = new SurfaceHolder (); }
-		public SurfaceView (Context context, IAttributeSet attrs) : base (context, attrs) { Holder = new SurfaceHolder (); }
-
-		public ISurfaceHolder Holder { get; }
-
-		sealed class SurfaceHolder : Java.Lang.Object, ISurfaceHolder
-		{
-			public Surface Surface { get; } = new Surface ();
-
-			public void AddCallback (ISurfaceHolderCallback callback) => callback.SurfaceCreated (this);
-			public void RemoveCallback (ISurfaceHolderCallback callback) { }
-			public void SetFixedSize (int width, int height) { }
-		}
-	}
-}
-
-namespace Android.Views.Animations
-{
-	public partial class AccelerateInterpolator : Java.Lang.Object, IInterpolator
-	{
-		public AccelerateInterpolator () { }
-		public AccelerateInterpolator (float factor) { }
-		public float GetInterpolation (float input) => input * input;
-	}
-}
 
 namespace Android.Support.V4.View.Animation
 {
@@ -307,36 +50,8 @@ namespace Android.Support.V4.View
 	}
 }
 
-namespace Android.Graphics
-{
-	public enum Format
-	{
-		Unknown = 0,
-		Rgba8888 = 1,
-		Rgb565 = 4,
-	}
-}
 
-namespace Android.Graphics.Drawables.Shapes
-{
-	public partial class Shape : Java.Lang.Object
-	{
-	}
 
-	public partial class OvalShape : Shape
-	{
-	}
-}
-
-namespace Android.Graphics.Drawables
-{
-	public partial class ShapeDrawable : Drawable
-	{
-		public ShapeDrawable (Android.Graphics.Drawables.Shapes.Shape shape) { Shape = shape; }
-		public Android.Graphics.Drawables.Shapes.Shape Shape { get; }
-		public Android.Graphics.Paint Paint { get; } = new Android.Graphics.Paint ();
-	}
-}
 
 namespace Android.Support.Graphics.Drawable
 {
@@ -354,15 +69,6 @@ namespace Android.Support.V4.Content.Res
 	}
 }
 
-namespace Android.Widget
-{
-	public partial class ImageButton : ImageView
-	{
-		public ImageButton (Context context) : base (context) { }
-		public ImageButton (Context context, IAttributeSet attrs) : base (context, attrs) { }
-		public ImageButton (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
-	}
-}
 
 namespace Android.Support.V7.Widget
 {
@@ -474,7 +180,9 @@ namespace Android.Support.V7.Widget
 					} else {
 						holders.Add (holder);
 					}
-					ReplaceChildAt (position, holder.ItemView);
+					if (position < ChildCount)
+						RemoveViewAt (position);
+					AddView (holder.ItemView, position);
 					adapter.OnBindViewHolder (holder, position);
 					holder.AdapterPosition = position;
 					adapter.OnViewAttachedToWindow (holder);
@@ -488,7 +196,7 @@ namespace Android.Support.V7.Widget
 				adapter.OnViewDetachedFromWindow (last);
 				adapter.OnViewRecycled (last);
 				holders.RemoveAt (holders.Count - 1);
-				RemoveChildAt (holders.Count);
+				RemoveViewAt (holders.Count);
 			}
 		}
 
@@ -710,7 +418,7 @@ namespace Android.Support.Design.Widget
 				return;
 			IsShown = true;
 			parent.AddView (View);
-			View.DispatchAttachedToWindow (true);
+			View.DispatchAttached (true);
 		}
 
 		public void Dismiss ()
@@ -719,173 +427,15 @@ namespace Android.Support.Design.Widget
 				return;
 			IsShown = false;
 			parent.RemoveView (View);
-			View.DispatchAttachedToWindow (false);
+			View.DispatchAttached (false);
 		}
 	}
 }
 
-namespace Android.Media
-{
-	public enum MediaInfo
-	{
-		Unknown = 1,
-		VideoRenderingStart = 3,
-		BufferingStart = 701,
-		BufferingEnd = 702,
-	}
 
-	public enum MediaError
-	{
-		Unknown = 1,
-		ServerDied = 100,
-	}
 
-	// The device plays nothing: a player prepares at once, then plays until paused or stopped.
-	public partial class MediaPlayer
-	{
-		IOnPreparedListener preparedListener;
-		IOnBufferingUpdateListener bufferingListener;
-		IOnErrorListener errorListener;
-		IOnCompletionListener completionListener;
-		IOnInfoListener infoListener;
 
-		public partial interface IOnPreparedListener
-		{
-			void OnPrepared (MediaPlayer mp);
-		}
 
-		public partial interface IOnBufferingUpdateListener
-		{
-			void OnBufferingUpdate (MediaPlayer mp, int percent);
-		}
 
-		public partial interface IOnErrorListener
-		{
-			bool OnError (MediaPlayer mp, MediaError what, int extra);
-		}
 
-		public partial interface IOnCompletionListener
-		{
-			void OnCompletion (MediaPlayer mp);
-		}
 
-		public partial interface IOnInfoListener
-		{
-			bool OnInfo (MediaPlayer mp, MediaInfo what, int extra);
-		}
-
-		public bool Looping { get; set; }
-		public int CurrentPosition { get; private set; }
-		public int Duration => 0;
-
-		public void SetOnPreparedListener (IOnPreparedListener listener) { preparedListener = listener; }
-		public void SetOnBufferingUpdateListener (IOnBufferingUpdateListener listener) { bufferingListener = listener; }
-		public void SetOnErrorListener (IOnErrorListener listener) { errorListener = listener; }
-		public void SetOnCompletionListener (IOnCompletionListener listener) { completionListener = listener; }
-		public void SetOnInfoListener (IOnInfoListener listener) { infoListener = listener; }
-
-		public void SetSurface (Android.Views.Surface surface) { }
-		public void SetDisplay (Android.Views.ISurfaceHolder holder) { }
-		public void SetDataSource (Context context, Android.Net.Uri uri) => SetDataSource (uri?.ToString ());
-
-		// Prepares on the UI loop, as a player tells its listener when it is ready.
-		public void PrepareAsync ()
-		{
-			new Android.OS.Handler (Android.OS.Looper.MainLooper).Post (() => {
-				Prepare ();
-				bufferingListener?.OnBufferingUpdate (this, 100);
-				preparedListener?.OnPrepared (this);
-			});
-		}
-
-		public void Pause () { IsPlaying = false; }
-		public void SeekTo (int msec) { CurrentPosition = msec; }
-		public void Reset () { Stop (); CurrentPosition = 0; }
-	}
-}
-
-namespace Android.Text
-{
-	public partial class SpannableString : Java.Lang.Object
-	{
-		readonly string text;
-
-		public SpannableString (string text) { this.text = text ?? string.Empty; }
-
-		public int Length () => text.Length;
-		public string SubSequence (int start, int end) => text.Substring (start, end - start);
-		public void SetSpan (Java.Lang.Object what, int start, int end, SpanTypes flags) { }
-		public override string ToString () => text;
-	}
-
-	[Flags]
-	public enum SpanTypes
-	{
-		ExclusiveExclusive = 33,
-		InclusiveExclusive = 17,
-	}
-}
-
-namespace Android.Text
-{
-	public partial class TextPaint : Android.Graphics.Paint
-	{
-		public bool UnderlineText { get; set; }
-	}
-}
-
-namespace Android.Text.Style
-{
-	// A span of text that reacts to clicks.
-	public abstract partial class ClickableSpan : Java.Lang.Object
-	{
-		public abstract void OnClick (Android.Views.View widget);
-		public virtual void UpdateDrawState (Android.Text.TextPaint ds) { }
-	}
-
-	public partial class ForegroundColorSpan : Java.Lang.Object
-	{
-		public ForegroundColorSpan (Android.Graphics.Color color) { }
-	}
-}
-
-namespace Android.InputMethodServices
-{
-	// The app imports this namespace; no member of it is called.
-	public partial class InputMethodService : Java.Lang.Object
-	{
-	}
-}
-
-namespace Android.Hardware.Input
-{
-	// The app imports this namespace; no member of it is called.
-	public partial class InputManager : Java.Lang.Object
-	{
-	}
-}
-
-namespace Java.Lang
-{
-	public partial interface IRunnable
-	{
-		void Run ();
-	}
-
-	public partial class Runnable : Java.Lang.Object, IRunnable
-	{
-		readonly Action action;
-
-		public Runnable (Action action) { this.action = action; }
-
-		public void Run () => action?.Invoke ();
-	}
-}
-
-namespace Java.Text
-{
-	// The app imports this namespace; no member of it is called.
-	public partial class SimpleDateFormat : Java.Lang.Object
-	{
-	}
-}
