@@ -70,9 +70,9 @@ namespace Ditty_Droid
 				{
 					try
 					{
-						Java.Lang.Reflect.Field field = ActivityToolbar.Class.GetDeclaredField("mTitleTextView");
-						field.Accessible = true;
-						_toolbarTitleTextView = (TextView)field.Get(ActivityToolbar);
+						Java.Lang.Reflect.Field @field = ActivityToolbar.Class.GetDeclaredField("mTitleTextView");
+						@field.Accessible = true;
+						_toolbarTitleTextView = (TextView)@field.Get(ActivityToolbar);
 					}
 					catch (Java.Lang.NoSuchFieldException)
 					{

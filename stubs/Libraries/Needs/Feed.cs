@@ -1,7 +1,7 @@
 // Stand-in for the outside-library members the feed screens call: MvvmLight's Set with a
 // broadcast flag, FFImageLoading's image requests (an image "loads" into its view at once and
 // the request reports that it finished), and the namespaces of ExoPlayer, Refractored, Facebook
-// app events and Google APIs that the feed's files import.
+// app events and Google APIs (Common.Apis, Tasks) that the app imports.
 using System;
 using System.Runtime.CompilerServices;
 
@@ -157,6 +157,14 @@ namespace Android.Gms.Common.Apis
 {
 	// The app imports this namespace; no member of the client is called.
 	public partial class GoogleApiClient : Java.Lang.Object
+	{
+	}
+}
+
+namespace Android.Gms.Tasks
+{
+	// DittyActivity imports this namespace; no member of a task is called.
+	public partial class Task : Java.Lang.Object
 	{
 	}
 }
