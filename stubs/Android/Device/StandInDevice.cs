@@ -193,8 +193,10 @@ namespace Android.Device
 							a.PerformActivityResult (r.code, r.result, r.data);
 					a.PerformResume ();
 					foreach (var c in callbacks) c.OnActivityResumed (a);
+					a.PerformWindowFocusChanged (true);
 					break;
 				case State.Started:
+					a.PerformWindowFocusChanged (false);
 					a.PerformPause ();
 					foreach (var c in callbacks) c.OnActivityPaused (a);
 					break;
@@ -292,7 +294,11 @@ namespace Android.Device
 			if (view is Android.Widget.TextView tv)
 				text.Append (" \"").Append (tv.Text.Replace ("\n", "\\n")).Append ('"');
 			text.AppendLine (shown ? " shown" : " hidden");
-			if (view is ViewGroup group)
+			if (view is Android.Support.V4.View.ViewPager pager) {
+				// A pager shows its current page only.
+				if (pager.CurrentPageView != null)
+					Print (text, pager.CurrentPageView, depth + 1, shown);
+			} else if (view is ViewGroup group)
 				for (var i = 0; i < group.ChildCount; i++)
 					Print (text, group.GetChildAt (i), depth + 1, shown);
 		}
