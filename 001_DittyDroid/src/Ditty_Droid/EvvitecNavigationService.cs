@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Android.App;
 using Android.Content;
-using AppNavigation;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using GalaSoft.MvvmLight.Ioc;
@@ -30,6 +29,11 @@ namespace Ditty_Droid
         public void GoBack()
         {
             AppCompatActivityBase.GoBack();
+        }
+
+        public void GoBack(string toPage)
+        {
+            NavigateTo(toPage, null, PageAnimationDirection.MoveRight, PageAnimationDirection.MoveRight);
         }
 
         public void GoBackNoAnimation()

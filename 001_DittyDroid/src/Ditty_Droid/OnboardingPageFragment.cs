@@ -4,7 +4,7 @@ using Android.Support.V4.App;
 using Android.Views;
 using Android.Widget;
 using Ditty.Common;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Ditty.Model;
 using Ditty.Utils;
 using Ditty.ViewModel;

@@ -21,7 +21,7 @@ namespace Ditty.Common
         public static MainPageViewModel MainFeed { get { return ServiceLocator.Current.GetInstance<MainPageViewModel>(); } }
         public static ActivityFeedViewModel ActivityFeed { get { return ServiceLocator.Current.GetInstance<ActivityFeedViewModel>(); } }
         public static ShareViewModel Share { get { return ServiceLocator.Current.GetInstance<ShareViewModel>(); } }
-        public static PermissionsOnboardingViewModel PermissionsOnboardingViewModel { get { return ServiceLocator.Current.GetInstance<PermissionsOnboardingViewModel>(); } }
+        public static PermissionsOnBoardingViewModel PermissionsOnBoardingViewModel { get { return ServiceLocator.Current.GetInstance<PermissionsOnBoardingViewModel>(); } }
 
         #region Service Interfaces
         public static IAuthenticationService AuthenticationService { get { return ServiceLocator.Current.GetInstance<IAuthenticationService>(); } }
@@ -54,7 +54,7 @@ namespace Ditty.Common
         public static IFindFriendsSocialAndContactsConnectionSerivce FindFriendsSocialLoginConnection { get { return ServiceLocator.Current.GetInstance<IFindFriendsSocialAndContactsConnectionSerivce>(); } }
         public static IVideoService VideoService { get { return ServiceLocator.Current.GetInstance<IVideoService>(); } }
         public static IDittyImageService DittyImageService { get { return ServiceLocator.Current.GetInstance<IDittyImageService>(); } }
-        public static IPermissionsOnboardingViewService PermissionsOnboardingViewService { get { return ServiceLocator.Current.GetInstance<IPermissionsOnboardingViewService>(); } }
+        public static IPermissionsOnBoardingView PermissionsOnboardingViewService { get { return ServiceLocator.Current.GetInstance<IPermissionsOnBoardingView>(); } }
         public static IVideoResourceLocatorService VideoResourceLocatorService { get { return ServiceLocator.Current.GetInstance<IVideoResourceLocatorService>(); } }
         public static IFacebookImageHandler FacebookImageHandler { get { return ServiceLocator.Current.GetInstance<IFacebookImageHandler>(); } }
         public static ILocalPrefsService LocalPrefsService { get { return ServiceLocator.Current.GetInstance<ILocalPrefsService>(); } }

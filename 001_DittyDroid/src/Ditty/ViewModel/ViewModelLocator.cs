@@ -1,0 +1,65 @@
+using CommonServiceLocator;
+using Ditty.Common;
+using Evvitec.Video;
+using GalaSoft.MvvmLight.Ioc;
+
+namespace Ditty.ViewModel
+{
+    /// <summary>
+    /// Registers the view models with SimpleIoc and hands them out to the screens (App.Locator).
+    /// Each view model is made once, on first request, and shared by every screen that asks for it.
+    /// The view models of each part of the app are registered in the part's own file
+    /// (ViewModelLocator.Feed.cs, .Compose.cs, ...).
+    /// </summary>
+    public partial class ViewModelLocator
+    {
+        public ViewModelLocator()
+        {
+            ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
+
+            SimpleIoc.Default.Register<SplashViewModel>();
+            SimpleIoc.Default.Register<OnboardingViewModel>();
+            SimpleIoc.Default.Register<MainFeedViewModel>();
+            SimpleIoc.Default.Register<PermissionsOnBoardingViewModel>();
+            SimpleIoc.Default.Register<SaveFeedViewModel>();
+            SimpleIoc.Default.Register<EditProfileViewModel>();
+            SimpleIoc.Default.Register<ChangeEmailViewModel>();
+            SimpleIoc.Default.Register<ContentFilterViewModel>();
+
+            RegisterFeed();
+            RegisterCompose();
+            RegisterEnhance();
+            RegisterShare();
+            RegisterAccounts();
+            RegisterFriends();
+        }
+
+        partial void RegisterFeed();
+        partial void RegisterCompose();
+        partial void RegisterEnhance();
+        partial void RegisterShare();
+        partial void RegisterAccounts();
+        partial void RegisterFriends();
+
+        #region Services
+
+        public IEvvitecNavigationService Navigation => ServiceLocator.Current.GetInstance<IEvvitecNavigationService>();
+        public IAnalyticsService AnalyticsService => ServiceLocator.Current.GetInstance<IAnalyticsService>();
+        public IVideoService VideoService => ServiceLocator.Current.GetInstance<IVideoService>();
+
+        #endregion
+
+        #region View models
+
+        public SplashViewModel Splash => ServiceLocator.Current.GetInstance<SplashViewModel>();
+        public OnboardingViewModel Onboarding => ServiceLocator.Current.GetInstance<OnboardingViewModel>();
+        public MainFeedViewModel MainFeed => ServiceLocator.Current.GetInstance<MainFeedViewModel>();
+        public PermissionsOnBoardingViewModel PermissionsOnBoarding => ServiceLocator.Current.GetInstance<PermissionsOnBoardingViewModel>();
+        public SaveFeedViewModel SaveFeed => ServiceLocator.Current.GetInstance<SaveFeedViewModel>();
+        public EditProfileViewModel EditProfile => ServiceLocator.Current.GetInstance<EditProfileViewModel>();
+        public ChangeEmailViewModel ChangeEmail => ServiceLocator.Current.GetInstance<ChangeEmailViewModel>();
+        public ContentFilterViewModel FilterContent => ServiceLocator.Current.GetInstance<ContentFilterViewModel>();
+
+        #endregion
+    }
+}
