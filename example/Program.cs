@@ -1,10 +1,14 @@
 using System;
+using System.IO;
 using Android.Device;
+using Ditty.Server;
 
 namespace DittyDroid.Example
 {
-	// The device's part: boots the app on the stand-in device (its [Application] class, then its
-	// MainLauncher activity), prints the screen, then takes commands from standard input, one a line.
+	// The device's part: starts the stand-in server and points the app's settings at it, boots the app
+	// on the stand-in device (its [Application] class, then its MainLauncher activity), prints the
+	// screen, then takes commands from standard input, one a line. The app's data (preferences,
+	// databases) stays in the user's temp folder from one run to the next; "--new-user" starts afresh.
 	public static class Program
 	{
 		const string Help = "Commands: tap ID | type ID TEXT | back | screen | quit";
@@ -12,6 +16,20 @@ namespace DittyDroid.Example
 		public static int Main (string [] args)
 		{
 			try {
+				using var server = DittyServer.Start ();
+				var config = Ditty.Config.Instance;
+				config.ApiUrl = server.BaseUrl + "api/";
+				config.DatabaseUrl = server.BaseUrl + "content";
+				config.DatabaseCDNUrl = server.BaseUrl + "cdn/";
+				config.SocialDatabaseUrl = server.BaseUrl + "social";
+				config.VideoUrl = server.BaseUrl + "videos/";
+				config.FacebookAppLinkUrl = server.BaseUrl + "applink";
+
+				var data = Path.Combine (Path.GetTempPath (), "DittyDroid-device");
+				if (Array.IndexOf (args, "--new-user") >= 0 && Directory.Exists (data))
+					Directory.Delete (data, true);
+				StandInDevice.DataFolder = data;
+
 				var device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly);
 				if (device.Problem != null)
 					return 0;

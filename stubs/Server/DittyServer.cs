@@ -40,6 +40,7 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapStart (app);
 		}
 
 		public void Dispose ()

@@ -177,14 +177,22 @@ namespace GalaSoft.MvvmLight.Ioc
 		readonly object sync = new object ();
 		readonly Dictionary<Type, Func<object>> factories = new Dictionary<Type, Func<object>> ();
 		readonly Dictionary<Type, object> instances = new Dictionary<Type, object> ();
+		readonly Dictionary<Type, Type> classes = new Dictionary<Type, Type> ();
 
 		public void Register<TClass> () where TClass : class => Register<TClass, TClass> ();
 
 		public void Register<TInterface, TClass> () where TInterface : class where TClass : class, TInterface
 		{
 			lock (sync) {
+				// The same mapping again changes nothing; another class for the same type is refused.
+				if (classes.TryGetValue (typeof (TInterface), out var registered)) {
+					if (registered != typeof (TClass))
+						throw new InvalidOperationException ("There is already a class registered for " + typeof (TInterface).FullName);
+					return;
+				}
 				if (factories.ContainsKey (typeof (TInterface)))
-					throw new InvalidOperationException ("There is already a class registered for " + typeof (TInterface).FullName);
+					throw new InvalidOperationException ("There is already a factory registered for " + typeof (TInterface).FullName);
+				classes [typeof (TInterface)] = typeof (TClass);
 				factories [typeof (TInterface)] = () => MakeInstance (typeof (TClass));
 			}
 		}
@@ -211,6 +219,7 @@ namespace GalaSoft.MvvmLight.Ioc
 			lock (sync) {
 				factories.Remove (typeof (TClass));
 				instances.Remove (typeof (TClass));
+				classes.Remove (typeof (TClass));
 			}
 		}
 
@@ -219,6 +228,7 @@ namespace GalaSoft.MvvmLight.Ioc
 			lock (sync) {
 				factories.Clear ();
 				instances.Clear ();
+				classes.Clear ();
 			}
 		}
 
