@@ -330,3 +330,11 @@ namespace Android.Widget
 		public void Pause () => IsPlaying = false;
 	}
 }
+
+namespace Android.Net
+{
+	public partial class Uri
+	{
+		public static Uri Parse (string uriString) => new Uri (uriString);
+	}
+}
