@@ -167,3 +167,49 @@ namespace Android.Support.V7.App
 		protected AppCompatActivity (IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }
+
+namespace Android.Support.V4.App
+{
+	// A fragment that shows a list: its ListView is the first one in its view (a plain ListView when
+	// the fragment makes no view of its own); ListAdapter is that list's adapter.
+	public partial class ListFragment : Fragment
+	{
+		Android.Widget.ListView listView;
+		Android.Widget.IListAdapter pendingAdapter;
+
+		public ListFragment () { }
+
+		public override Android.Views.View OnCreateView (Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Bundle savedInstanceState) =>
+			new Android.Widget.ListView (Activity);
+
+		public Android.Widget.ListView ListView {
+			get {
+				if (listView == null && (listView = FindList (View)) != null && pendingAdapter != null)
+					listView.Adapter = pendingAdapter;
+				return listView;
+			}
+		}
+
+		public Android.Widget.IListAdapter ListAdapter {
+			get => ListView?.Adapter ?? pendingAdapter;
+			set {
+				pendingAdapter = value;
+				if (ListView != null)
+					ListView.Adapter = value;
+			}
+		}
+
+		static Android.Widget.ListView FindList (Android.Views.View view)
+		{
+			if (view is Android.Widget.ListView list)
+				return list;
+			if (view is Android.Views.ViewGroup group)
+				for (var i = 0; i < group.ChildCount; i++) {
+					var found = FindList (group.GetChildAt (i));
+					if (found != null)
+						return found;
+				}
+			return null;
+		}
+	}
+}
