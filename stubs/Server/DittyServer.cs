@@ -40,7 +40,12 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
-			MapStart (app);
+			MapServices (app);
+			MapAccounts (app);
+			MapFeed (app);
+			MapRender (app);
+			MapGiphy (app);
+			MapShare (app);
 		}
 
 		public void Dispose ()

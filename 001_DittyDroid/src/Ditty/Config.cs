@@ -39,8 +39,5 @@ namespace Ditty
         public string AndroidLeanplumId { get; set; }
         public string TwitterConsumerKey { get; set; }
         public string TwitterConsumerSecret { get; set; }
-        public string HelpshiftApiKey { get; set; }
-        public string HelpshiftDomain { get; set; }
-        public string HelpshiftAppId { get; set; }
     }
 }

@@ -28,14 +28,6 @@ namespace Java.IO
 	}
 }
 
-namespace Android.OS
-{
-	public sealed partial class Bundle
-	{
-		public void PutString (string key, string value) => Extras [key] = value;
-	}
-}
-
 namespace Android.App
 {
 	public partial class Application
@@ -84,14 +76,6 @@ namespace Android.App
 			public Android.Content.ComponentName TopActivity => new Android.Content.ComponentName (Android.App.Application.Context?.PackageName, Android.Device.StandInDevice.Current?.TopActivity?.GetType ().FullName);
 		}
 	}
-
-	[System.AttributeUsage (System.AttributeTargets.Class, AllowMultiple = true)]
-	public sealed partial class IntentFilterAttribute : System.Attribute
-	{
-		public IntentFilterAttribute (string [] actions) { Actions = actions; }
-		public string [] Actions { get; }
-		public string [] Categories { get; set; }
-	}
 }
 
 namespace Android.Content
@@ -119,8 +103,6 @@ namespace Android.Content
 	{
 		public const string ActionPick = "android.intent.action.PICK";
 		public const string CategoryDefault = "android.intent.category.DEFAULT";
-
-		public Intent SetFlags (ActivityFlags flags) { Flags = flags; return this; }
 	}
 }
 
@@ -336,5 +318,13 @@ namespace Android.Net
 	public partial class Uri
 	{
 		public static Uri Parse (string uriString) => new Uri (uriString);
+	}
+}
+
+namespace Android.OS
+{
+	public sealed partial class Bundle
+	{
+		public void PutString (string key, string value) => Extras [key] = value;
 	}
 }

@@ -1,16 +1,7 @@
-// Stand-in for the Facebook SDK's start-up and app events (Xamarin.Facebook, Xamarin.Facebook.AppEvents):
-// the SDK is marked initialized; the events the app logs are kept in a list.
+// Stand-in for the Facebook SDK's app events (Xamarin.Facebook.AppEvents) that the app's FacebookService
+// logs: the events are kept in a list. (FacebookSdk.SdkInitialize and AppEventsLogger.ActivateApp are
+// the sign-in stand-in's, stubs/Libraries/SignIn/Facebook.cs.)
 using System.Collections.Generic;
-
-namespace Xamarin.Facebook
-{
-	public static partial class FacebookSdk
-	{
-		public static bool IsInitialized { get; private set; }
-
-		public static void SdkInitialize (Android.Content.Context applicationContext) => IsInitialized = true;
-	}
-}
 
 namespace Xamarin.Facebook.AppEvents
 {
@@ -25,8 +16,6 @@ namespace Xamarin.Facebook.AppEvents
 		// The events logged so far: name, value to sum, parameters.
 		public static readonly List<(string name, double? valueToSum, Android.OS.Bundle parameters)> Logged = new List<(string, double?, Android.OS.Bundle)> ();
 
-		public static void ActivateApp (Android.App.Application application) { }
-
 		public static AppEventsLogger NewLogger (Android.Content.Context context) => new AppEventsLogger ();
 
 		public void LogEvent (string eventName) => Log (eventName, null, null);
@@ -40,30 +29,5 @@ namespace Xamarin.Facebook.AppEvents
 			lock (Logged)
 				Logged.Add ((eventName, valueToSum, parameters));
 		}
-	}
-}
-
-// Stand-in for the in-app support SDK (Helpshift, bound as SeldaNo): installing it and registering
-// the push token are kept; a conversation opens nothing on the stand-in device.
-namespace SeldaNo
-{
-	public static partial class HelpshiftCore
-	{
-		public static SeldaNoProviderType? Provider { get; private set; }
-		public static string InstalledAppId { get; private set; }
-		public static string DeviceToken { get; private set; }
-
-		public static void Initialize (SeldaNoProviderType provider) => Provider = provider;
-
-		public static void Install (Android.App.Application application, string apiKey, string domainName, string appId) => InstalledAppId = appId;
-
-		public static void RegisterDeviceToken (Android.Content.Context context, string deviceToken) => DeviceToken = deviceToken;
-	}
-
-	public static partial class HelpshiftSupport
-	{
-		public static int ConversationsShown { get; private set; }
-
-		public static void ShowConversation (Android.App.Activity activity) => ConversationsShown++;
 	}
 }

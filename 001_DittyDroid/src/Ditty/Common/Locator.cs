@@ -54,7 +54,7 @@ namespace Ditty.Common
         public static IFindFriendsSocialAndContactsConnectionSerivce FindFriendsSocialLoginConnection { get { return ServiceLocator.Current.GetInstance<IFindFriendsSocialAndContactsConnectionSerivce>(); } }
         public static IVideoService VideoService { get { return ServiceLocator.Current.GetInstance<IVideoService>(); } }
         public static IDittyImageService DittyImageService { get { return ServiceLocator.Current.GetInstance<IDittyImageService>(); } }
-        public static IPermissionsOnBoardingView PermissionsOnboardingViewService { get { return ServiceLocator.Current.GetInstance<IPermissionsOnBoardingView>(); } }
+        public static IPermissionsOnBoardingView PermissionsOnBoardingViewService { get { return ServiceLocator.Current.GetInstance<IPermissionsOnBoardingView>(); } }
         public static IVideoResourceLocatorService VideoResourceLocatorService { get { return ServiceLocator.Current.GetInstance<IVideoResourceLocatorService>(); } }
         public static IFacebookImageHandler FacebookImageHandler { get { return ServiceLocator.Current.GetInstance<IFacebookImageHandler>(); } }
         public static ILocalPrefsService LocalPrefsService { get { return ServiceLocator.Current.GetInstance<ILocalPrefsService>(); } }
