@@ -46,6 +46,7 @@ namespace Ditty.Server
 			MapRender (app);
 			MapGiphy (app);
 			MapShare (app);
+			MapSync (app);
 		}
 
 		public void Dispose ()

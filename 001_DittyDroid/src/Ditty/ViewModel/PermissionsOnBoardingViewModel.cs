@@ -8,7 +8,7 @@ using GalaSoft.MvvmLight.Views;
 using Ditty.Common;
 using Ditty.Common.Enums;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Ditty.ViewModel
 {
@@ -17,7 +17,7 @@ namespace Ditty.ViewModel
 		private IPermissionsService permissionsService;
 		private IPushPermissionsService pushPermissionsService;
 
-		private FindFriendsViewModel ViewModelFindFriends => Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<FindFriendsViewModel>();
+		private FindFriendsViewModel ViewModelFindFriends => ServiceLocator.Current.GetInstance<FindFriendsViewModel>();
 
 		public DittyPermissionType CurrentPermissionType { get; set; }
 		public string FindFriendsTargetPage = "FindFriendsView";
@@ -162,7 +162,7 @@ namespace Ditty.ViewModel
 								{
 									Locator.PermissionsOnBoardingViewService.Hide();
 								}
-								DataAccess.DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
+								DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
 							}
 						}
 						catch (Exception ex)
@@ -215,7 +215,7 @@ namespace Ditty.ViewModel
 		private void HideCurrentView()
 		{
 			Locator.PermissionsOnBoardingViewService.Hide();
-			DataAccess.DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
+			DataAccess.Instance.CbManager.SaveLocalDoc("permissionsOnboarding");
 		}
 
 		private void NavigateToFindFriendsScreen()
@@ -285,7 +285,7 @@ namespace Ditty.ViewModel
 		{
 			try
 			{
-				if (DataAccess.DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true) == false)
+				if (DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true) == false)
 				{
 					if (HasPermission(DittyPermissionType.PushNotification) == false)
 					{
@@ -307,9 +307,9 @@ namespace Ditty.ViewModel
 
 		public void RemovePermissionsOnboardingLocalDocument()
 		{
-			if (DataAccess.DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true))
+			if (DataAccess.Instance.CbManager.DocExist("permissionsOnboarding", true))
 			{
-				DataAccess.DataAccess.Instance.CbManager.RemoveLocalDocument("permissionsOnboarding");
+				DataAccess.Instance.CbManager.RemoveLocalDocument("permissionsOnboarding");
 			}
 		}
 
