@@ -320,11 +320,3 @@ namespace Android.Net
 		public static Uri Parse (string uriString) => new Uri (uriString);
 	}
 }
-
-namespace Android.OS
-{
-	public sealed partial class Bundle
-	{
-		public void PutString (string key, string value) => Extras [key] = value;
-	}
-}
