@@ -10,7 +10,6 @@ using Android.Media;
 using Android.Content;
 using Android.Util;
 
-using Ditty.Common.Helpers;
 using Ditty.Common.Enums;
 using Ditty.Common;
 using Newtonsoft.Json.Linq;

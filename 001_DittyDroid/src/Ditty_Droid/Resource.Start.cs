@@ -38,6 +38,24 @@ namespace Ditty_Droid
             public const int Onboarding_video_background = 0x7f325001;
         }
 
+        public partial class Animation
+        {
+            public const int slide_in_default = 0x7f32a001;
+            public const int slide_in_from_bottom = 0x7f32a002;
+            public const int slide_in_from_left = 0x7f32a003;
+            public const int slide_in_from_right = 0x7f32a004;
+            public const int slide_in_from_top = 0x7f32a005;
+            public const int slide_out_default = 0x7f32a006;
+            public const int slide_out_to_bottom = 0x7f32a007;
+            public const int slide_out_to_left = 0x7f32a008;
+            public const int slide_out_to_right = 0x7f32a009;
+            public const int slide_out_to_top = 0x7f32a00a;
+            public const int transition_none_appear = 0x7f32a00b;
+            public const int transition_none_disappear = 0x7f32a00c;
+            public const int transition_scale_in = 0x7f32a00d;
+            public const int transition_scale_out = 0x7f32a00e;
+        }
+
         public partial class Dimension
         {
             public const int onboarding_logo_height = 0x7f326001;

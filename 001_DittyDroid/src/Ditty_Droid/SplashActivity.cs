@@ -14,7 +14,6 @@ using Android.Accounts;
 using System.Threading.Tasks;
 using Android.Support.V4.Content;
 
-using Ditty.Common.Helpers;
 using Ditty.Common.Enums;
 using Ditty.Common;
 using Ditty.DataAccessLayer;

@@ -320,3 +320,14 @@ namespace Android.Net
 		public static Uri Parse (string uriString) => new Uri (uriString);
 	}
 }
+
+namespace Android.Widget
+{
+	public partial class LinearLayout
+	{
+		public new partial class LayoutParams : Android.Views.ViewGroup.MarginLayoutParams
+		{
+			public LayoutParams (int width, int height) : base (width, height) { }
+		}
+	}
+}

@@ -8,6 +8,9 @@ namespace Ditty.ViewModel
     {
         partial void RegisterAccounts()
         {
+            SimpleIoc.Default.Register<EditProfileViewModel>();
+            SimpleIoc.Default.Register<ChangeEmailViewModel>();
+            SimpleIoc.Default.Register<ContentFilterViewModel>();
             SimpleIoc.Default.Register<LogInButtonsViewModel>();
             SimpleIoc.Default.Register<SigninViewModel>();
             SimpleIoc.Default.Register<SignupViewModel>();
@@ -17,6 +20,9 @@ namespace Ditty.ViewModel
             SimpleIoc.Default.Register<MobileNumberViewModel>();
         }
 
+        public EditProfileViewModel EditProfile => ServiceLocator.Current.GetInstance<EditProfileViewModel>();
+        public ChangeEmailViewModel ChangeEmail => ServiceLocator.Current.GetInstance<ChangeEmailViewModel>();
+        public ContentFilterViewModel FilterContent => ServiceLocator.Current.GetInstance<ContentFilterViewModel>();
         public LogInButtonsViewModel LoginButtons => ServiceLocator.Current.GetInstance<LogInButtonsViewModel>();
         public SigninViewModel Signin => ServiceLocator.Current.GetInstance<SigninViewModel>();
         public SignupViewModel Signup => ServiceLocator.Current.GetInstance<SignupViewModel>();

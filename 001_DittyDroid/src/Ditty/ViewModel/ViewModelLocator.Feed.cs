@@ -8,6 +8,7 @@ namespace Ditty.ViewModel
     {
         partial void RegisterFeed()
         {
+            SimpleIoc.Default.Register<MainFeedViewModel>();
             SimpleIoc.Default.Register<DittyFeedViewModel>();
             SimpleIoc.Default.Register<ActivityFeedViewModel>();
             SimpleIoc.Default.Register<UserProfileFeedViewModel>();
@@ -20,6 +21,7 @@ namespace Ditty.ViewModel
             SimpleIoc.Default.Register<DittyLikesViewModel>();
         }
 
+        public MainFeedViewModel MainFeed => ServiceLocator.Current.GetInstance<MainFeedViewModel>();
         public DittyFeedViewModel DittyFeed => ServiceLocator.Current.GetInstance<DittyFeedViewModel>();
         public ActivityFeedViewModel ActivityFeed => ServiceLocator.Current.GetInstance<ActivityFeedViewModel>();
         public UserProfileFeedViewModel UserProfile => ServiceLocator.Current.GetInstance<UserProfileFeedViewModel>();

@@ -8,9 +8,11 @@ namespace Ditty.ViewModel
     {
         partial void RegisterShare()
         {
+            SimpleIoc.Default.Register<SaveFeedViewModel>();
             SimpleIoc.Default.Register<ShareViewModel>();
         }
 
+        public SaveFeedViewModel SaveFeed => ServiceLocator.Current.GetInstance<SaveFeedViewModel>();
         public ShareViewModel Share => ServiceLocator.Current.GetInstance<ShareViewModel>();
     }
 }

@@ -17,15 +17,7 @@ namespace Ditty.ViewModel
         {
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
 
-            SimpleIoc.Default.Register<SplashViewModel>();
-            SimpleIoc.Default.Register<OnboardingViewModel>();
-            SimpleIoc.Default.Register<MainFeedViewModel>();
-            SimpleIoc.Default.Register<PermissionsOnBoardingViewModel>();
-            SimpleIoc.Default.Register<SaveFeedViewModel>();
-            SimpleIoc.Default.Register<EditProfileViewModel>();
-            SimpleIoc.Default.Register<ChangeEmailViewModel>();
-            SimpleIoc.Default.Register<ContentFilterViewModel>();
-
+            RegisterStart();
             RegisterFeed();
             RegisterCompose();
             RegisterEnhance();
@@ -34,6 +26,7 @@ namespace Ditty.ViewModel
             RegisterFriends();
         }
 
+        partial void RegisterStart();
         partial void RegisterFeed();
         partial void RegisterCompose();
         partial void RegisterEnhance();
@@ -46,19 +39,6 @@ namespace Ditty.ViewModel
         public IEvvitecNavigationService Navigation => ServiceLocator.Current.GetInstance<IEvvitecNavigationService>();
         public IAnalyticsService AnalyticsService => ServiceLocator.Current.GetInstance<IAnalyticsService>();
         public IVideoService VideoService => ServiceLocator.Current.GetInstance<IVideoService>();
-
-        #endregion
-
-        #region View models
-
-        public SplashViewModel Splash => ServiceLocator.Current.GetInstance<SplashViewModel>();
-        public OnboardingViewModel Onboarding => ServiceLocator.Current.GetInstance<OnboardingViewModel>();
-        public MainFeedViewModel MainFeed => ServiceLocator.Current.GetInstance<MainFeedViewModel>();
-        public PermissionsOnBoardingViewModel PermissionsOnBoarding => ServiceLocator.Current.GetInstance<PermissionsOnBoardingViewModel>();
-        public SaveFeedViewModel SaveFeed => ServiceLocator.Current.GetInstance<SaveFeedViewModel>();
-        public EditProfileViewModel EditProfile => ServiceLocator.Current.GetInstance<EditProfileViewModel>();
-        public ChangeEmailViewModel ChangeEmail => ServiceLocator.Current.GetInstance<ChangeEmailViewModel>();
-        public ContentFilterViewModel FilterContent => ServiceLocator.Current.GetInstance<ContentFilterViewModel>();
 
         #endregion
     }
