@@ -40,10 +40,13 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapFeed (app);
 			MapServices (app);
 			MapAccounts (app);
 			MapRender (app);
 			MapGiphy (app);
+			MapShare (app);
+			MapSync (app);
 		}
 
 		public void Dispose ()
