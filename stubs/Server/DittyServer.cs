@@ -42,6 +42,9 @@ namespace Ditty.Server
 		{
 			MapServices (app);
 			MapFeed (app);
+			MapRender (app);
+			MapGiphy (app);
+			MapShare (app);
 		}
 
 		public void Dispose ()
