@@ -45,6 +45,7 @@ namespace Ditty.Server
 			MapRender (app);
 			MapGiphy (app);
 			MapShare (app);
+			MapAccounts (app);
 		}
 
 		public void Dispose ()
