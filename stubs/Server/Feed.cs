@@ -8,7 +8,7 @@
 //   "likes"    "<dittyId>:<account>" -> { "dittyId", "account", "createTime" } (written here)
 //   "follows"  any id -> { "follower", "followed", "createTime" }
 //   "comments" any id -> { "dittyId", "account", "text", "createTime" }
-//   "accounts" account id -> { "username", "displayName", "profileImageUrl", ... }
+//   "accounts" account id -> { "userName", "displayName", "photo", ... }
 //   "activitySeen" account id -> { "seenUntil" } (written here)
 using System;
 using System.Collections.Generic;
@@ -211,14 +211,16 @@ namespace Ditty.Server
 			return items.OrderByDescending (i => CreateTime (i)).ToList ();
 		}
 
+		static string NonEmpty (string value) => string.IsNullOrEmpty (value) ? null : value;
+
 		JObject ActivityItem (string type, string account, string dittyId, JObject ditty, JObject source)
 		{
 			Store ["accounts"].TryGetValue (account ?? "", out var profile);
 			return new JObject {
 				["type"] = type,
 				["id"] = account,
-				["displayName"] = (string) profile? ["displayName"] ?? (string) profile? ["username"] ?? account,
-				["photo"] = (string) profile? ["profileImageUrl"],
+				["displayName"] = NonEmpty ((string) profile? ["displayName"]) ?? NonEmpty ((string) profile? ["userName"]) ?? account,
+				["photo"] = NonEmpty ((string) profile? ["photo"]),
 				["dittyId"] = dittyId,
 				["thumbnailUrl"] = (string) ditty? ["thumbnailUrl"],
 				["text"] = (string) source ["text"],
