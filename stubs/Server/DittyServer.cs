@@ -46,6 +46,7 @@ namespace Ditty.Server
 			MapGiphy (app);
 			MapShare (app);
 			MapAccounts (app);
+			MapPeople (app);
 		}
 
 		public void Dispose ()

@@ -64,6 +64,10 @@ namespace Ditty_Droid
 			
 		private async void LoadList()
 		{
+			LikesListAdapter = new LikesListAdapter(this, ViewModelLikes);
+			LikesListView.Adapter = LikesListAdapter;
+
+			await ViewModelLikes.LoadLikes(DittyVideo.SelectedVideoModel?.Id);
 		}
 
 		public override void OnBackPressed ()

@@ -3,7 +3,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
 
-using Ditty_Droid.Views;
 
 using GalaSoft.MvvmLight.Helpers;
 

@@ -1,6 +1,5 @@
 using Couchbase.Lite;
 using Ditty.Common.Enums;
-using Ditty.Common.Models;
 using System;
 using System.Collections.Generic;
 

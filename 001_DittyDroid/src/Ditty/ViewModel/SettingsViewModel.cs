@@ -26,7 +26,7 @@ namespace Ditty.ViewModel
 		public string AccountSettigsTargetPage = "FindFriendsView";
 		public string AccountSettingsTargetPage = "AccountSettingsView";
 		public string LoginTargetPage = "OnboardingSigInView";
-		public string ProfileTargetPage = "MainPageView";
+		public string ProfileTargetPage = "MainFeedView";
 		public string FindFriendsTargetPage = "FindFriendsView";
 
 		public bool PurchaseRestored { get; set; }
