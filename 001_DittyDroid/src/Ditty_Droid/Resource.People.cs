@@ -108,12 +108,6 @@ namespace Ditty_Droid
             public const int dittyPopupDialogItemHeight = 0x7f386000;
         }
 
-        public partial class Attribute
-        {
-            public const int settingText = 0x7f389000;
-            public const int separatorVisible = 0x7f389001;
-        }
-
         public partial class Animation
         {
             public const int back_slide_out = 0x7f38a000;
@@ -131,8 +125,7 @@ namespace Ditty_Droid
 
         public partial class Styleable
         {
-            // The attributes of SettingsCategoryView and SettingsItemView, and their indices.
-            public static int[] SettingsItem = new int[] { Attribute.settingText, Attribute.separatorVisible };
+            // Indices into the SettingsItem attribute array (SettingsCategoryView, SettingsItemView), in the array's order.
             public const int SettingsItem_settingText = 0;
             public const int SettingsItem_separatorVisible = 1;
         }
