@@ -41,11 +41,12 @@ namespace Ditty.Server
 		void Map (WebApplication app)
 		{
 			MapServices (app);
+			MapAccounts (app);
 			MapFeed (app);
 			MapRender (app);
 			MapGiphy (app);
 			MapShare (app);
-			MapAccounts (app);
+			MapSync (app);
 			MapPeople (app);
 		}
 
