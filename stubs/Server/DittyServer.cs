@@ -40,9 +40,9 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
+			MapFeed (app);
 			MapServices (app);
 			MapAccounts (app);
-			MapFeed (app);
 			MapRender (app);
 			MapGiphy (app);
 			MapShare (app);
