@@ -5,7 +5,8 @@
 //   "follows" "<follower>:<followed>" -> { "follower", "followed", "createTime" (ms) } (the main feed reads it)
 //   "blocks"  "<blocker>:<blocked>"   -> { "blocker", "blocked", "createTime" (ms) }
 //   "reports" report id               -> { "reporter", "account", "reason", "createTime" (ms) }
-// and reads "accounts" (profiles), "dittys", "likes" and "shares" ({ "dittyId", "account", "createTime" }).
+// and reads "accounts" with the public profiles that the users sync ("social" "publicProfile_<account>",
+// which hold the display name and photo they edit), "dittys", "likes" and "shares" ({ "dittyId", "account", "createTime" }).
 // A user of a list: { "account", "displayName", "userName", "photo", "followed", "blocked", "createTime" }
 // with createTime the time of the follow, like, share or block (lists go newest first, before a time).
 using System;
@@ -25,14 +26,15 @@ namespace Ditty.Server
 				var me = AccountOf (request);
 				var account = request.Query ["account"].ToString ();
 				lock (Store.Lock) {
-					if (!Store ["accounts"].TryGetValue (account, out var profile))
+					if (!Store ["accounts"].ContainsKey (account))
 						return Results.NotFound ();
+					var profile = PublicProfileOf (account);
 					return Json (new JObject {
 						["account"] = account,
 						["displayName"] = (string) profile ["displayName"] ?? "",
 						["userName"] = (string) profile ["userName"] ?? "",
 						["photo"] = (string) profile ["photo"] ?? "",
-						["suggested"] = profile.Value<bool?> ("suggested") ?? false,
+						["suggested"] = Store ["accounts"] [account].Value<bool?> ("suggested") ?? false,
 						["followed"] = Follows (me, account),
 						["blocked"] = Blocks (me, account)
 					});
@@ -160,6 +162,21 @@ namespace Ditty.Server
 			});
 		}
 
+		// displayName, userName, photo of an account: the display name and photo of its synced public profile
+		// over its account record; the user name as claimed (unique) in its account record.
+		// Callers hold Store.Lock.
+		JObject PublicProfileOf (string account)
+		{
+			var profile = new JObject ();
+			var record = Store ["accounts"] [account];
+			Store ["social"].TryGetValue ("publicProfile_" + account, out var entry);
+			var synced = entry != null && !(bool) entry ["deleted"] ? (JObject) entry ["doc"] : null;
+			foreach (var key in new [] { "displayName", "photo" })
+				profile [key] = NonEmpty ((string) synced? [key]) ?? (string) record [key] ?? "";
+			profile ["userName"] = NonEmpty ((string) record ["userName"]) ?? (string) synced? ["userName"] ?? "";
+			return profile;
+		}
+
 		// Callers hold Store.Lock.
 		bool Follows (string follower, string followed) =>
 			follower != null && Store ["follows"].ContainsKey (follower + ":" + followed);
@@ -184,7 +201,7 @@ namespace Ditty.Server
 				.OrderByDescending (u => u.time)
 				.Take (limit)
 				.Select (u => {
-					var profile = Store ["accounts"] [u.account];
+					var profile = PublicProfileOf (u.account);
 					return new JObject {
 						["account"] = u.account,
 						["displayName"] = (string) profile ["displayName"] ?? "",
