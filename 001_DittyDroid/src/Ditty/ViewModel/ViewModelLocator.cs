@@ -25,6 +25,7 @@ namespace Ditty.ViewModel
             SimpleIoc.Default.Register<EditProfileViewModel>();
             SimpleIoc.Default.Register<ChangeEmailViewModel>();
             SimpleIoc.Default.Register<ContentFilterViewModel>();
+            SimpleIoc.Default.Register<SettingsViewModel>();
 
             RegisterFeed();
             RegisterCompose();

@@ -1,0 +1,27 @@
+// Stand-in for the support library pieces that the people and settings screens use: AppCompatTextView
+// (the profile title) and MenuItemCompat's action-expand listener (the lists' search item).
+using Android.Content;
+using Android.Util;
+using Android.Views;
+
+namespace Android.Support.V7.Widget
+{
+	public partial class AppCompatTextView : Android.Widget.TextView
+	{
+		public AppCompatTextView (Context context) : base (context) { }
+		public AppCompatTextView (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		public AppCompatTextView (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
+	}
+}
+
+namespace Android.Support.V4.View
+{
+	public partial class MenuItemCompat
+	{
+		public partial interface IOnActionExpandListener : Android.Runtime.IJavaObject
+		{
+			bool OnMenuItemActionCollapse (IMenuItem item);
+			bool OnMenuItemActionExpand (IMenuItem item);
+		}
+	}
+}
