@@ -47,6 +47,7 @@ namespace Ditty.Server
 			MapGiphy (app);
 			MapShare (app);
 			MapSync (app);
+			MapPeople (app);
 		}
 
 		public void Dispose ()

@@ -17,7 +17,20 @@ namespace Ditty.ViewModel
         {
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
 
+<<<<<<< HEAD
             RegisterStart();
+=======
+            SimpleIoc.Default.Register<SplashViewModel>();
+            SimpleIoc.Default.Register<OnboardingViewModel>();
+            SimpleIoc.Default.Register<MainFeedViewModel>();
+            SimpleIoc.Default.Register<PermissionsOnBoardingViewModel>();
+            SimpleIoc.Default.Register<SaveFeedViewModel>();
+            SimpleIoc.Default.Register<EditProfileViewModel>();
+            SimpleIoc.Default.Register<ChangeEmailViewModel>();
+            SimpleIoc.Default.Register<ContentFilterViewModel>();
+            SimpleIoc.Default.Register<SettingsViewModel>();
+
+>>>>>>> people
             RegisterFeed();
             RegisterCompose();
             RegisterEnhance();
