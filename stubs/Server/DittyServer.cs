@@ -47,6 +47,7 @@ namespace Ditty.Server
 			MapShare (app);
 			MapAccounts (app);
 			MapSync (app);
+			MapFriends (app);
 		}
 
 		public void Dispose ()

@@ -15,7 +15,6 @@ using Android.Graphics;
 using System.Threading;
 using Android.Gms.Ads;
 using GalaSoft.MvvmLight;
-using Leanplum.Core;
 
 
 namespace Ditty_Droid

@@ -117,7 +117,7 @@ namespace Ditty_Droid
         {
             this.action = friendsResult;
 
-            if (Locator.PermissionsService.HasContactsPermission () != PermissionsStatus.Granted) {
+            if (Locator.PermissionsService.HasContactsPermission () != UserPermission.Authorized) {
                 Locator.PermissionsService.RequestContactsPermission (GetPhoneContacts, null);
             } else {
                 GetPhoneContacts ();

@@ -19,7 +19,6 @@ using System.Threading;
 using Ditty.Common.Messages;
 using Android.Gms.Ads;
 using GalaSoft.MvvmLight;
-using Leanplum.Core;
 using Android.Provider;
 
 
@@ -119,7 +118,7 @@ namespace Ditty_Droid
 
 			ViewModelFindFriends.PhoneContactsUndoChanged = ClearUndoAllButton;
 
-			if (Locator.PermissionsService.HasContactsPermission () == Ditty.Model.IJMPermission.Authorized)
+			if (Locator.PermissionsService.HasContactsPermission () == Ditty.Common.Enums.UserPermission.Authorized)
 			{
 				LayoutContent.Visibility = ViewStates.Gone;
 
@@ -197,7 +196,7 @@ namespace Ditty_Droid
 
 		void ButtonConnectMyContacts_Click(object sender, EventArgs e)
 		{
-			if (Locator.PermissionsService.HasContactsPermission () != Ditty.Model.IJMPermission.Authorized) {
+			if (Locator.PermissionsService.HasContactsPermission () != Ditty.Common.Enums.UserPermission.Authorized) {
 				Locator.PermissionsService.RequestContactsPermission (CreateHandler, null);
 				return;
 			} 

@@ -16,12 +16,10 @@ using System.Net.Http.Headers;
 using Ditty.Common.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using Refractored.Controls;
-using Leanplum.Core;
 using Xamarin.Auth;
 using Android.Graphics;
 using System.Threading;
 using Android.Gms.Ads;
-using Leanplum;
 
 
 namespace Ditty_Droid

@@ -2,5 +2,10 @@ namespace Ditty.Common
 {
 	public interface IAppInviteService
 	{
+		void InviteThroughFacebook();
+
+		void InviteThroughEmail(string toAddress);
+
+		void InviteThroughTextMessage(string toAddress);
 	}
 }
