@@ -318,7 +318,7 @@ namespace Ditty.Common
 		{
 			try
 			{
-				return CountryCodeManager.Instance.GetTeleForLocalCode(RegionInfo.CurrentRegion.TwoLetterISOName)?.TrimStart('+');
+				return CountryCodeManager.Instance.GetTeleForLocalCode(RegionInfo.CurrentRegion.TwoLetterISORegionName)?.TrimStart('+');
 			}
 			catch (ArgumentException)
 			{
