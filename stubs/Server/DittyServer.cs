@@ -40,13 +40,14 @@ namespace Ditty.Server
 
 		void Map (WebApplication app)
 		{
-			MapServices (app);
 			MapFeed (app);
+			MapServices (app);
+			MapAccounts (app);
 			MapRender (app);
 			MapGiphy (app);
 			MapShare (app);
-			MapAccounts (app);
 			MapSync (app);
+			MapPeople (app);
 			MapFriends (app);
 		}
 

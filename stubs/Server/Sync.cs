@@ -46,7 +46,7 @@ namespace Ditty.Server
 				var account = AccountOf (request);
 				if (account == null)
 					return Results.Unauthorized ();
-				return Json (Changes (SocialDb, request.Query ["since"], entry => (string) entry ["owner"] == account || !IsPrivate ((JObject) entry ["doc"])));
+				return Json (Changes (SocialDb, request.Query ["since"], entry => (string) entry ["owner"] == account || !IsPrivateDoc ((JObject) entry ["doc"])));
 			});
 
 			app.MapPost ("/social/_bulk_docs", async (HttpRequest request) => {
@@ -70,7 +70,7 @@ namespace Ditty.Server
 			});
 		}
 
-		static bool IsPrivate (JObject doc) =>
+		static bool IsPrivateDoc (JObject doc) =>
 			((string) doc ["_id"]).StartsWith ("privateProfile_") || (string) doc ["type"] == "deactivate" || (bool?) doc ["isPrivate"] == true;
 
 		// Saves a document of a synced database as the server's own (e.g. made by an API call); it reaches the
