@@ -54,7 +54,13 @@ namespace Android.Views
 
 		public int ChildCount => children.Count;
 		public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
-		public virtual void AddView (View child) { children.Add (child); child.ParentGroup = this; }
+		public virtual void AddView (View child)
+		{
+			children.Add (child);
+			child.ParentGroup = this;
+			if (IsAttachedToWindow)
+				child.DispatchAttached (true);
+		}
 		public virtual bool OnInterceptTouchEvent (MotionEvent ev) => false;
 
 		internal override View FindViewTraversal (int id)
@@ -309,6 +315,8 @@ namespace Android.Views.Animations
 
 	public partial class ScaleAnimation : Animation
 	{
+		public ScaleAnimation (float fromX, float toX, float fromY, float toY) { }
+		public ScaleAnimation (float fromX, float toX, float fromY, float toY, float pivotX, float pivotY) { }
 		public ScaleAnimation (float fromX, float toX, float fromY, float toY, Dimension pivotXType, float pivotXValue, Dimension pivotYType, float pivotYValue) { }
 	}
 }
