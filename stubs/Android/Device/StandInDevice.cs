@@ -193,10 +193,8 @@ namespace Android.Device
 							a.PerformActivityResult (r.code, r.result, r.data);
 					a.PerformResume ();
 					foreach (var c in callbacks) c.OnActivityResumed (a);
-					a.PerformWindowFocusChanged (true);
 					break;
 				case State.Started:
-					a.PerformWindowFocusChanged (false);
 					a.PerformPause ();
 					foreach (var c in callbacks) c.OnActivityPaused (a);
 					break;
