@@ -1,7 +1,7 @@
 // Stand-in for the outside-library members the find friends screens call: the Facebook SDK's Graph
 // request for the stand-in user's friends and its app invite dialog, Xamarin.Auth's OAuth 1 request
 // for the stand-in Twitter user's friends, System.Json (not served on NuGet) and FFImageLoading's
-// image requests. Facebook and Twitter are not rebuilt: the friends of their stand-in user are the
+// image requests from a stream. Facebook and Twitter are not rebuilt: the friends of their stand-in user are the
 // ones a start or test puts in StandInFriends; in the stand-in a Facebook or Twitter user's id is the
 // access token they sign in with (as Ditty's server stand-in keys their log-ins).
 using System;
@@ -220,57 +220,6 @@ namespace FFImageLoading
 {
 	public partial class ImageService
 	{
-		static readonly ImageService instance = new ImageService ();
-
-		public static ImageService Instance => instance;
-
-		public FFImageLoading.Work.TaskParameter LoadUrl (string url) => new FFImageLoading.Work.TaskParameter (url);
-		public FFImageLoading.Work.TaskParameter LoadCompiledResource (string resourceName) => new FFImageLoading.Work.TaskParameter (resourceName);
 		public FFImageLoading.Work.TaskParameter LoadStream (Func<CancellationToken, Task<Stream>> stream) => new FFImageLoading.Work.TaskParameter ("stream");
-	}
-}
-
-namespace FFImageLoading.Work
-{
-	public enum ImageSource
-	{
-		Filepath,
-		Url,
-		ApplicationBundle,
-		CompiledResource,
-	}
-
-	public partial interface IScheduledWork
-	{
-		bool IsCancelled { get; }
-		void Cancel ();
-	}
-
-	public partial interface ITransformation
-	{
-	}
-
-	// One image request: the image "loads" into its view at once.
-	public partial class TaskParameter : IScheduledWork
-	{
-		internal TaskParameter (string path) { Path = path; }
-
-		public string Path { get; }
-		public bool IsCancelled { get; private set; }
-
-		public TaskParameter FadeAnimation (bool enabled, bool? enabledOnCached = null, int? duration = null) => this;
-		public TaskParameter Transform (ITransformation transformation) => this;
-		public TaskParameter LoadingPlaceholder (string path, ImageSource source = ImageSource.Filepath) => this;
-
-		public void Cancel () { IsCancelled = true; }
-
-		public IScheduledWork Into (Android.Widget.ImageView imageView) => this;
-	}
-}
-
-namespace FFImageLoading.Transformations
-{
-	public partial class CircleTransformation : FFImageLoading.Work.ITransformation
-	{
 	}
 }
