@@ -13,7 +13,6 @@ using Android.OS;
 using Ditty.ViewModel;
 
 
-using Ditty.Adapters;
 
 using GalaSoft.MvvmLight.Helpers;
 using Ditty.Common;

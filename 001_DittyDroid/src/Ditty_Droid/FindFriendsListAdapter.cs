@@ -4,7 +4,6 @@ using Android.App;
 using System.Collections.Generic;
 using Ditty.Common.Enums;
 using GalaSoft.MvvmLight.Helpers;
-using Ditty.ViewModel.Activity;
 using FFImageLoading.Views;
 using Ditty.DAL;
 using Ditty.Common;

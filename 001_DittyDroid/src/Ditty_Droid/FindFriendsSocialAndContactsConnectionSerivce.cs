@@ -7,7 +7,6 @@ using Android.Telephony;
 using Ditty;
 using Ditty.DAL;
 using System.Net;
-using Ditty.WebServices;
 using System.Json;
 using System.Collections.Generic;
 using Ditty.Common;
@@ -18,21 +17,16 @@ using System.Linq;
 using Android.Views;
 using Android.Widget;
 using Ditty.Common.Enums;
-using Ditty.Android;
-using Ditty.Common.Model.Dependencies.FacebookServices;
 using Xamarin.Facebook.Login;
 using Xamarin.Facebook.Share.Widget;
 using Xamarin.Facebook;
 using Android.Util;
 using GalaSoft.MvvmLight.Messaging;
 using Java.IO;
-using Ditty.Services.API;
 using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using JimBobBennett.MvvmLight.AppCompat;
 using Android.Support.V7.App;
-using Ditty.Android.Extensions;
-using Ditty.Services.View;
 
 namespace Ditty_Droid
 {

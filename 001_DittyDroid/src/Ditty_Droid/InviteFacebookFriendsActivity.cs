@@ -19,8 +19,6 @@ using Uri = Android.Net.Uri;
 using GalaSoft.MvvmLight.Messaging;
 using Android.Views;
 using Ditty.Common;
-using Ditty.Android;
-using Ditty.Android.Extensions;
 using Java.IO;
 using JimBobBennett.MvvmLight.AppCompat;
 

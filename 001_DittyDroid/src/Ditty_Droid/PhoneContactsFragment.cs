@@ -16,7 +16,6 @@ using Android.Content;
 using Refractored.Controls;
 using Com.Leanplum;
 using System.Threading;
-using Ditty.Common.Messages;
 using Android.Gms.Ads;
 using GalaSoft.MvvmLight;
 using Android.Provider;

@@ -223,3 +223,19 @@ namespace FFImageLoading
 		public FFImageLoading.Work.TaskParameter LoadStream (Func<CancellationToken, Task<Stream>> stream) => new FFImageLoading.Work.TaskParameter ("stream");
 	}
 }
+
+namespace FFImageLoading.Config
+{
+	// The find friends list imports the namespace; none of its types is used.
+	public static partial class FFImageLoadingConfigNamespace
+	{
+	}
+}
+
+namespace FFImageLoading.Cache
+{
+	// The find friends list imports the namespace; none of its types is used.
+	public static partial class FFImageLoadingCacheNamespace
+	{
+	}
+}
