@@ -19,7 +19,6 @@ namespace Ditty_Droid
             public const int button_twitterConnect = 0x7f39100c;
             public const int button_facebookConnect = 0x7f39100d;
             public const int button_inviteFacebookFriends = 0x7f39100e;
-            public const int listView1 = 0x7f39100f;
             public const int fetchingDittysLoadingView = 0x7f391010;
             public const int userDisplayNameText = 0x7f391011;
             public const int userNameText = 0x7f391012;

@@ -1,4 +1,44 @@
-// Stand-in for the Android support namespace that the find friends screens import without using a type of it.
+// Stand-in for the Android members the find friends screens use: the support action bar's home
+// button settings, a pager adapter's page titles (none unless the adapter gives them), a content URI
+// with a row id, and a support namespace they import without using a type of it.
+namespace Android.Content
+{
+	public static partial class ContentUris
+	{
+		// content://.../table + id -> content://.../table/id (a row of the table).
+		public static Android.Net.Uri WithAppendedId (Android.Net.Uri contentUri, long id) =>
+			Android.Net.Uri.Parse (contentUri.ToString ().TrimEnd ('/') + "/" + id);
+	}
+}
+
+namespace Android.Support.V7.App
+{
+	public partial class AppCompatActivity
+	{
+		ActionBar supportActionBar;
+
+		public ActionBar SupportActionBar => supportActionBar ?? (supportActionBar = new ActionBar ());
+	}
+
+	// The support action bar: keeps whether it shows the home (up) button.
+	public partial class ActionBar
+	{
+		public bool DisplayHomeAsUpEnabled { get; private set; }
+		public bool DisplayShowHomeEnabled { get; private set; }
+
+		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { DisplayHomeAsUpEnabled = showHomeAsUp; }
+		public void SetDisplayShowHomeEnabled (bool showHome) { DisplayShowHomeEnabled = showHome; }
+	}
+}
+
+namespace Android.Support.V4.View
+{
+	public abstract partial class PagerAdapter
+	{
+		public virtual Java.Lang.ICharSequence GetPageTitleFormatted (int position) => null;
+	}
+}
+
 namespace Android.Support.V7.Widget.Helper
 {
 	// ItemTouchHelper's namespace: the Ditty friends tab imports it; none of its types is used.
