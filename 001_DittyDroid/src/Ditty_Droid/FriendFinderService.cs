@@ -168,6 +168,10 @@ namespace Ditty_Droid
 														.Select(c => c.First()).ToList();
 				actionfriends(distinctContacts);
 			}
+			else
+			{
+				actionfriends(phoneContactsList);
+			}
 		}
 
 		public void GetTwitterFriends(Account twitterAccount, Action<List<UserModel>> actionfriends)
