@@ -48,6 +48,7 @@ namespace Ditty.Server
 			MapShare (app);
 			MapSync (app);
 			MapPeople (app);
+			MapFriends (app);
 		}
 
 		public void Dispose ()

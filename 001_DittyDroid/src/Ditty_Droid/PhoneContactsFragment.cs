@@ -16,10 +16,8 @@ using Android.Content;
 using Refractored.Controls;
 using Com.Leanplum;
 using System.Threading;
-using Ditty.Common.Messages;
 using Android.Gms.Ads;
 using GalaSoft.MvvmLight;
-using Leanplum.Core;
 using Android.Provider;
 
 
@@ -119,7 +117,7 @@ namespace Ditty_Droid
 
 			ViewModelFindFriends.PhoneContactsUndoChanged = ClearUndoAllButton;
 
-			if (Locator.PermissionsService.HasContactsPermission () == Ditty.Model.IJMPermission.Authorized)
+			if (Locator.PermissionsService.HasContactsPermission () == Ditty.Common.Enums.UserPermission.Authorized)
 			{
 				LayoutContent.Visibility = ViewStates.Gone;
 
@@ -197,7 +195,7 @@ namespace Ditty_Droid
 
 		void ButtonConnectMyContacts_Click(object sender, EventArgs e)
 		{
-			if (Locator.PermissionsService.HasContactsPermission () != Ditty.Model.IJMPermission.Authorized) {
+			if (Locator.PermissionsService.HasContactsPermission () != Ditty.Common.Enums.UserPermission.Authorized) {
 				Locator.PermissionsService.RequestContactsPermission (CreateHandler, null);
 				return;
 			} 

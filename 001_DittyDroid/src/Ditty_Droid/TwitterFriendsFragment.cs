@@ -8,20 +8,16 @@ using Android.Content;
 using Android.Views;
 using GalaSoft.MvvmLight.Helpers;
 using Android.Widget;
-using Ditty.Common.Responses;
 using Android.Util;
 using Newtonsoft.Json;
 using Android.OS;
 using System.Net.Http.Headers;
-using Ditty.Common.Messages;
 using GalaSoft.MvvmLight.Messaging;
 using Refractored.Controls;
-using Leanplum.Core;
 using Xamarin.Auth;
 using Android.Graphics;
 using System.Threading;
 using Android.Gms.Ads;
-using Leanplum;
 
 
 namespace Ditty_Droid

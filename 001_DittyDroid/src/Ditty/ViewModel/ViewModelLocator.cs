@@ -18,6 +18,7 @@ namespace Ditty.ViewModel
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
 
 <<<<<<< HEAD
+<<<<<<< HEAD
             RegisterStart();
 =======
             SimpleIoc.Default.Register<SplashViewModel>();
@@ -31,6 +32,10 @@ namespace Ditty.ViewModel
             SimpleIoc.Default.Register<SettingsViewModel>();
 
 >>>>>>> people
+=======
+            RegisterStart();
+            SimpleIoc.Default.Register<SettingsViewModel>();
+>>>>>>> friends
             RegisterFeed();
             RegisterCompose();
             RegisterEnhance();
