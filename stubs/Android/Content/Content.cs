@@ -26,11 +26,7 @@ namespace Android.Content
 		public void StartActivity (Type type) => StartActivity (new Intent (this, type));
 
 		public virtual Java.Lang.Object GetSystemService (string name) =>
-<<<<<<< HEAD
 			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : SystemService (name);
-=======
-			name == LayoutInflaterService ? new Android.Views.LayoutInflater (this) : SystemService (name) ?? OtherSystemService (name);
->>>>>>> friends
 	}
 
 	public partial class ContextWrapper

@@ -17,25 +17,8 @@ namespace Ditty.ViewModel
         {
             ServiceLocator.SetLocatorProvider(() => SimpleIoc.Default);
 
-<<<<<<< HEAD
-<<<<<<< HEAD
-            RegisterStart();
-=======
-            SimpleIoc.Default.Register<SplashViewModel>();
-            SimpleIoc.Default.Register<OnboardingViewModel>();
-            SimpleIoc.Default.Register<MainFeedViewModel>();
-            SimpleIoc.Default.Register<PermissionsOnBoardingViewModel>();
-            SimpleIoc.Default.Register<SaveFeedViewModel>();
-            SimpleIoc.Default.Register<EditProfileViewModel>();
-            SimpleIoc.Default.Register<ChangeEmailViewModel>();
-            SimpleIoc.Default.Register<ContentFilterViewModel>();
-            SimpleIoc.Default.Register<SettingsViewModel>();
-
->>>>>>> people
-=======
             RegisterStart();
             SimpleIoc.Default.Register<SettingsViewModel>();
->>>>>>> friends
             RegisterFeed();
             RegisterCompose();
             RegisterEnhance();
