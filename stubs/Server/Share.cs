@@ -1,6 +1,6 @@
 // Stand-in for Ditty's upload API: the share flow uploads a Ditty's video and thumbnail (the
 // server keeps the files in a folder of its own and serves them back under /videos/, the app's
-// Config.VideoUrl), a profile photo, and the record of a Ditty saved privately.
+// Config.VideoUrl), and the record of a Ditty saved privately.
 //
 // What it writes to the Store:
 //   "dittys"   Ditty id -> the Ditty with the keys DittyVideo reads ("account", "videoUrl",
@@ -101,18 +101,6 @@ namespace Ditty.Server
 				if (string.IsNullOrEmpty (name) || string.IsNullOrEmpty (data))
 					return Results.BadRequest (new { error = "no image" });
 				return Json (new { url = SaveUpload (UploadName (me, name, ".jpg"), data) });
-			});
-
-			// A profile photo: { data (base64) } -> { url }.
-			app.MapPost ("/api/share/photo", async (HttpRequest request) => {
-				var me = AccountOf (request);
-				if (me == null)
-					return Results.Unauthorized ();
-				var body = await ReadJson (request);
-				var data = (string) body ["data"];
-				if (string.IsNullOrEmpty (data))
-					return Results.BadRequest (new { error = "no image" });
-				return Json (new { url = SaveUpload (UploadName (me, "photo_" + Guid.NewGuid ().ToString ("N"), ".jpg"), data) });
 			});
 
 			// A Ditty saved privately (its files stay on the device): { ditty } -> { id }.

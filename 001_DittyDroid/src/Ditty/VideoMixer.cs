@@ -3,9 +3,7 @@ using System;
 using Android.App;
 using Android.Webkit;
 
-using Ditty.Client.Resources.Helpers;
 using Ditty.Common;
-using Ditty.Common.Adjust;
 using Ditty.Common.Enums;
 using Ditty.Common.ServiceInterfaces;
 

@@ -71,7 +71,7 @@ namespace Ditty_Droid
         /// </summary>
         public static bool CanClick(View view)
         {
-            long now = Environment.TickCount64;
+            long now = System.Environment.TickCount64;
 
             View lastView = null;
             lastClickedView?.TryGetTarget(out lastView);

@@ -12,7 +12,6 @@ using FFImageLoading.Transformations;
 using FFImageLoading.Drawables;
 
 using Ditty.ViewModel;
-using Ditty.Notifications;
 using GalaSoft.MvvmLight.Helpers;
 using GalaSoft.MvvmLight.Ioc;
 using JimBobBennett.MvvmLight.AppCompat;

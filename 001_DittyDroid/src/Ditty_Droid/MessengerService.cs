@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Android.Content;
 using Android.Net;
-using AppNavigation;
 using Ditty;
 using Ditty.Common;
 using JimBobBennett.MvvmLight.AppCompat;

@@ -111,7 +111,6 @@ namespace Ditty_Droid
         public partial class Animation
         {
             public const int back_slide_out = 0x7f38a000;
-            public const int nothing = 0x7f38a001;
             public const int slide_in_left = 0x7f38a002;
             public const int animation_enter_reverse = 0x7f38a003;
             public const int animation_leave_reverse = 0x7f38a004;

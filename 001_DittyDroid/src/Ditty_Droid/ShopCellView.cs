@@ -7,7 +7,6 @@ using Android.Views;
 using Android.Widget;
 using Ditty;
 using Ditty.Common;
-using DittyDroid;
 
 namespace Ditty_Droid
 {

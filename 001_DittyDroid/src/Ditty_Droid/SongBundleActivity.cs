@@ -9,6 +9,7 @@ using Android.Support.Design.Widget;
 using Android.Views;
 using Android.Widget;
 using Ditty.Common;
+using Ditty.Droid;
 using Ditty.Common.ControlViewModel;
 using Ditty.Common.Enums;
 using Ditty.Model;

@@ -14,6 +14,7 @@ using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Helpers;
 using Ditty;
 using Ditty.Common;
+using Ditty.Droid;
 using Ditty.Common.ControlViewModel;
 using Ditty.ViewModel;
 using JimBobBennett.MvvmLight.AppCompat;

@@ -19,7 +19,6 @@ using Android.Support.V4.Content;
 using Android.Content;
 using Ditty.ViewModel;
 
-using Ditty.Common.Helpers;
 
 using Object = Java.Lang.Object;
 

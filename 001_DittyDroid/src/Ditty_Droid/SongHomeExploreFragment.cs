@@ -8,7 +8,7 @@ using Android.Views;
 using Android.Support.V7.Widget;
 using Android.Widget;
 using Ditty.Common;
-using Ditty.Common.Locator;
+using static Ditty.Common.Locator;
 using Ditty.Model;
 using Ditty.Utils;
 using FFImageLoading;

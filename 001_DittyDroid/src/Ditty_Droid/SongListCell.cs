@@ -9,7 +9,6 @@ using Ditty;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.ViewModel;
-using DittyDroid;
 using GalaSoft.MvvmLight.Helpers;
 using Xamarin.InAppBilling;
 

@@ -187,7 +187,7 @@ namespace Ditty_Droid
 				try {
 					videoExtract.SetDataSource(inputFile.FD, 0, file.Length());
 				} catch (System.Exception ex) {
-                    Console.WriteLine(ex.Message + Environment.NewLine + ex.StackTrace);
+                    Console.WriteLine(ex.Message + System.Environment.NewLine + ex.StackTrace);
 
 				}
 				Console.WriteLine("Video found tracks " + videoExtract.TrackCount);
@@ -203,7 +203,7 @@ namespace Ditty_Droid
 				try {
 					format = videoExtract.GetTrackFormat(videoTrackIndex);
 				} catch (System.Exception ex) {
-					Console.WriteLine(ex.Message + Environment.NewLine + ex.StackTrace);
+					Console.WriteLine(ex.Message + System.Environment.NewLine + ex.StackTrace);
 
 				}
 
@@ -215,7 +215,7 @@ namespace Ditty_Droid
 
 
 			} catch (System.Exception ex) {
-                Console.WriteLine(ex.Message + Environment.NewLine + ex.StackTrace);
+                Console.WriteLine(ex.Message + System.Environment.NewLine + ex.StackTrace);
 
                 videoExtract = null;
 			}
@@ -239,7 +239,7 @@ namespace Ditty_Droid
 
 			}
 			catch (System.Exception ex) {
-                Console.WriteLine(ex.Message + Environment.NewLine + ex.StackTrace);
+                Console.WriteLine(ex.Message + System.Environment.NewLine + ex.StackTrace);
             }
 
 		}

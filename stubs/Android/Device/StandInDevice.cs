@@ -274,7 +274,7 @@ namespace Android.Device
 		{
 			var top = TopActivity;
 			if (top == null)
-				return "(no activity: the app is closed)" + Environment.NewLine;
+				return "(no activity: the app is closed)" + System.Environment.NewLine;
 			var text = new StringBuilder (top.GetType ().Name).AppendLine ();
 			if (top.Content != null)
 				for (var i = 0; i < top.Content.ChildCount; i++)

@@ -1,8 +1,4 @@
 // Stand-in for Android.OS.Environment: the shared storage folders, under the app's data folder.
-// It is off unless ANDROID_OS_ENVIRONMENT is defined: with it, files that import both System and
-// Android.OS and say "Environment" (Device/StandInDevice.cs:277, Ditty_Droid/AndroidUtils.cs:74,
-// Ditty_Droid/VideoReader.cs:191-243) turn ambiguous and need "System.Environment", as on Xamarin.
-#if ANDROID_OS_ENVIRONMENT
 using System.IO;
 
 namespace Android.OS
@@ -24,4 +20,3 @@ namespace Android.OS
 		public static string GetExternalStorageState (Java.IO.File path) => MediaMounted;
 	}
 }
-#endif

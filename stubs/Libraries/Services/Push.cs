@@ -27,6 +27,8 @@ namespace Gcm.Client
 
 		public string [] SenderIds { get; }
 
+		public override Android.OS.IBinder OnBind (Intent intent) => null;
+
 		protected abstract void OnRegistered (Context context, string registrationId);
 		protected abstract void OnUnRegistered (Context context, string registrationId);
 		protected abstract void OnMessage (Context context, Intent intent);

@@ -30,7 +30,6 @@ using MoonlightGames.Net;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
-using Ditty.Library;
 using Ditty.ViewModel;
 using Ditty.ServiceAccessLayer;
 using Ditty.SAL;

@@ -25,22 +25,6 @@ namespace Ditty.SAL.Social
 		}
 
 		/// <summary>
-		/// A profile photo; empty when the upload failed.
-		/// </summary>
-		public async Task<string> PostPhoto(byte[] imageData)
-		{
-			try
-			{
-				var response = await Post<JObject>("share/photo", new { data = Convert.ToBase64String(imageData) });
-				return response?.ToString() ?? string.Empty;
-			}
-			catch (Exception)
-			{
-				return string.Empty;
-			}
-		}
-
-		/// <summary>
 		/// The server keeps the record of a ditty saved privately; its files stay on the device.
 		/// </summary>
 		public async Task<string> SavePrivateDitty(Dictionary<string, object> ditty)
