@@ -2,6 +2,7 @@ namespace Ditty
 {
     public enum ImageType
     {
-        None
+        None,
+        Image
     }
 }

@@ -96,7 +96,7 @@ namespace Ditty_Droid
 							System.Console.WriteLine ("Can't find length of video file " + path + ": " + ex.Message);
 						}
 
-						VideoManager.Instance.AddMedia (new VideoItem(path, name, date, d, cid, false, 0));
+						VideoManager.Instance.AddMedia (new VideoItem(path, name, date, d, cid, ImageType.None, 0));
 					}
 
 					//decide to keep looping
@@ -202,7 +202,7 @@ namespace Ditty_Droid
 					bool isDittyVideo = path.Contains ("Ditty/");
 					if (!isDittyVideo) 
 					{
-						VideoManager.Instance.AddMedia (new VideoItem (path, name, date, 1.0f, cid, true, orientation));
+						VideoManager.Instance.AddMedia (new VideoItem (path, name, date, 1.0f, cid, ImageType.Image, orientation));
 					}
 
 					//decide to keep looping

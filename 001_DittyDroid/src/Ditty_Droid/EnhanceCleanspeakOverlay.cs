@@ -1,5 +1,6 @@
 using Android.Content;
 using Android.Print;
+using Android.Views;
 using Android.Runtime;
 using Android.Util;
 using Android.Widget;

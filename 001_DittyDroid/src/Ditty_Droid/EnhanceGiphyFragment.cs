@@ -52,7 +52,7 @@ namespace Ditty_Droid
 			ButtonGifs.ButtonShuffle.SetCommand ("Click", App.Locator.Enhance.GifButtonCommand);
 
 			bindings.Add(this.SetBinding(()=>ViewModelEnhance.ShuffleCount, ()=>ButtonGifs.IsInShuffleMode, BindingMode.OneWay)
-				.ConvertSourceToTarget<int, bool>(shuffleCount=>shuffleCount>0));
+				.ConvertSourceToTarget(shuffleCount=>shuffleCount>0));
 
 			return RootView;
 		}

@@ -8,6 +8,7 @@ using OpenTK;
 using OpenTK.Graphics.ES20;
 using System.IO;
 using Android.Views;
+using Android.OS;
 using Ditty.Services;
 
 namespace Ditty_Droid
@@ -216,7 +217,7 @@ namespace Ditty_Droid
 
         void SetupMuxer(string filename)
         {
-            videoFilePath = VideoService.GetVideoFilePath(filename);
+            videoFilePath = Ditty.Droid.VideoService.GetVideoFilePath(filename);
 
             Console.WriteLine("Using video file path " + this.videoFilePath);
   
@@ -625,7 +626,7 @@ namespace Ditty_Droid
         private long numFrames;
         void InitVideoGeometry()
         {
-            videoShader = new Shader("devicetexture");
+            videoShader = new Evvitec.Video.Shader("devicetexture");
 
             rootObj = new SceneGraphObject();
 

@@ -67,7 +67,7 @@ namespace Ditty.Droid
             origContext = EGL14.EglGetCurrentContext();
             origDrawSurface = EGL14.EglGetCurrentSurface(EGL14.EglDraw);
             origReadSurface = EGL14.EglGetCurrentSurface(EGL14.EglRead);
-            GL.GetInteger(SeldaNo.Viewport, origViewportParams);
+            GL.GetInteger(GetPName.Viewport, origViewportParams);
             return videoFilePath;
         }
 
