@@ -5,7 +5,6 @@ using Android.Support.V7.Widget;
 using Android.Views;
 using Ditty.Common;
 using Ditty.Common.ControlViewModel;
-using Ditty.Common.Tools;
 using GalaSoft.MvvmLight.Helpers;
 using Android.Content;
 using Android.Support.V7.Widget.Helper;

@@ -25,3 +25,11 @@ namespace Android.Support.V4.View
 		}
 	}
 }
+
+namespace Android.Support.V7.Widget.Helper
+{
+	// ProfileFeedAdapter imports this namespace; no member of it is called.
+	public partial class ItemTouchHelper
+	{
+	}
+}
