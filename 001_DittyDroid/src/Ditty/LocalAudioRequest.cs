@@ -14,6 +14,7 @@ namespace Ditty
         public readonly bool mLoop;
         public readonly ISyncableVideoView syncableVideoView;
         public string Id;
+        public string Src;
         public double StartPosition;
         public bool Arm;
 

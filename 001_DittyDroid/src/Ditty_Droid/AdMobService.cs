@@ -108,7 +108,7 @@ namespace Ditty_Droid
 
             if (interstialMonitor != null && !interstialMonitor.received)
             {
-                AnalyticsService.TrackEvent("Ad Interstitial timeout");
+                Locator.AnalyticsService.TrackEvent("Ad Interstitial timeout");
 
                 DismissAd();
             }

@@ -39,12 +39,12 @@ namespace Ditty_Droid
         /// <summary>
         /// Sets the app font of the given weight ("Regular", "Medium", "Bold", "Black") on a text view.
         /// </summary>
-        public static void SetFont(TextView textView, string font)
+        public static void SetFont(this TextView textView, string font)
         {
             textView.Typeface = DittyFonts.GetFont(font);
         }
 
-        public static void SetFont(TextView textView, FontTypes font)
+        public static void SetFont(this TextView textView, FontTypes font)
         {
             SetFont(textView, font.ToString());
         }

@@ -1,3 +1,5 @@
+using System;
+using Android.OS;
 using Ditty.Common;
 using Ditty.ViewModel;
 using GalaSoft.MvvmLight.Ioc;
@@ -12,5 +14,11 @@ namespace Ditty_Droid
         }
 
         public static ViewModelLocator Locator { get; private set; }
+
+        // Runs the action on the main thread, after the work already queued there.
+        public static void OnSerialMainThread(Action action)
+        {
+            new Handler(Looper.MainLooper).Post(action);
+        }
     }
 }

@@ -4,6 +4,7 @@ using Xamarin.Auth;
 using Xamarin.Facebook;
 using Xamarin.Facebook.Login;
 using JimBobBennett.MvvmLight.AppCompat;
+using Enums = Ditty.Common.Enums;
 
 namespace Ditty_Droid
 {

@@ -9,6 +9,7 @@ using JimBobBennett.MvvmLight.AppCompat;
 using System;
 using System.Linq;
 using System.Reflection;
+using Ditty.Droid;
 
 namespace Ditty_Droid
 {

@@ -336,7 +336,7 @@ namespace Ditty_Droid
 
         public void OnClick(View v)
         {
-            TooltipService.KillTooltip();
+            Locator.TooltipService.KillTooltip();
         }
 
         /// <summary>

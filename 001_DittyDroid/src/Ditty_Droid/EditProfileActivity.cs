@@ -278,7 +278,7 @@ namespace Ditty_Droid
             {
                 ImageProfilePic.ProfilePhoto.Click += (sender, e) =>
                 {
-                    if (Locator.PermissionsService.HasPhotoPermission() != Enums.PermissionState.Granted)
+                    if (Locator.PermissionsService.HasPhotoPermission() != Ditty.Common.Enums.UserPermission.Authorized)
                     {
                         // Request photo permission
                         Locator.PermissionsService.RequestPhotoPermission(SelectImageFromGallery, null);

@@ -22,6 +22,7 @@ using FFImageLoading.Views;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.ServiceAccessLayer;
+using GalaSoft.MvvmLight.Helpers;
 
 namespace Ditty_Droid
 {

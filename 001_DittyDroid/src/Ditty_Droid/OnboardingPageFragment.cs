@@ -91,7 +91,7 @@ namespace Ditty_Droid
                 SetUpTermsAndConditions();
             }
 
-            if (!ABTestingService.GetShowSkipValue() && ButtonSkip != null)
+            if (!Locator.ABTestingService.GetShowSkipValue() && ButtonSkip != null)
             {
                 ButtonSkip.Visibility = ViewStates.Gone;
             }

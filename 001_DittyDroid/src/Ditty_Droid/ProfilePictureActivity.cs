@@ -96,7 +96,7 @@ namespace Ditty_Droid
                 ImageProfilePic.ProfilePhoto.Click += (sender, e) =>
                                                       {
                                                           if (Locator.PermissionsService.HasPhotoPermission() !=
-                                                              Android.Content.PM.Permission.Granted)
+                                                              Ditty.Common.Enums.UserPermission.Authorized)
                                                           {  
                                                               Locator.PermissionsService.RequestPhotoPermission(
                                                                   SelectImageFromGallery);

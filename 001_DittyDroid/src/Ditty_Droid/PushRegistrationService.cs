@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Android.App;
 using Ditty;
 using Ditty.Common;
-using Ditty.ServiceAccessLayer;
+using Ditty.SAL.Social;
 using Gcm.Client;
 using Newtonsoft.Json.Linq;
 
@@ -47,7 +47,7 @@ namespace Ditty_Droid
 
             try
             {
-                await ServiceClient.Instance.Post<JObject>("devices", new Dictionary<string, string> { { "token", token }, { "platform", "android" } });
+                await SocialService.Instance.Post<JObject>("devices", new Dictionary<string, string> { { "token", token }, { "platform", "android" } });
             }
             catch (Exception ex)
             {

@@ -10,6 +10,7 @@ using Ditty.DAL;
 using Java.Util;
 using JimBobBennett.MvvmLight.AppCompat;
 using Object = Java.Lang.Object;
+using GalaSoft.MvvmLight.Helpers;
 
 namespace Ditty_Droid
 {

@@ -64,7 +64,7 @@ namespace Ditty_Droid
         private void BindVideoModel()
         {
             Clean();
-            bindings.Add(SetBinding(() => VideoModel.ShareCount, () => ShareCount, BindingMode.OneWay));
+            bindings.Add(this.SetBinding(() => VideoModel.ShareCount, () => ShareCount, BindingMode.OneWay));
         }
 
         private void SetShareCount(int count)

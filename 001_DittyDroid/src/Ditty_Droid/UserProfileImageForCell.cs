@@ -117,9 +117,9 @@ namespace Ditty_Droid
         private void BindUserItem()
         {
             Clean();
-            bindings.Add(SetBinding(() => UserItem.ProfileImageUrl, () => ProfileImageUrl, BindingMode.OneWay));
-            bindings.Add(SetBinding(() => UserItem.Suggested, () => Suggested, BindingMode.OneWay));
-            bindings.Add(SetBinding(() => VideoModel.Featured, () => Featured, BindingMode.OneWay));
+            bindings.Add(this.SetBinding(() => UserItem.ProfileImageUrl, () => ProfileImageUrl, BindingMode.OneWay));
+            bindings.Add(this.SetBinding(() => UserItem.Suggested, () => Suggested, BindingMode.OneWay));
+            bindings.Add(this.SetBinding(() => VideoModel.Featured, () => Featured, BindingMode.OneWay));
         }
 
         private void SetUserImage(string url)

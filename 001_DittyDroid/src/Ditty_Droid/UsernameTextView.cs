@@ -54,7 +54,7 @@ namespace Ditty_Droid
         private void BindUserItem()
         {
             Clean();
-            bindings.Add(SetBinding(() => UserItem.DisplayName, () => DisplayName, BindingMode.OneWay));
+            bindings.Add(this.SetBinding(() => UserItem.DisplayName, () => DisplayName, BindingMode.OneWay));
         }
 
         public void SetUsername(string displayName)

@@ -5,7 +5,7 @@ namespace MoonlightGames.Net
 {
 	public static partial class Utils
 	{
-		public static void WriteEx (Exception ex)
+		public static void WriteEx (this Exception ex)
 		{
 			Console.WriteLine (ex?.ToString ());
 		}

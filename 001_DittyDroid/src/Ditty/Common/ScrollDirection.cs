@@ -6,6 +6,7 @@ namespace Ditty.Common
         Up,
         Down,
         Left,
-        Right
+        Right,
+        Top
     }
 }

@@ -194,7 +194,7 @@ namespace Ditty.Droid
         void SetUpNewDittysTimer()
         {
             dittyBackgroundUpdater = new DittyBackgroundUpdater();
-            dittyBackgroundUpdater.RefreshAction = new Action(ViewModelMainFeed.MainFeedListModel.CheckForNewDittys);
+            dittyBackgroundUpdater.RefreshAction = new Func<System.Threading.Tasks.Task>(ViewModelMainFeed.MainFeedListModel.CheckForNewDittys);
             dittyBackgroundUpdater.Start();
         }
         

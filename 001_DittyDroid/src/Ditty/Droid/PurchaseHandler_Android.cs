@@ -86,7 +86,7 @@ namespace Ditty.Droid
             }
             catch (Exception ex)
             {
-                CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 
             return string.Empty;
@@ -157,7 +157,7 @@ namespace Ditty.Droid
             }
             catch (Exception ex)
             {
-                CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 
             return false;

@@ -13,6 +13,7 @@ using Android.Support.V4.App;
 using AuditApp.Common;
 
 using Ditty.Common;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {

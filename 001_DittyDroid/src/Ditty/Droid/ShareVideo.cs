@@ -33,6 +33,7 @@ using Ditty.DAL;
 using Ditty.ViewModel;
 using Ditty.ServiceAccessLayer;
 using Ditty.SAL;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {

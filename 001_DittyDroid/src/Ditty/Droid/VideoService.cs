@@ -223,7 +223,7 @@ namespace Ditty.Droid
             }
             catch (Exception ex)
             {
-                CrashLogService.Log("VideoFile Not found Exception: " + ex.StackTrace);
+                Ditty.Common.Locator.CrashLogService.Log("VideoFile Not found Exception: " + ex.StackTrace);
                 return info;
             }
             //MediaMetadataRetriever is a 'reasonably' lightweight class
@@ -242,7 +242,7 @@ namespace Ditty.Droid
             }
             catch (Exception ex)
             {
-                CrashLogService.Log("Media Parse Exeption: " + ex.StackTrace);
+                Ditty.Common.Locator.CrashLogService.Log("Media Parse Exeption: " + ex.StackTrace);
             }
             metaRetrieverMedia.Release();
             metaRetrieverMedia = null;

@@ -8,7 +8,8 @@ namespace Ditty.ViewModel
     {
         partial void RegisterFeed()
         {
-            SimpleIoc.Default.Register<MainFeedViewModel>();
+            // The main feed is one view model, asked for by either of its names.
+            SimpleIoc.Default.Register<MainFeedViewModel>(() => SimpleIoc.Default.GetInstance<MainPageViewModel>());
             SimpleIoc.Default.Register<DittyFeedViewModel>();
             SimpleIoc.Default.Register<ActivityFeedViewModel>();
             SimpleIoc.Default.Register<UserProfileFeedViewModel>();
@@ -16,7 +17,7 @@ namespace Ditty.ViewModel
             SimpleIoc.Default.Register<DittyLikesViewModel>();
         }
 
-        public MainFeedViewModel MainFeed => ServiceLocator.Current.GetInstance<MainFeedViewModel>();
+        public MainPageViewModel MainFeed => ServiceLocator.Current.GetInstance<MainPageViewModel>();
         public DittyFeedViewModel DittyFeed => ServiceLocator.Current.GetInstance<DittyFeedViewModel>();
         public ActivityFeedViewModel ActivityFeed => ServiceLocator.Current.GetInstance<ActivityFeedViewModel>();
         public UserProfileFeedViewModel UserProfile => ServiceLocator.Current.GetInstance<UserProfileFeedViewModel>();

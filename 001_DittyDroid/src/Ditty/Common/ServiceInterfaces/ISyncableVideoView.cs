@@ -1,3 +1,4 @@
+using System;
 using Ditty.Common;
 using System.Threading;
 using System.Threading.Tasks;
@@ -10,5 +11,7 @@ namespace Ditty.Common.ServiceInterfaces
 
         Task<bool> SetSongData(CancellationToken token);
         void CacheRenderedSong(Song song, string lyrics, byte[] songBytes);
+        bool IsReady();
+        void SetOnLoadCompletedAction(Action action);
     }
 }

@@ -8,6 +8,7 @@ using Android.Provider;
 using Android.Util;
 using Ditty.Common;
 using Ditty.Droid;
+using Ditty_Droid;
 
 namespace Evvitec.Forms.Droid
 {
