@@ -108,7 +108,7 @@ namespace Ditty_Droid
 
             if (interstialMonitor != null && !interstialMonitor.received)
             {
-                Locator.AnalyticsService.TrackEvent("Ad Interstitial timeout");
+                Ditty.Common.Locator.AnalyticsService.TrackEvent("Ad Interstitial timeout");
 
                 DismissAd();
             }

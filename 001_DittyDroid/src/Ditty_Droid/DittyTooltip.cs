@@ -336,7 +336,7 @@ namespace Ditty_Droid
 
         public void OnClick(View v)
         {
-            Locator.TooltipService.KillTooltip();
+            Ditty.Common.Locator.TooltipService.KillTooltip();
         }
 
         /// <summary>

@@ -66,7 +66,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 		}
 
@@ -85,7 +85,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 		}
 
@@ -110,7 +110,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 		}
 
@@ -128,14 +128,14 @@ namespace Ditty_Droid
                         }
                         catch (Java.Lang.IllegalStateException ex)
                         {
-                            Locator.CrashLogService.Report(ex);
+                            Ditty.Common.Locator.CrashLogService.Report(ex);
                         }
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
         }
 
@@ -158,14 +158,14 @@ namespace Ditty_Droid
                         }
                         catch (IllegalStateException ex)
                         {
-                            Locator.CrashLogService.Report(ex);
+                            Ditty.Common.Locator.CrashLogService.Report(ex);
                         }
                     }
                 }
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
         }
 
@@ -182,7 +182,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
                 return false;
             }
         }
@@ -198,7 +198,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
                 return false;
             }
         }
@@ -216,7 +216,7 @@ namespace Ditty_Droid
             }
             catch (System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 		}
 
@@ -315,7 +315,7 @@ namespace Ditty_Droid
             }
             catch(System.Exception ex)
             {
-                Locator.CrashLogService.Report(ex);
+                Ditty.Common.Locator.CrashLogService.Report(ex);
             }
 		}
 

@@ -253,6 +253,16 @@ namespace Android.Text.Format
 		}
 	}
 
+	// A moment in local time, formatted with strftime's %-fields.
+	public partial class Time : Java.Lang.Object
+	{
+		DateTime now;
+		public void SetToNow () { now = DateTime.Now; }
+		public int Year => now.Year;
+		public string Format (string format) => format.Replace ("%Y", now.Year.ToString ()).Replace ("%m", now.ToString ("MM")).Replace ("%d", now.ToString ("dd"))
+			.Replace ("%H", now.ToString ("HH")).Replace ("%M", now.ToString ("mm")).Replace ("%S", now.ToString ("ss"));
+	}
+
 	public partial class Formatter : Java.Lang.Object
 	{
 		public static string FormatFileSize (Android.Content.Context context, long sizeBytes) => sizeBytes < 1024 ? sizeBytes + " B" : sizeBytes < 1 << 20 ? (sizeBytes / 1024.0).ToString ("0.00") + " KB" : (sizeBytes / 1048576.0).ToString ("0.00") + " MB";

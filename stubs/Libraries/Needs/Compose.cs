@@ -25,6 +25,16 @@ namespace MoonlightGames.Net.Collections
 			OnPropertyChanged (new PropertyChangedEventArgs ("Item[]"));
 			OnCollectionChanged (new NotifyCollectionChangedEventArgs (NotifyCollectionChangedAction.Reset));
 		}
+
+		// Adds the range at the end, raising one Reset.
+		public void AddRange (IEnumerable<T> items)
+		{
+			foreach (var item in items)
+				Items.Add (item);
+			OnPropertyChanged (new PropertyChangedEventArgs ("Count"));
+			OnPropertyChanged (new PropertyChangedEventArgs ("Item[]"));
+			OnCollectionChanged (new NotifyCollectionChangedEventArgs (NotifyCollectionChangedAction.Reset));
+		}
 	}
 }
 
