@@ -1,0 +1,54 @@
+using System;
+using System.IO;
+using Android.Device;
+using Ditty.Server;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+namespace DittyDroid.Tests
+{
+	// The app as a user meets it: the stand-in server, the app's settings pointed at it, and the
+	// app booted on the stand-in device (DittyApplication, then SplashActivity), as example/ does.
+	public sealed class AppOnDevice : IDisposable
+	{
+		public DittyServer Server { get; }
+		public StandInDevice Device { get; private set; }
+		public string DataFolder { get; } = Path.Combine (Path.GetTempPath (), "DittyDroid-tests", Guid.NewGuid ().ToString ("N"));
+
+		public AppOnDevice ()
+		{
+			Server = DittyServer.Start ();
+			var config = Ditty.Config.Instance;
+			config.ApiUrl = Server.BaseUrl + "api/";
+			config.DatabaseUrl = Server.BaseUrl + "content";
+			config.DatabaseCDNUrl = Server.BaseUrl + "cdn/";
+			config.SocialDatabaseUrl = Server.BaseUrl + "social";
+			config.VideoUrl = Server.BaseUrl + "videos/";
+			config.FacebookAppLinkUrl = Server.BaseUrl + "applink";
+			Boot ();
+		}
+
+		// Starts the app (again) on the same device data, as a user reopening it.
+		public void Boot ()
+		{
+			StandInDevice.DataFolder = DataFolder;
+			Device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly, TextWriter.Null);
+			Assert.Null (Device.Problem);
+		}
+
+		public string Screen => Device.Screen ();
+
+		public string TopActivity => Device.TopActivity?.GetType ().Name;
+
+		public void Tap (string id) => Assert.Null (Device.Tap (id));
+
+		public void Type (string id, string text) => Assert.Null (Device.Type (id, text));
+
+		public void Dispose ()
+		{
+			Server.Dispose ();
+			try { Directory.Delete (DataFolder, true); } catch (IOException) { }
+		}
+	}
+}
