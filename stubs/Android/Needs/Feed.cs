@@ -1,7 +1,8 @@
 // Stand-in for the Android members the feed screens call: the RecyclerView with its adapter, view
 // holders and layout manager (the list asks its adapter for the views of its items when it is set
 // or notified), click/attach listeners, the tab layout, the snackbar, the pull-to-refresh layout,
-// the video surface and the media player's listeners, view animators, spans and shapes.
+// the video surface and the media player's listeners, view animators, ViewCompat's position and
+// padding setters, spans and shapes.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -47,6 +48,9 @@ namespace Android.Support.V4.View
 	public static partial class ViewCompat
 	{
 		public static void SetElevation (Android.Views.View view, float elevation) { view.Elevation = elevation; }
+		public static void SetX (Android.Views.View view, float value) => view.SetX (value);
+		public static void SetY (Android.Views.View view, float value) => view.SetY (value);
+		public static void SetPaddingRelative (Android.Views.View view, int start, int top, int end, int bottom) => view.SetPaddingRelative (start, top, end, bottom);
 	}
 }
 
@@ -339,6 +343,11 @@ namespace Android.Support.Design.Widget
 		public Tab GetTabAt (int index) => index >= 0 && index < tabs.Count ? tabs [index] : null;
 
 		public void SetSelectedTabIndicatorColor (int color) { }
+
+		// Where the indicator stands: a tab position and the offset towards the next.
+		public float ScrollPosition { get; private set; }
+
+		public void SetScrollPosition (int position, float positionOffset, bool updateSelectedText) { ScrollPosition = position + positionOffset; }
 
 		// The pager's Adapter and CurrentItem are the support stand-in's (bound late,
 		// so that this file does not depend on which ViewPager members are written where).

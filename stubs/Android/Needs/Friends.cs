@@ -1,5 +1,5 @@
 // Stand-in for the Android members the find friends screens use: the support action bar's home
-// button settings, a pager adapter's page titles (none unless the adapter gives them), a content URI
+// button settings (and its up indicator, which the enhance and share screens set), a pager adapter's page titles (none unless the adapter gives them), a content URI
 // with a row id, and a support namespace they import without using a type of it.
 namespace Android.Content
 {
@@ -20,7 +20,7 @@ namespace Android.Support.V7.App
 		public ActionBar SupportActionBar => supportActionBar ?? (supportActionBar = new ActionBar ());
 	}
 
-	// The support action bar: keeps whether it shows the home (up) button.
+	// The support action bar: keeps whether it shows the home (up) button, and its icon.
 	public partial class ActionBar
 	{
 		public bool DisplayHomeAsUpEnabled { get; private set; }
@@ -28,6 +28,10 @@ namespace Android.Support.V7.App
 
 		public void SetDisplayHomeAsUpEnabled (bool showHomeAsUp) { DisplayHomeAsUpEnabled = showHomeAsUp; }
 		public void SetDisplayShowHomeEnabled (bool showHome) { DisplayShowHomeEnabled = showHome; }
+
+		public Android.Graphics.Drawables.Drawable HomeAsUpIndicator { get; private set; }
+
+		public void SetHomeAsUpIndicator (Android.Graphics.Drawables.Drawable indicator) { HomeAsUpIndicator = indicator; }
 	}
 }
 

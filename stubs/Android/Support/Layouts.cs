@@ -38,6 +38,8 @@ namespace Android.Support.Design.Widget
 
 		public static BottomSheetBehavior From (Android.Views.View view) => new BottomSheetBehavior (view);
 
+		public int PeekHeight { get; set; }
+
 		public int State {
 			get => state;
 			set {

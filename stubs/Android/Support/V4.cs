@@ -1,4 +1,4 @@
-// Stand-in for the support library v4 (fragment paging, ViewPager, ContextCompat, SwipeRefreshLayout).
+// Stand-in for the support library v4 (fragment paging, ViewPager, ActivityCompat and ContextCompat (permissions are granted), FileProvider, SwipeRefreshLayout).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -8,6 +8,12 @@ namespace Android.Support.V4.App
 {
 	public partial class FragmentManager : Java.Lang.Object
 	{
+	}
+
+	public partial class ActivityCompat
+	{
+		// The activity asks; the device grants (see Activity.RequestPermissions).
+		public static void RequestPermissions (Android.App.Activity activity, string [] permissions, int requestCode) => activity.RequestPermissions (permissions, requestCode);
 	}
 
 	// Pages that are fragments: a page's fragment is made by GetItem and attached to the fragment
@@ -165,6 +171,14 @@ namespace Android.Support.V4.Content
 	{
 		public static int GetColor (Context context, int id) => context.GetColor (id);
 		public static Android.Graphics.Drawables.Drawable GetDrawable (Context context, int id) => context.GetDrawable (id);
+		public static Android.Content.PM.Permission CheckSelfPermission (Context context, string permission) => context.CheckSelfPermission (permission);
+	}
+
+	// Content URIs for the app's files: content://<authority>/root/<absolute path> (the provider shares the whole file system).
+	public partial class FileProvider : Java.Lang.Object
+	{
+		public static Android.Net.Uri GetUriForFile (Context context, string authority, Java.IO.File file) =>
+			Android.Net.Uri.Parse ("content://" + authority + "/root" + file.AbsolutePath);
 	}
 }
 

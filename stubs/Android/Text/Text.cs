@@ -1,7 +1,8 @@
 // Stand-in for Android.Text the app calls: spanned text (SpannableString, SpannableStringBuilder: the
 // text with its spans, which TextView keeps as TextFormatted), the spans themselves (they hold their
 // settings; ClickableSpan's OnClick runs when the stand-in device taps the span's text), Html (tags
-// dropped), TextUtils, input types, input filters, text watchers and movement methods.
+// dropped), TextUtils, input types, input filters, text watchers, movement methods, and Format's
+// relative dates, local time (Time) and file sizes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -250,6 +251,46 @@ namespace Android.Text.Format
 			string n (long v, string unit) => v + " " + unit + (v == 1 ? "" : "s");
 			var s = ms < MinuteInMillis ? n (ms / SecondInMillis, "second") : ms < HourInMillis ? n (ms / MinuteInMillis, "minute") : ms < DayInMillis ? n (ms / HourInMillis, "hour") : n (ms / DayInMillis, "day");
 			return past ? s + " ago" : "in " + s;
+		}
+	}
+
+	// A moment of local time (android.text.format.Time); Format takes strftime's %-codes.
+	public partial class Time : Java.Lang.Object
+	{
+		System.DateTime moment = System.DateTime.Now;
+
+		public Time () { SetToNow (); }
+
+		public int Year;
+
+		public void SetToNow ()
+		{
+			moment = System.DateTime.Now;
+			Year = moment.Year;
+		}
+
+		public string Format (string format)
+		{
+			var b = new System.Text.StringBuilder ();
+			for (var i = 0; i < format.Length; i++) {
+				if (format [i] != '%' || i + 1 == format.Length) {
+					b.Append (format [i]);
+					continue;
+				}
+				var c = format [++i];
+				b.Append (c switch {
+					'Y' => moment.ToString ("yyyy"),
+					'y' => moment.ToString ("yy"),
+					'm' => moment.ToString ("MM"),
+					'd' => moment.ToString ("dd"),
+					'H' => moment.ToString ("HH"),
+					'M' => moment.ToString ("mm"),
+					'S' => moment.ToString ("ss"),
+					'%' => "%",
+					_ => "%" + c,
+				});
+			}
+			return b.ToString ();
 		}
 	}
 

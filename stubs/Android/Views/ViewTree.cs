@@ -1,5 +1,5 @@
 // Stand-in for the rest of Android.Views the app calls: a view's geometry (Layout stores the frame and
-// runs OnLayout/OnSizeChanged), focus, tags, listeners, ViewTreeObserver, ViewPropertyAnimator (runs to
+// runs OnLayout/OnSizeChanged; minimum height, foreground), focus, tags, listeners, ViewTreeObserver, ViewPropertyAnimator (runs to
 // its end at once), menus, SurfaceView, TextureView, WindowManager and the display's metrics.
 using System;
 using System.Collections.Generic;
@@ -32,6 +32,8 @@ namespace Android.Views
 		public float PivotX { get; set; }
 		public float PivotY { get; set; }
 		public float Elevation { get; set; }
+		public int MinimumHeight { get; private set; }
+		public Android.Graphics.Drawables.Drawable Foreground { get; set; }
 		public float TranslationZ { get; set; }
 		public int ScrollX { get; set; }
 		public int ScrollY { get; set; }
@@ -120,6 +122,7 @@ namespace Android.Views
 		public void SetLayerType (LayerType layerType, Paint paint) { }
 		public void SetPadding (int left, int top, int right, int bottom) { PaddingLeft = left; PaddingTop = top; PaddingRight = right; PaddingBottom = bottom; }
 		public void SetPaddingRelative (int start, int top, int end, int bottom) => SetPadding (start, top, end, bottom);
+		public void SetMinimumHeight (int minHeight) { MinimumHeight = minHeight; }
 		public virtual void SetBackgroundColor (Color color) { Background = new Android.Graphics.Drawables.ColorDrawable (color); }
 		public void SetBackgroundDrawable (Android.Graphics.Drawables.Drawable background) { Background = background; }
 		public void SetOnClickListener (IOnClickListener l) { if (l != null) Click += (s, e) => l.OnClick (this); }

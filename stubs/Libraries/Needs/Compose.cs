@@ -1,5 +1,5 @@
 // Stand-in for the outside libraries the compose screens call: MoonlightGames' ranged observable
-// collection, Glide's image requests.
+// collection and reading a stream's bytes, Glide's image requests.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -24,6 +24,21 @@ namespace MoonlightGames.Net.Collections
 			OnPropertyChanged (new PropertyChangedEventArgs ("Count"));
 			OnPropertyChanged (new PropertyChangedEventArgs ("Item[]"));
 			OnCollectionChanged (new NotifyCollectionChangedEventArgs (NotifyCollectionChangedAction.Reset));
+		}
+	}
+}
+
+namespace MoonlightGames.Net.Collections
+{
+	public static partial class StreamExtensions
+	{
+		// The rest of the stream, as bytes.
+		public static byte [] ReadAllBytes (this System.IO.Stream stream)
+		{
+			using (var memory = new System.IO.MemoryStream ()) {
+				stream.CopyTo (memory);
+				return memory.ToArray ();
+			}
 		}
 	}
 }

@@ -1,11 +1,11 @@
-// Stand-in for the outside-library members the enhance screen and the video engine call: MoonlightGames' exception log.
+// Stand-in for the outside-library members the enhance screen and the video engine call: MoonlightGames' exception log (also an extension of the exception).
 using System;
 
 namespace MoonlightGames.Net
 {
 	public static partial class Utils
 	{
-		public static void WriteEx (Exception ex)
+		public static void WriteEx (this Exception ex)
 		{
 			Console.WriteLine (ex?.ToString ());
 		}

@@ -1,6 +1,6 @@
 // Stand-in for the outside-library members the feed screens call: MvvmLight's Set with a
 // broadcast flag, FFImageLoading's image requests (an image "loads" into its view at once and
-// the request reports that it finished), and the namespaces of ExoPlayer, Refractored, Facebook
+// the request reports that it succeeded and finished; AsBitmapDrawableAsync loads and decodes it), and the namespaces of ExoPlayer, Refractored, Facebook
 // app events and Google APIs (Common.Apis, Tasks) that the app imports.
 using System;
 using System.Runtime.CompilerServices;
@@ -52,6 +52,7 @@ namespace FFImageLoading.Work
 	// One image request: its path and what is done with it once it is loaded.
 	public partial class TaskParameter : IScheduledWork
 	{
+		Action success;
 		Action<IScheduledWork> finished;
 
 		internal TaskParameter (string path) { Path = path; }
@@ -63,17 +64,27 @@ namespace FFImageLoading.Work
 		public TaskParameter Transform (ITransformation transformation) => this;
 		public TaskParameter LoadingPlaceholder (string path, ImageSource source = ImageSource.Filepath) => this;
 		public TaskParameter DownSample (int width = 0, int height = 0) => this;
+		public TaskParameter Retry (int repeat = 0, int millisecondDelay = 0) => this;
+		public TaskParameter ErrorPlaceholder (string path, ImageSource source = ImageSource.Filepath) => this;
+		public TaskParameter Success (Action action) { success = action; return this; }
+		public TaskParameter Error (Action<Exception> action) => this;
 		public TaskParameter Finish (Action<IScheduledWork> action) { finished = action; return this; }
 
 		public void Cancel () { IsCancelled = true; }
 
-		public void Preload () => finished?.Invoke (this);
+		public void Preload () => Loaded ();
 
 		public IScheduledWork Into (Android.Widget.ImageView imageView)
 		{
 			if (!IsCancelled)
-				finished?.Invoke (this);
+				Loaded ();
 			return this;
+		}
+
+		void Loaded ()
+		{
+			success?.Invoke ();
+			finished?.Invoke (this);
 		}
 	}
 }
@@ -82,6 +93,35 @@ namespace FFImageLoading.Transformations
 {
 	public partial class CircleTransformation : FFImageLoading.Work.ITransformation
 	{
+	}
+}
+
+namespace FFImageLoading
+{
+	public static partial class TaskParameterPlatformExtensions
+	{
+		static readonly System.Net.Http.HttpClient http = new System.Net.Http.HttpClient ();
+
+		// Loads the request's image (a URL or a file) and decodes it; an image that cannot be loaded throws.
+		public static async System.Threading.Tasks.Task<FFImageLoading.Drawables.SelfDisposingBitmapDrawable> AsBitmapDrawableAsync (this FFImageLoading.Work.TaskParameter parameters)
+		{
+			var path = parameters.Path;
+			var bytes = path != null && (path.StartsWith ("http://") || path.StartsWith ("https://"))
+				? await http.GetByteArrayAsync (path)
+				: await System.IO.File.ReadAllBytesAsync (path);
+			var bitmap = Android.Graphics.BitmapFactory.DecodeByteArray (bytes, 0, bytes.Length);
+			if (bitmap == null)
+				throw new InvalidOperationException ("Not an image: " + path);
+			return new FFImageLoading.Drawables.SelfDisposingBitmapDrawable (bitmap);
+		}
+	}
+}
+
+namespace FFImageLoading.Drawables
+{
+	public partial class SelfDisposingBitmapDrawable : Android.Graphics.Drawables.BitmapDrawable
+	{
+		public SelfDisposingBitmapDrawable (Android.Graphics.Bitmap bitmap) : base (bitmap) { }
 	}
 }
 

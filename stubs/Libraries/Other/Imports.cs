@@ -1,35 +1,7 @@
-// Stand-in for the image and list libraries the app imports but does not call yet: FFImageLoading,
-// Refractored's CircleImageView and RecyclerViewClicks.
+// Stand-in for the image and list views the app imports: FFImageLoading's ImageViewAsync,
+// Refractored's CircleImageView and RecyclerViewClicks (FFImageLoading's requests are in Needs/Feed.cs).
 using Android.Content;
 using Android.Util;
-
-namespace FFImageLoading
-{
-	public partial class ImageService
-	{
-	}
-}
-
-namespace FFImageLoading.Work
-{
-	public partial class TaskParameter
-	{
-	}
-}
-
-namespace FFImageLoading.Transformations
-{
-	public partial class CircleTransformation
-	{
-	}
-}
-
-namespace FFImageLoading.Drawables
-{
-	public partial class SelfDisposingBitmapDrawable
-	{
-	}
-}
 
 namespace FFImageLoading.Views
 {
