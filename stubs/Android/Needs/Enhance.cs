@@ -39,11 +39,3 @@ namespace Android.Support.V7.Widget
 		public int SpanCount { get; set; }
 	}
 }
-
-namespace Android.Support.V7.Graphics
-{
-	// The Palette support library (the timeline bar imports its namespace).
-	public partial class Palette
-	{
-	}
-}

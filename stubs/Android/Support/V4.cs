@@ -6,10 +6,6 @@ using Android.Util;
 
 namespace Android.Support.V4.App
 {
-	public partial class FragmentManager : Java.Lang.Object
-	{
-	}
-
 	public partial class ActivityCompat
 	{
 		// The activity asks; the device grants (see Activity.RequestPermissions).
