@@ -1,4 +1,4 @@
-// Stand-in for the outside-library members the enhance screen and the video engine call: MoonlightGames' exception log.
+// Stand-in for the outside-library members the enhance screen and the video engine call: MoonlightGames' exception log (also an extension of the exception).
 using System;
 
 namespace MoonlightGames.Net
