@@ -353,7 +353,7 @@ namespace Ditty {
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             return dt.AddMilliseconds(ms);
         }
-        public static long DateTimeToMs(DateTime date) {
+        public static long DateTimeToMs(this DateTime date) {
             var ts = date.ToUniversalTime().Subtract(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc));
             return (long)ts.TotalMilliseconds;
         }

@@ -11,13 +11,5 @@ namespace Ditty.Utils.Time
         {
             return DateTime.UtcNow;
         }
-
-        /// <summary>
-        /// Milliseconds since the Unix epoch, the unit of the server's times.
-        /// </summary>
-        public static long DateTimeToMs(this DateTime dateTime)
-        {
-            return new DateTimeOffset(dateTime.ToUniversalTime()).ToUnixTimeMilliseconds();
-        }
     }
 }
