@@ -53,7 +53,9 @@ namespace Ditty.Server
 
 		public void Dispose ()
 		{
-			app?.StopAsync ().GetAwaiter ().GetResult ();
+			// Off the caller's synchronization context (the device's UI loop), which nobody pumps while it waits.
+			if (app != null)
+				Task.Run (() => app.StopAsync ()).GetAwaiter ().GetResult ();
 		}
 
 		internal static string DataPath (string name) => Path.Combine (AppContext.BaseDirectory, "ServerData", name);

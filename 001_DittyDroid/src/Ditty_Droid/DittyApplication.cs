@@ -169,6 +169,7 @@ namespace Ditty_Droid
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<IRatingPrompt, Ditty.Droid.RatingPrompt>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<Ditty.IMessengerService, MessengerService>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<ISnapchatService, SnapchatService>();
+            GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<ILocalPrefsService, Ditty.Droid.LocalPrefsService>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<Ditty.Common.IHelpshiftService, Ditty.Droid.HelpshiftService>();
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<IAnalyticsService>(() => analytics);
             GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Register<ICrashLogService, CrashLogService>();
