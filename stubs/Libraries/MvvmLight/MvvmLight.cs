@@ -546,12 +546,20 @@ namespace GalaSoft.MvvmLight.Helpers
 			if (members.Count == 0 || !TryHolder (out var holder))
 				return false;
 			var last = members [members.Count - 1];
+			var type = last is PropertyInfo pi ? pi.PropertyType : ((FieldInfo) last).FieldType;
+			object coerced;
+			try {
+				coerced = Coerce (value, type);
+			} catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) {
+				// A value the target's type can't take (e.g. before the binding's converter is set) leaves it as it is.
+				return false;
+			}
 			if (last is PropertyInfo p) {
 				if (!p.CanWrite)
 					return false;
-				p.SetValue (holder, Coerce (value, p.PropertyType));
+				p.SetValue (holder, coerced);
 			} else
-				((FieldInfo) last).SetValue (holder, Coerce (value, ((FieldInfo) last).FieldType));
+				((FieldInfo) last).SetValue (holder, coerced);
 			return true;
 		}
 
