@@ -21,6 +21,13 @@ namespace JimBobBennett.MvvmLight.AppCompat
 
 		public static void GoBack () => CurrentActivity?.OnBackPressed ();
 
+		// An activity being made is the current one already: its fragments and views ask for it.
+		protected override void OnCreate (Android.OS.Bundle savedInstanceState)
+		{
+			CurrentActivity = this;
+			base.OnCreate (savedInstanceState);
+		}
+
 		protected override void OnResume ()
 		{
 			CurrentActivity = this;
