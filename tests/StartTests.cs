@@ -5,14 +5,16 @@ namespace DittyDroid.Tests
 	public class StartTests
 	{
 		[Fact]
-		public void FirstRunShowsOnboardingThenMainFeedOnceSeen ()
+		public void FirstRunShowsOnboardingAndSkipOpensComposition ()
 		{
 			using var app = new AppOnDevice ();
 			Assert.Equal ("OnboardingActivity", app.TopActivity);
+			Assert.Contains ("Type anything. Ditty sings it.", app.Screen);
 
-			app.Tap ("skip");
-			app.Boot ();
-			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			app.Tap ("button");
+			Assert.Equal ("CompositionActivity", app.TopActivity);
+			// composition starts with a free song of the server's content database
+			Assert.Matches ("song_title \"(Happy Birthday|Good Morning|Party Time)\" shown", app.Screen);
 		}
 	}
 }
