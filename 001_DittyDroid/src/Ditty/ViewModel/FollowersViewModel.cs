@@ -1,67 +1,31 @@
-using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
 using Ditty.Common;
-using Ditty.Model;
 using Ditty.SAL.Social;
-using Ditty.Utils.Time;
 
 namespace Ditty.ViewModel
 {
 	// The followers of an account, newest first, a page at a time.
-	public class FollowersViewModel : GenericViewModel
+	public class FollowersViewModel : FollowListViewModel
 	{
-		const int PageSize = 50;
-
-		readonly string accountId;
-		bool isLoading;
-
-		/// <summary>
-		/// Raised after each page; true when the list is complete.
-		/// </summary>
-		public event Action<bool> FollowLoadingComplete;
-
-		public GenericObservableCollection<UserModel> UserList { get; set; } = new GenericObservableCollection<UserModel>();
-
-		public FollowersViewModel()
+		public FollowersViewModel() : base("page_title_followers")
 		{
-			Title = Locator.StringService.GetString("page_title_followers");
 		}
 
-		public FollowersViewModel(string accountId) : this()
+		public FollowersViewModel(string accountId) : base("page_title_followers", accountId)
 		{
-			this.accountId = accountId;
 			LoadMoreFollowers();
 		}
 
-		public async void LoadMoreFollowers()
+		public void LoadMoreFollowers()
 		{
-			if (isLoading || string.IsNullOrEmpty(accountId))
-			{
-				return;
-			}
+			LoadMore();
+		}
 
-			isLoading = true;
-			try
-			{
-				var before = UserList.Count > 0 ? UserList[UserList.Count - 1].CreateTime : TimeUtils.GetUTCNowInvariant().AddMinutes(1);
-				var users = await SocialService.Instance.GetFollowersList(accountId, PageSize, ParserHelpers.DateTimeToMs(before));
-				foreach (var user in users)
-				{
-					UserList.Add(user);
-				}
-				FollowLoadingComplete?.Invoke(users.Count < PageSize);
-			}
-			catch (Exception e)
-			{
-				Locator.CrashLogService.Report(e);
-				FollowLoadingComplete?.Invoke(true);
-			}
-			finally
-			{
-				isLoading = false;
-			}
+		protected override Task<List<UserModel>> GetPage(int limit, long before)
+		{
+			return SocialService.Instance.GetFollowersList(accountId, limit, before);
 		}
 	}
 }
