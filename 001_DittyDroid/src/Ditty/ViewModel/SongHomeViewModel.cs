@@ -10,7 +10,7 @@ namespace Ditty.ViewModel
 {
     // The song home: three tabs (explore the categories, the hottest songs, my songs), the tab
     // shown, and the upsell sheet that offers the bundle holding a song the user wants to buy.
-    public class SongHomeViewModel : GenericViewModel
+    public class SongHomeViewModel : SongUpsellViewModel
     {
         public readonly List<GenericViewModel> tabControlViewModels;
 
@@ -37,34 +37,6 @@ namespace Ditty.ViewModel
             set { Set(ref tabSelectedIndex, value); }
         }
 
-        private bool enableUpsellSheet;
-
-        public bool EnableUpsellSheet
-        {
-            get { return enableUpsellSheet; }
-            set { Set(ref enableUpsellSheet, value); }
-        }
-
-        private SongBundle upsellBundle;
-
-        public SongBundle UpsellBundle
-        {
-            get { return upsellBundle; }
-            private set { Set(ref upsellBundle, value); }
-        }
-
-        private Song upsellSong;
-
-        public Song UpsellSong
-        {
-            get { return upsellSong; }
-            set
-            {
-                UpsellBundle = value == null ? null : BundleManager.Instance.GetSongBundles().FirstOrDefault(b => !b.Owned && b.songNames != null && b.songNames.Contains(value.DatabaseId));
-                Set(ref upsellSong, value);
-            }
-        }
-
         private RelayCommand _navigateBackToComposition;
 
         public RelayCommand NavigateBackToComposition
@@ -75,20 +47,6 @@ namespace Ditty.ViewModel
                 {
                     SongPlayer.Instance.StopPreview();
                     Locator.NavigationService.NavigateTo("CompositionView", null, PageAnimationDirection.None, PageAnimationDirection.MoveDown);
-                }));
-            }
-        }
-
-        private RelayCommand _showShop;
-
-        public RelayCommand ShowShop
-        {
-            get
-            {
-                return _showShop ?? (_showShop = new RelayCommand(() =>
-                {
-                    SongPlayer.Instance.StopPreview();
-                    Locator.NavigationService.NavigateTo("ShopView", null, PageAnimationDirection.MoveUp, PageAnimationDirection.None);
                 }));
             }
         }

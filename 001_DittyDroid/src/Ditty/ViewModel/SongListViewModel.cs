@@ -8,36 +8,8 @@ namespace Ditty.ViewModel
 {
     // The page of one category's songs (its list is the CategorySongTableViewModel): the title,
     // and the upsell sheet that offers the bundle holding a song the user wants to buy.
-    public class SongListViewModel : GenericViewModel
+    public class SongListViewModel : SongUpsellViewModel
     {
-        private bool enableUpsellSheet;
-
-        public bool EnableUpsellSheet
-        {
-            get { return enableUpsellSheet; }
-            set { Set(ref enableUpsellSheet, value); }
-        }
-
-        private SongBundle upsellBundle;
-
-        public SongBundle UpsellBundle
-        {
-            get { return upsellBundle; }
-            private set { Set(ref upsellBundle, value); }
-        }
-
-        private Song upsellSong;
-
-        public Song UpsellSong
-        {
-            get { return upsellSong; }
-            set
-            {
-                UpsellBundle = value == null ? null : BundleManager.Instance.GetSongBundles().FirstOrDefault(b => !b.Owned && b.songNames != null && b.songNames.Contains(value.DatabaseId));
-                Set(ref upsellSong, value);
-            }
-        }
-
         private RelayCommand _navigateBackCommand;
 
         public RelayCommand NavigateBackCommand
@@ -48,20 +20,6 @@ namespace Ditty.ViewModel
                 {
                     SongPlayer.Instance.StopPreview();
                     Locator.NavigationService.GoBack(PageAnimationDirection.None, PageAnimationDirection.MoveRight);
-                }));
-            }
-        }
-
-        private RelayCommand _showShop;
-
-        public RelayCommand ShowShop
-        {
-            get
-            {
-                return _showShop ?? (_showShop = new RelayCommand(() =>
-                {
-                    SongPlayer.Instance.StopPreview();
-                    Locator.NavigationService.NavigateTo("ShopView", null, PageAnimationDirection.MoveUp, PageAnimationDirection.None);
                 }));
             }
         }
