@@ -18,12 +18,13 @@ namespace Ditty.ServiceAccessLayer
 
 		/// <summary>
 		/// The member of that account; made (empty, to be filled by <see cref="DittyUserItem.SetCellData"/>) the first time.
+		/// No account (a guest): an empty member, kept nowhere, that the views show as cleared.
 		/// </summary>
 		public static DittyUserItem GetUserItem(string accountId)
 		{
 			if (string.IsNullOrEmpty(accountId))
 			{
-				return null;
+				return new DittyUserItem();
 			}
 			lock (accessLock)
 			{
