@@ -28,7 +28,7 @@ namespace Android.Support.V7.App
 	{
 		public Android.Support.V7.Widget.Toolbar SupportToolbar { get; private set; }
 
-		public void SetSupportActionBar (Android.Support.V7.Widget.Toolbar toolbar) { SupportToolbar = toolbar; }
+		public void SetSupportActionBar (Android.Support.V7.Widget.Toolbar toolbar) { SupportToolbar = toolbar; toolbar.Title = LabelTitle; }
 	}
 }
 
