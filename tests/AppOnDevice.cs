@@ -32,6 +32,8 @@ namespace DittyDroid.Tests
 		// Starts the app (again) on the same device data, as a user reopening it.
 		public void Boot ()
 		{
+			// a new start is a new process of the app: its service container starts empty
+			GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset ();
 			StandInDevice.DataFolder = DataFolder;
 			Device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly, TextWriter.Null);
 			Assert.Null (Device.Problem);

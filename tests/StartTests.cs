@@ -5,7 +5,7 @@ namespace DittyDroid.Tests
 	public class StartTests
 	{
 		[Fact]
-		public void FirstRunShowsOnboardingAndSkipOpensComposition ()
+		public void FirstRunShowsOnboardingThenMainFeedOnceSeen ()
 		{
 			using var app = new AppOnDevice ();
 			Assert.Equal ("OnboardingActivity", app.TopActivity);
@@ -15,6 +15,10 @@ namespace DittyDroid.Tests
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			// composition starts with a free song of the server's content database
 			Assert.Matches ("song_title \"(Happy Birthday|Good Morning|Party Time)\" shown", app.Screen);
+
+			// onboarding was seen: the next start goes past it to the main feed
+			app.Boot ();
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
 		}
 	}
 }
