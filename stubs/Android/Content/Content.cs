@@ -106,17 +106,28 @@ namespace Android.Content.Res
 		public partial class Theme : Java.Lang.Object
 		{
 			internal Theme (Resources resources) { }
-			public TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) => new TypedArray ();
+			public TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) => new TypedArray (Android.Device.AppResources.StyledValues (set, attrs));
 		}
 	}
 
-	// Styled attribute values; a stand-in array holds none, so every getter answers its default.
+	// Styled attribute values: those the layout element gave, by the styleable's index; a getter
+	// answers its default for an attribute the element did not give.
 	public partial class TypedArray : Java.Lang.Object
 	{
-		internal TypedArray () { }
-		public string GetString (int index) => null;
-		public float GetFloat (int index, float defValue) => defValue;
-		public int GetResourceId (int index, int defValue) => defValue;
+		readonly string [] values;
+		internal TypedArray (string [] values) { this.values = values; }
+		string Raw (int index) => index >= 0 && index < values.Length ? values [index] : null;
+		public string GetString (int index) => Raw (index) == null ? null : Android.Device.AppResources.Text (Raw (index));
+		public float GetFloat (int index, float defValue) => float.TryParse (Raw (index), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var v) ? v : defValue;
+		public int GetResourceId (int index, int defValue)
+		{
+			var raw = Raw (index);
+			var slash = raw?.IndexOf ('/') ?? -1;
+			if (raw == null || !raw.StartsWith ("@") || slash < 0)
+				return defValue;
+			var type = raw.Substring (1, slash - 1).TrimStart ('+');
+			return Context.AppResources.Identifiers.TryGetValue (type + "/" + raw.Substring (slash + 1), out var id) ? id : defValue;
+		}
 		public void Recycle () { }
 	}
 

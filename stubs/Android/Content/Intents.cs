@@ -592,16 +592,20 @@ namespace Android.Content.Res
 
 	public partial class TypedArray
 	{
-		public bool GetBoolean (int index, bool defValue) => defValue;
-		public int GetInt (int index, int defValue) => defValue;
-		public int GetInteger (int index, int defValue) => defValue;
-		public Android.Graphics.Color GetColor (int index, int defValue) => new Android.Graphics.Color (defValue);
-		public float GetDimension (int index, float defValue) => defValue;
-		public int GetDimensionPixelSize (int index, int defValue) => defValue;
+		static readonly System.Globalization.CultureInfo Invariant = System.Globalization.CultureInfo.InvariantCulture;
+		// A literal value as written, or the value of the resource it names ("@color/x").
+		int Reference (int index) => Raw (index)?.StartsWith ("@") == true ? GetResourceId (index, 0) : 0;
+		string Number (int index) => System.Text.RegularExpressions.Regex.Replace (Raw (index) ?? "", "[a-z]+$", "");
+		public bool GetBoolean (int index, bool defValue) => Reference (index) is var r && r != 0 ? Context.AppResources.GetBoolean (r) : bool.TryParse (Raw (index), out var v) ? v : defValue;
+		public int GetInt (int index, int defValue) => Reference (index) is var r && r != 0 ? Context.AppResources.GetInteger (r) : int.TryParse (Raw (index), out var v) ? v : defValue;
+		public int GetInteger (int index, int defValue) => GetInt (index, defValue);
+		public Android.Graphics.Color GetColor (int index, int defValue) => Reference (index) is var r && r != 0 ? Context.AppResources.GetColor (r) : Raw (index)?.StartsWith ("#") == true ? Android.Graphics.Color.ParseColor (Raw (index)) : new Android.Graphics.Color (defValue);
+		public float GetDimension (int index, float defValue) => Reference (index) is var r && r != 0 ? Context.AppResources.GetDimension (r) : float.TryParse (Number (index), System.Globalization.NumberStyles.Float, Invariant, out var v) ? v : defValue;
+		public int GetDimensionPixelSize (int index, int defValue) => (int) Math.Round (GetDimension (index, defValue));
 		public Android.Graphics.Drawables.Drawable GetDrawable (int index) => null;
-		public bool HasValue (int index) => false;
-		public int IndexCount => 0;
-		public int Length () => 0;
+		public bool HasValue (int index) => Raw (index) != null;
+		public int IndexCount => values.Count (v => v != null);
+		public int Length () => values.Length;
 	}
 
 	public partial class AssetManager

@@ -20,6 +20,8 @@ namespace Android.Device
 		static readonly Dictionary<string, Dictionary<int, string>> names = new Dictionary<string, Dictionary<int, string>> ();
 		static string root;
 		static int nextId = 0x7e000000;
+		// The app's styleable arrays (by identity) with the attribute name of each index.
+		static readonly Dictionary<int [], string []> styleables = new Dictionary<int [], string []> (ReferenceEqualityComparer.Instance);
 
 		static Android.Content.Res.Resources Table => Android.Content.Context.AppResources;
 
@@ -27,8 +29,10 @@ namespace Android.Device
 		{
 			root = resourcesFolder;
 			foreach (var nested in resourceClass?.GetNestedTypes () ?? Type.EmptyTypes) {
-				if (nested.Name == "Styleable")
+				if (nested.Name == "Styleable") {
+					LoadStyleables (nested);
 					continue;
+				}
 				var type = typeNames.TryGetValue (nested.Name, out var t) ? t : nested.Name.ToLowerInvariant ();
 				foreach (var f in nested.GetFields (BindingFlags.Public | BindingFlags.Static).Where (f => f.FieldType == typeof (int)))
 					Register (type, f.Name, (int) f.GetValue (null));
@@ -51,6 +55,41 @@ namespace Android.Device
 				else
 					Table.Values [id] = value;
 			}
+		}
+
+		// Styleable "X" is an array; its constants "X_attr" give each attribute's index in it.
+		static void LoadStyleables (Type styleable)
+		{
+			var fields = styleable.GetFields (BindingFlags.Public | BindingFlags.Static);
+			foreach (var array in fields.Where (f => f.FieldType == typeof (int []))) {
+				var ids = (int []) array.GetValue (null);
+				if (ids == null)
+					continue;
+				var attrs = new string [ids.Length];
+				foreach (var index in fields.Where (f => f.FieldType == typeof (int) && f.Name.StartsWith (array.Name + "_"))) {
+					var i = (int) index.GetValue (null);
+					if (i >= 0 && i < attrs.Length)
+						attrs [i] = index.Name.Substring (array.Name.Length + 1);
+				}
+				styleables [ids] = attrs;
+			}
+		}
+
+		// The values a layout element gives the attributes of a styleable, by index ("android_x" is android:x).
+		internal static string [] StyledValues (Android.Util.IAttributeSet set, int [] attrs)
+		{
+			var values = new string [attrs?.Length ?? 0];
+			if (!(set is LayoutAttributes layout) || attrs == null || !styleables.TryGetValue (attrs, out var names))
+				return values;
+			for (var i = 0; i < names.Length; i++) {
+				if (names [i] == null)
+					continue;
+				var android = names [i].StartsWith ("android_");
+				var local = android ? names [i].Substring ("android_".Length) : names [i];
+				var attribute = layout.Element.Attributes ().FirstOrDefault (a => a.Name.LocalName == local && (a.Name.Namespace == LayoutAttributes.AndroidNs) == android);
+				values [i] = attribute?.Value;
+			}
+			return values;
 		}
 
 		static void Register (string type, string name, int id)
