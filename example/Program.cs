@@ -11,7 +11,7 @@ namespace DittyDroid.Example
 	// databases) stays in the user's temp folder from one run to the next; "--new-user" starts afresh.
 	public static class Program
 	{
-		const string Help = "Commands: tap ID | type ID TEXT | back | screen | quit";
+		const string Help = "Commands: tap ID | type ID TEXT | back | link SCREEN [PARAMETER] | screen | quit";
 
 		public static int Main (string [] args)
 		{
@@ -50,6 +50,10 @@ namespace DittyDroid.Example
 						break;
 					case "back" when words.Length == 1:
 						device.Back ();
+						break;
+					case "link" when words.Length >= 2:
+						// a tapped notification or link: the launcher opens with extras screen and parameter
+						device.StartLauncher (("screen", words [1]), ("parameter", words.Length == 3 ? words [2] : null));
 						break;
 					case "screen" when words.Length == 1:
 						Console.Write (device.Screen ());

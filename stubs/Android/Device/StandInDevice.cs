@@ -24,6 +24,7 @@ namespace Android.Device
 		readonly Dictionary<Activity, List<(int code, Result result, Intent data)>> results = new Dictionary<Activity, List<(int, Result, Intent)>> ();
 		readonly UiSynchronizationContext sync = new UiSynchronizationContext ();
 		readonly TextWriter log;
+		Type launcher;
 
 		StandInDevice (TextWriter log) { this.log = log; }
 
@@ -60,6 +61,7 @@ namespace Android.Device
 			if (launcher == null)
 				return device.Fail ("The device found no activity marked [Activity(MainLauncher = true)] in " + app.GetName ().Name + ": the app does not start.");
 
+			device.launcher = launcher;
 			device.Application = (Application) Create (appType);
 			device.Application.Attach (new DeviceContext ());
 			device.Application.OnCreate ();
@@ -95,6 +97,17 @@ namespace Android.Device
 				System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (x.InnerException).Throw ();
 				throw;
 			}
+		}
+
+		// Starts the app's MainLauncher activity with these string extras, as Android does when the user
+		// taps one of the app's notifications or links (their intent names the launcher), then pumps until idle.
+		public void StartLauncher (params (string name, string value) [] extras)
+		{
+			var intent = new Intent (Application, launcher);
+			foreach (var (name, value) in extras)
+				intent.PutExtra (name, value);
+			Launch (intent, null, -1);
+			Pump ();
 		}
 
 		// Runs the UI thread's messages until the app is idle (bounded). Exceptions of the app's code come out here.
