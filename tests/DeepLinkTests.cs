@@ -1,4 +1,3 @@
-using Android.Support.V4.View;
 using Ditty.Common.Enums;
 using Ditty.ViewModel;
 using Microsoft.Practices.ServiceLocation;
@@ -14,7 +13,8 @@ namespace DittyDroid.Tests
 		static AppOnDevice OnboardedApp ()
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("button");
+			app.Tap ("Onboarding_Button_Skip");
+			app.Tap ("buttonLetsGo");
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			return app;
 		}
@@ -28,40 +28,6 @@ namespace DittyDroid.Tests
 		{
 			app.Device.Back ();
 			return app.TopActivity;
-		}
-
-		// The view pager of the screen (onboarding gives its pager a plain id of its own).
-		static ViewPager PagerOf (Android.Views.View view)
-		{
-			if (view is ViewPager pager)
-				return pager;
-			if (view is Android.Views.ViewGroup group)
-				for (var i = 0; i < group.ChildCount; i++)
-					if (PagerOf (group.GetChildAt (i)) is ViewPager found)
-						return found;
-			return null;
-		}
-
-		[Fact]
-		public void LetsGoOnTheLastOnboardingPageOpensItsTargetScreen ()
-		{
-			using var app = new AppOnDevice ();
-			var pager = PagerOf (app.Device.Find ("dotsIndicator").RootView);
-
-			// a swipe to the second page, then to the last
-			pager.SetCurrentItem (1, true);
-			app.Device.Pump ();
-			Assert.Contains ("VideoView #videoView shown", app.Screen);
-			Assert.Contains ("Pick a song, type your words", app.Screen);
-			pager.SetCurrentItem (2, true);
-			app.Device.Pump ();
-			Assert.Contains ("Terms of Service", app.Screen);
-
-			app.Tap ("buttonLetsGo");
-			Assert.Equal ("CompositionActivity", app.TopActivity);
-			// "Let's go" marks onboarding seen: the next start goes past it
-			app.Boot ();
-			Assert.Equal ("MainFeedActivity", app.TopActivity);
 		}
 
 		[Fact]

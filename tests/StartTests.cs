@@ -11,7 +11,10 @@ namespace DittyDroid.Tests
 			Assert.Equal ("OnboardingActivity", app.TopActivity);
 			Assert.Contains ("Type anything. Ditty sings it.", app.Screen);
 
-			app.Tap ("button");
+			// Skip shows the last page; "Let's go" there leaves onboarding for composition
+			app.Tap ("Onboarding_Button_Skip");
+			Assert.Contains ("Terms of Service", app.Screen);
+			app.Tap ("buttonLetsGo");
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			// composition starts with a free song of the server's content database
 			Assert.Matches ("song_title \"(Happy Birthday|Good Morning|Party Time)\" shown", app.Screen);
