@@ -86,7 +86,7 @@ namespace Android.App
 		public virtual void SetContentView (int layoutResID)
 		{
 			var old = Content;
-			Content = new Android.Widget.FrameLayout (this);
+			Content = new Android.Widget.FrameLayout (this) { Id = Android.Resource.Id.Content };
 			LayoutInflater.Inflate (layoutResID, Content);
 			Reattach (old);
 		}
@@ -94,7 +94,7 @@ namespace Android.App
 		public virtual void SetContentView (View view)
 		{
 			var old = Content;
-			Content = new Android.Widget.FrameLayout (this);
+			Content = new Android.Widget.FrameLayout (this) { Id = Android.Resource.Id.Content };
 			Content.AddView (view);
 			Reattach (old);
 		}

@@ -58,6 +58,9 @@ namespace Android.Views
 		{
 			children.Add (child);
 			child.ParentGroup = this;
+			// as Android: a child added without layout params gets the group's default (wrap content)
+			if (child.LayoutParameters == null)
+				child.LayoutParameters = new LayoutParams (-2, -2);
 			if (IsAttachedToWindow)
 				child.DispatchAttached (true);
 		}
