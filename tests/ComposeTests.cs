@@ -102,5 +102,33 @@ namespace DittyDroid.Tests
 			Assert.True (Shown (app, "nextButtonEnabled"));
 			Assert.Contains ("#nextButtonText \"NEXT\"", app.Screen);
 		}
+
+		[Fact]
+		public void SongNotFreeShowsPurchaseSheetAndStaysLockedWhenUnpaid ()
+		{
+			using var app = StartComposing ();
+			app.Tap ("composition_open_songhome_layout");
+			FindAll (app, "pager", "galleryCellTapView") [1].PerformClick ();
+			app.Device.Pump ();
+			Assert.Equal ("SongCategoryActivity", app.TopActivity);
+			var loveYouPrice = FindAll (app, "SongListView", "songCardButton") [0];
+
+			// its price opens the purchase sheet and turns to Buy
+			loveYouPrice.PerformClick ();
+			app.Device.Pump ();
+			Assert.Contains ("#songCardButton \"Buy\" shown", app.Screen);
+			Assert.Contains ("#bundle_bottom_sheet_tv \"This song is also in our Love Pack\" shown", app.Screen);
+
+			// buying: the store answers unpaid, the song keeps its price
+			loveYouPrice.PerformClick ();
+			app.Device.Pump ();
+			Assert.Contains ("#songCardButton \"$0.99\" shown", app.Screen);
+
+			// chosen anyway, it stays to be tried, not owned
+			TapItem (app, "SongListView", 0);
+			Assert.Equal ("CompositionActivity", app.TopActivity);
+			Assert.Contains ("#song_title \"Love You\" shown", app.Screen);
+			Assert.Contains ("#nextButtonText \"TRY\"", app.Screen);
+		}
 	}
 }
