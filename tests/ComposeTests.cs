@@ -130,5 +130,26 @@ namespace DittyDroid.Tests
 			Assert.Contains ("#song_title \"Love You\" shown", app.Screen);
 			Assert.Contains ("#nextButtonText \"TRY\"", app.Screen);
 		}
+
+		[Fact]
+		public void ShopListsBundlesAndOpensOneWithItsPrice ()
+		{
+			using var app = StartComposing ();
+			app.Tap ("composition_shop_button");
+			Assert.Equal ("ShopActivity", app.TopActivity);
+			var shop = app.Screen;
+			Assert.True (shop.IndexOf ("\"Love Pack\"") < shop.IndexOf ("\"Rock Pack\""), shop);
+			Assert.Contains ("#subtitle_textview \"Turn it up.\"", shop);
+
+			FindAll (app, "listView1", "shopViewPackButton") [1].PerformClick ();
+			app.Device.Pump ();
+			Assert.Equal ("SongBundleActivity", app.TopActivity);
+			var bundle = app.Screen;
+			Assert.Contains ("\"Rock Pack\"", bundle);
+			Assert.True (bundle.IndexOf ("\"Rock On\"") < bundle.IndexOf ("\"Party Time\""), bundle);
+			Assert.DoesNotContain ("\"Love You\"", bundle);
+			// the store's price of the bundle
+			Assert.Contains ("#bundle_bottom_sheet_price_btn \"$0.99\" shown", bundle);
+		}
 	}
 }

@@ -143,6 +143,9 @@ namespace Ditty.ViewModel
             {
                 purchaseCallBackSubscribed = true;
                 SubscribePurchaseCallBack();
+
+                // the store's products (names, prices, what the user owns) for the songs and bundles
+                Locator.PurchaseHandler.Connect();
             }
         }
 
