@@ -42,6 +42,7 @@ namespace Android.Device
 			var device = Current = new StandInDevice (log ?? Console.Out);
 			Looper.MainLooper.Thread = Thread.CurrentThread;
 			Looper.MainLooper.Clear ();
+			Dialog.Showing.Clear ();
 			SynchronizationContext.SetSynchronizationContext (device.sync);
 			foreach (var name in app.GetReferencedAssemblies ())
 				try { Assembly.Load (name); } catch (Exception) { }
@@ -241,7 +242,10 @@ namespace Android.Device
 
 		public void Back ()
 		{
-			TopActivity?.OnBackPressed ();
+			if (Dialog.Showing.Count > 0)
+				Dialog.Showing [Dialog.Showing.Count - 1].OnBackPressed ();
+			else
+				TopActivity?.OnBackPressed ();
 			Pump ();
 		}
 
@@ -255,7 +259,12 @@ namespace Android.Device
 				return null;
 			}
 			var value = Android.Content.Context.AppResources.Identifiers.TryGetValue ("id/" + id, out var v) ? v : 0;
-			var view = value == 0 ? null : TopActivity.FindViewById (value);
+			View view = null;
+			// a dialog on the screen is above the activity: its views first, the topmost dialog's first
+			for (var i = Dialog.Showing.Count - 1; i >= 0 && view == null && value != 0; i--)
+				view = Dialog.Showing [i].FindViewById (value);
+			if (view == null && value != 0)
+				view = TopActivity.FindViewById (value);
 			if (view == null)
 				problem = "There is no view " + id + " on the screen.";
 			return view;
@@ -279,6 +288,11 @@ namespace Android.Device
 			if (top.Content != null)
 				for (var i = 0; i < top.Content.ChildCount; i++)
 					Print (text, top.Content.GetChildAt (i), 1, true);
+			foreach (var dialog in Dialog.Showing)
+				if (dialog.Content != null) {
+					text.AppendLine ("Dialog");
+					Print (text, dialog.Content, 1, true);
+				}
 			return text.ToString ();
 		}
 

@@ -60,6 +60,11 @@ namespace JimBobBennett.MvvmLight.AppCompat
 		static void Show (string title, string message, params string [] buttons)
 		{
 			Console.WriteLine ("(dialog) " + (string.IsNullOrEmpty (title) ? "" : title + ": ") + message + (buttons.Length > 0 ? " [" + string.Join (" | ", buttons) + "] -> " + buttons [0] : ""));
+			// on the screen, over the current activity, until its button is tapped
+			var activity = AppCompatActivityBase.CurrentActivity;
+			if (activity != null)
+				new Android.App.AlertDialog.Builder (activity).SetTitle (title ?? string.Empty).SetMessage (message ?? string.Empty)
+					.SetPositiveButton (buttons.Length > 0 ? buttons [0] : "OK", (EventHandler<Android.App.DialogClickEventArgs>) null).Show ();
 		}
 
 		public Task ShowError (string message, string title, string buttonText, Action afterHideCallback)
