@@ -9,10 +9,16 @@ namespace DittyDroid.Tests
 {
 	public class AccountsTests : System.IDisposable
 	{
-		// The app's session is cached in its SessionManager: a new process (each test's app) starts without it.
-		static void ForgetCachedSession () =>
+		// The app's SessionManager is one for the process: a new process (each start of the app) has no
+		// cached session and no listeners of the last start's view models.
+		static void ForgetCachedSession ()
+		{
+			var sessions = Ditty.DAL.SessionManager.Instance;
 			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.SetValue (Ditty.DAL.SessionManager.Instance, null);
+				.SetValue (sessions, null);
+			sessions.UserSignedIn = null;
+			sessions.UserSignedOut = null;
+		}
 
 		public AccountsTests () => ForgetCachedSession ();
 
@@ -23,6 +29,7 @@ namespace DittyDroid.Tests
 		{
 			var app = new AppOnDevice ();
 			app.Tap ("button");
+			ForgetCachedSession ();
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			((TabLayout) app.Device.Find ("tabLayout")).GetTabAt (1).Select ();
@@ -149,6 +156,35 @@ namespace DittyDroid.Tests
 			Assert.Equal (accounts + 1, Count (app, "accounts"));
 			Assert.Equal (1, Count (app, "sessions"));
 			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+		}
+
+		// A settings row: its button (each row's is "button") taps it.
+		static void TapSetting (AppOnDevice app, string row)
+		{
+			var view = (Ditty_Droid.SettingsItemView) app.Device.Find (row);
+			Assert.NotNull (view);
+			view.Button.PerformClick ();
+			app.Device.Pump ();
+		}
+
+		[Fact]
+		public void SignOutFromSettingsEndsTheSession ()
+		{
+			using var app = GuestOnProfileTab ();
+			app.Tap ("ButtonFacebook");
+			app.Tap ("button_lets_go");
+			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+
+			app.Tap ("settings_button");
+			TapSetting (app, "SettingItemAccountSettings");
+			TapSetting (app, "SettingItemLogout");
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+
+			// the next start is a guest's too
+			ForgetCachedSession ();
+			app.Boot ();
+			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
 		}
 	}
 }
