@@ -7,29 +7,13 @@ using Xunit;
 
 namespace DittyDroid.Tests
 {
-	public class AccountsTests : System.IDisposable
+	public class AccountsTests
 	{
-		// The app's SessionManager is one for the process: a new process (each start of the app) has no
-		// cached session and no listeners of the last start's view models.
-		static void ForgetCachedSession ()
-		{
-			var sessions = Ditty.DAL.SessionManager.Instance;
-			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-				.SetValue (sessions, null);
-			sessions.UserSignedIn = null;
-			sessions.UserSignedOut = null;
-		}
-
-		public AccountsTests () => ForgetCachedSession ();
-
-		public void Dispose () => ForgetCachedSession ();
-
 		// A guest past onboarding on the main feed's profile tab, whose sign-in upsell holds the log-in buttons.
 		static AppOnDevice GuestOnProfileTab ()
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("button");
-			ForgetCachedSession ();
+			app.PassOnboarding ();
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			((TabLayout) app.Device.Find ("tabLayout")).GetTabAt (1).Select ();
@@ -182,7 +166,6 @@ namespace DittyDroid.Tests
 			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
 
 			// the next start is a guest's too
-			ForgetCachedSession ();
 			app.Boot ();
 			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
 		}

@@ -32,11 +32,23 @@ namespace DittyDroid.Tests
 		// Starts the app (again) on the same device data, as a user reopening it.
 		public void Boot ()
 		{
-			// a new start is a new process of the app: its service container starts empty
+			// a new start is a new process of the app: its service container starts empty, and its
+			// session manager has no cached session nor listeners of the last start's view models
 			GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset ();
+			var sessions = Ditty.DAL.SessionManager.Instance;
+			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue (sessions, null);
+			sessions.UserSignedIn = null;
+			sessions.UserSignedOut = null;
 			StandInDevice.DataFolder = DataFolder;
 			Device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly, TextWriter.Null);
 			Assert.Null (Device.Problem);
+		}
+
+		// A new user's way past onboarding: Skip to its last page, then "Let's go" (to composition).
+		public void PassOnboarding ()
+		{
+			Tap ("Onboarding_Button_Skip");
+			Tap ("buttonLetsGo");
 		}
 
 		public string Screen => Device.Screen ();

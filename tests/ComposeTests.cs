@@ -11,7 +11,7 @@ namespace DittyDroid.Tests
 		static AppOnDevice StartComposing ()
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("button");
+			app.PassOnboarding ();
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			return app;
 		}

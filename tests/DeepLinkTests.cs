@@ -13,8 +13,7 @@ namespace DittyDroid.Tests
 		static AppOnDevice OnboardedApp ()
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("Onboarding_Button_Skip");
-			app.Tap ("buttonLetsGo");
+			app.PassOnboarding ();
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			return app;
 		}
