@@ -41,9 +41,24 @@ namespace Ditty_Droid
 			GetVideoList();
 		}
 
-		public void RegisterMediaObserver() { }
+		Ditty.Droid.MediaObserver mediaObserver;
 
-		public void UnregisterMediaObserver() { }
+		// The video list follows the device's media store while the library is shown.
+		public void RegisterMediaObserver()
+		{
+			if (mediaObserver != null)
+				return;
+			mediaObserver = new Ditty.Droid.MediaObserver(this, new Handler(Looper.MainLooper));
+			context.ContentResolver.RegisterContentObserver(MediaStore.Video.Media.ExternalContentUri, true, mediaObserver);
+		}
+
+		public void UnregisterMediaObserver()
+		{
+			if (mediaObserver == null)
+				return;
+			context.ContentResolver.UnregisterContentObserver(mediaObserver);
+			mediaObserver = null;
+		}
 
 		public void GetVideoList()
 		{

@@ -72,7 +72,9 @@ namespace Android.Content
 			row ["_id"] = id;
 			lock (Tables)
 				Table (url).Add (row);
-			return Android.Net.Uri.Parse (url.ToString ().TrimEnd ('/') + "/" + id);
+			var inserted = Android.Net.Uri.Parse (url.ToString ().TrimEnd ('/') + "/" + id);
+			NotifyChange (inserted, null);
+			return inserted;
 		}
 
 		public int Delete (Android.Net.Uri url, string where, string [] selectionArgs)
@@ -84,9 +86,30 @@ namespace Android.Content
 		public Stream OpenInputStream (Android.Net.Uri uri) => File.OpenRead (PathOf (uri));
 		public Stream OpenOutputStream (Android.Net.Uri uri) => File.Create (PathOf (uri));
 		public string GetType (Android.Net.Uri url) => null;
-		public void NotifyChange (Android.Net.Uri uri, ContentObserver observer) { }
-		public void RegisterContentObserver (Android.Net.Uri uri, bool notifyForDescendents, ContentObserver observer) { }
-		public void UnregisterContentObserver (ContentObserver observer) { }
+		readonly List<(string uri, bool descendants, ContentObserver observer)> observers = new List<(string, bool, ContentObserver)> ();
+
+		// Tells the observers of the URI (and those of its ancestors that asked for descendants) that it changed.
+		public void NotifyChange (Android.Net.Uri uri, ContentObserver observer)
+		{
+			var changed = uri.ToString ();
+			(string uri, bool descendants, ContentObserver observer) [] matching;
+			lock (observers)
+				matching = observers.Where (o => o.observer != observer && (changed == o.uri || o.descendants && changed.StartsWith (o.uri.TrimEnd ('/') + "/"))).ToArray ();
+			foreach (var o in matching)
+				o.observer.OnChange (false, uri);
+		}
+
+		public void RegisterContentObserver (Android.Net.Uri uri, bool notifyForDescendents, ContentObserver observer)
+		{
+			lock (observers)
+				observers.Add ((uri.ToString (), notifyForDescendents, observer));
+		}
+
+		public void UnregisterContentObserver (ContentObserver observer)
+		{
+			lock (observers)
+				observers.RemoveAll (o => o.observer == observer);
+		}
 
 		// A file: URI is its path; a media store row's URI is the row's _data.
 		internal string PathOf (Android.Net.Uri uri)

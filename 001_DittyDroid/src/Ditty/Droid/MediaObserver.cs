@@ -6,6 +6,7 @@ using Android.Net;
 using Ditty;
 using Ditty.Common;
 using Ditty.Common.Enums;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {
@@ -21,7 +22,7 @@ namespace Ditty.Droid
 		public override void OnChange(bool selfChange, Android.Net.Uri uri)
 		{
 			base.OnChange(selfChange, uri);
-			assetService.UpdateMediaList();
+			assetService.LoadMediaList();
 		}
 	}
 
