@@ -148,6 +148,7 @@ namespace Android.Support.V7.Widget
 		{
 			if (layoutManager != null)
 				layoutManager.FirstVisiblePosition = Math.Max (0, position);
+			Populate ();
 			foreach (var l in scrollListeners.ToArray ()) {
 				l.OnScrolled (this, 0, 0);
 				l.OnScrollStateChanged (this, ScrollStateIdle);
@@ -164,29 +165,32 @@ namespace Android.Support.V7.Widget
 			RemoveAllViews ();
 		}
 
-		// Binds the shown items again; items beyond MaxShownItems are not shown.
+		// Binds the shown items again: up to MaxShownItems from the first visible one (the list scrolled
+		// as far as its items go).
 		internal void Populate ()
 		{
 			if (adapter == null)
 				return;
-			var count = Math.Min (adapter.ItemCount, MaxShownItems);
-			for (var position = 0; position < count; position++) {
+			var first = Math.Max (0, Math.Min (layoutManager?.FirstVisiblePosition ?? 0, adapter.ItemCount - MaxShownItems));
+			var count = Math.Min (adapter.ItemCount - first, MaxShownItems);
+			for (var index = 0; index < count; index++) {
+				var position = first + index;
 				var type = adapter.GetItemViewType (position);
-				var holder = position < holders.Count ? holders [position] : null;
+				var holder = index < holders.Count ? holders [index] : null;
 				if (holder == null || holder.ItemViewType != type) {
 					if (holder != null) {
 						adapter.OnViewDetachedFromWindow (holder);
 						adapter.OnViewRecycled (holder);
 					}
 					holder = adapter.CreateViewHolder (this, type);
-					if (position < holders.Count) {
-						holders [position] = holder;
+					if (index < holders.Count) {
+						holders [index] = holder;
 					} else {
 						holders.Add (holder);
 					}
-					if (position < ChildCount)
-						RemoveViewAt (position);
-					AddView (holder.ItemView, position);
+					if (index < ChildCount)
+						RemoveViewAt (index);
+					AddView (holder.ItemView, index);
 					adapter.OnBindViewHolder (holder, position);
 					holder.AdapterPosition = position;
 					adapter.OnViewAttachedToWindow (holder);
