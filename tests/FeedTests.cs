@@ -123,6 +123,7 @@ namespace DittyDroid.Tests
 			Assert.Contains ("second song words", screen);
 			Assert.Contains ("first song words", screen);
 			Assert.DoesNotContain ("kept private", screen);
+			Assert.Contains ("#TextViewDatePosted \"5 minutes ago\"", screen);
 			Assert.True (screen.IndexOf ("second song words") < screen.IndexOf ("first song words"), screen);
 		}
 	
