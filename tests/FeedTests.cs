@@ -13,7 +13,7 @@ namespace DittyDroid.Tests
 		static AppOnDevice GuestOnMainFeed (Action<AppOnDevice> before = null)
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("button");
+			app.PassOnboarding ();
 			before?.Invoke (app);
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
@@ -46,7 +46,7 @@ namespace DittyDroid.Tests
 		static AppOnDevice SignedInOnMainFeed (string email, out string account, out string sessionId, Action<AppOnDevice, string> before = null)
 		{
 			var app = new AppOnDevice ();
-			app.Tap ("button");
+			app.PassOnboarding ();
 			var session = Task.Run (async () => {
 				using var http = new HttpClient ();
 				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
@@ -64,13 +64,6 @@ namespace DittyDroid.Tests
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			app.Device.Pump ();
 			return app;
-		}
-
-		// The app's process ends with the test: the session it holds in memory (SessionManager) goes with it.
-		sealed class SignsOutAtEnd : IDisposable
-		{
-			public void Dispose () => typeof (Ditty.DAL.SessionManager).GetField ("_userSession", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.SetValue (Ditty.DAL.SessionManager.Instance, null);
 		}
 
 		// A Ditty posted as the share flow posts it: its video uploaded to the server.
@@ -166,7 +159,6 @@ namespace DittyDroid.Tests
 				AddDitty (a, me, "my own song", 3);
 				AddDitty (a, "bob", "bobs song", 2);
 			});
-			using var signOut = new SignsOutAtEnd ();
 			ShowPage (app, 1);
 			Assert.Contains ("my own song", app.Screen);
 			Assert.DoesNotContain ("bobs song", app.Screen);
@@ -188,7 +180,6 @@ namespace DittyDroid.Tests
 		{
 			string dittyId = null;
 			using var app = SignedInOnMainFeed ("amy@example.com", out var amy, out var session, (a, me) => { });
-			using var signOut = new SignsOutAtEnd ();
 			dittyId = PostDitty (app, session, "my own song");
 			List (app, "dittyFeedView").ScrollToPosition (0);
 			((Ditty_Droid.DittyFeedPullToRefreshView) app.Device.Find ("dittyFeedPullToRefresh")).PullToRefresh ();
@@ -218,7 +209,6 @@ namespace DittyDroid.Tests
 				a.Server.Store ["likes"] [id + ":bob"] = new JObject { ["dittyId"] = id, ["account"] = "bob", ["createTime"] = ms };
 				a.Server.Store ["follows"] ["f1"] = new JObject { ["follower"] = "bob", ["followed"] = me, ["createTime"] = ms + 1000 };
 			});
-			using var signOut = new SignsOutAtEnd ();
 			app.Device.Pump ();
 			Assert.Contains ("#notificationCountView \"2\" shown", app.Screen);
 
@@ -231,7 +221,6 @@ namespace DittyDroid.Tests
 		public void MainFeedButtonsNavigateByTheirKeys ()
 		{
 			using var app = SignedInOnMainFeed ("amy@example.com", out _);
-			using var signOut = new SignsOutAtEnd ();
 			app.Tap ("floating_button");
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			app.Device.Back ();
