@@ -14,13 +14,29 @@ namespace DittyDroid.Tests
 		// sign-up does: the auth server's new user, then Ditty's session with the user name (AccountSignIn).
 		static AppOnDevice SignedInOnMainFeed (string userName)
 		{
+			NewProcess ();
 			var app = new AppOnDevice ();
 			app.Tap ("button");
+			NewProcess ();
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			var auth = Task.Run (() => FirebaseAuthProvider.Instance.CreateUserWithEmailAndPasswordAsync (userName + "@example.com", "secret99")).Result;
 			Assert.True (Run (app, AccountSignIn.StartSession (auth, LoginType.Email, userName)).HasValue);
 			return app;
+		}
+
+		// A start of the app is a new process: the session and profiles it holds in memory and the
+		// sign-in/out listeners of the view models of an earlier start are gone.
+		static void NewProcess ()
+		{
+			var sessions = Ditty.DAL.SessionManager.Instance;
+			sessions.UserSignedIn = null;
+			sessions.UserSignedOut = null;
+			var hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", hidden).SetValue (sessions, null);
+			var accounts = Ditty.DAL.AccountManager.Instance;
+			((Ditty.Common.PublicProfile) typeof (Ditty.DAL.AccountManager).GetField ("_publicProfile", hidden).GetValue (accounts)).Initialize (null);
+			((Ditty.Common.PrivateProfile) typeof (Ditty.DAL.AccountManager).GetField ("_privateProfile", hidden).GetValue (accounts)).Initialize (null);
 		}
 
 		// Runs the app's task on its UI thread until it ends.
@@ -55,6 +71,60 @@ namespace DittyDroid.Tests
 			app.Device.Back ();
 			app.Device.Back ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
+		}
+
+		[Fact]
+		public void LogOutEndsTheSessionAndReturnsAsGuest ()
+		{
+			using var app = SignedInOnMainFeed ("carol");
+			app.Tap ("settings_button");
+			TapItem (app, "SettingItemAccountSettings");
+			TapItem (app, "SettingItemLogout");
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+			Assert.False (Ditty.DataAccess.Instance.SocialDbReady);
+			NewProcess ();
+			app.Boot ();
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+		}
+
+		static Android.Widget.Switch FilterSwitch (AppOnDevice app) => Assert.IsType<Android.Widget.Switch> (app.Device.Find ("contentFilterSwitch"));
+
+		[Fact]
+		public void ContentFilterIsSavedOnLeavingAndShownOnReturn ()
+		{
+			using var app = SignedInOnMainFeed ("dave");
+			app.Tap ("settings_button");
+			TapItem (app, "SettingItemAccountSettings");
+			TapItem (app, "SettingItemContentFilter");
+			Assert.Equal ("SettingsAccountContentFilterActivity", app.TopActivity);
+			Assert.False (FilterSwitch (app).Checked);
+			app.Tap ("contentFilterSwitch");
+			app.Device.Back ();
+			Assert.Equal ("SettingsMyAccountActivity", app.TopActivity);
+			Assert.True (Ditty.DAL.AccountManager.Instance.PrivateProfile.FilterContent);
+			TapItem (app, "SettingItemContentFilter");
+			Assert.True (FilterSwitch (app).Checked);
+		}
+
+		[Fact]
+		public void BlockedUsersComeFromTheServerAndUnblockingRemoves ()
+		{
+			using var app = SignedInOnMainFeed ("erin");
+			foreach (var name in new [] { "frank", "grace" }) {
+				var other = Task.Run (() => FirebaseAuthProvider.Instance.CreateUserWithEmailAndPasswordAsync (name + "@example.com", "secret99")).Result;
+				lock (app.Server.Store.Lock)
+					app.Server.Store ["accounts"] [other.User.LocalId] ["userName"] = name;
+				Assert.True (Run (app, Ditty.SAL.Social.SocialService.Instance.Block (other.User.LocalId, true)));
+			}
+			app.Tap ("settings_button");
+			TapItem (app, "SettingItemAccountSettings");
+			TapItem (app, "SettingItemBlockedUsers");
+			Assert.Equal ("SettingsAccountBlockedUsersActivity", app.TopActivity);
+			Assert.Contains ("frank", app.Screen);
+			Assert.Contains ("grace", app.Screen);
+			Assert.Single (System.Text.RegularExpressions.Regex.Matches (app.Screen, "@frank"));
 		}
 	}
 }

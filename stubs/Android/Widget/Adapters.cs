@@ -166,12 +166,23 @@ namespace Android.Widget
 		{
 			readonly AdapterView view;
 			public Observer (AdapterView view) { this.view = view; }
-			public override void OnChanged () => view.Populate ();
-			public override void OnInvalidated () => view.Populate ();
+			public override void OnChanged () => view.RequestPopulate ();
+			public override void OnInvalidated () => view.RequestPopulate ();
+		}
+
+		// As Android: a data set change lays the list out again on the UI loop's next turn, once.
+		bool populatePending;
+		void RequestPopulate ()
+		{
+			if (populatePending)
+				return;
+			populatePending = true;
+			Android.OS.Looper.MainLooper.Post (() => { populatePending = false; Populate (); }, 0);
 		}
 
 		IAdapter rawAdapter;
 		Observer observer;
+		List<int> itemTypes = new List<int> ();
 
 		protected AdapterView (Context context) : base (context) { }
 		protected AdapterView (Context context, IAttributeSet attrs) : base (context, attrs) { }
@@ -219,9 +230,20 @@ namespace Android.Widget
 			foreach (var v in old)
 				RemoveView (v);
 			var n = Math.Min (rawAdapter?.Count ?? 0, VisibleItems);
+			// as Android's recycler: an item gets back a view of its own view type only
+			var oldTypes = itemTypes;
+			itemTypes = new List<int> ();
 			for (int i = 0; i < n; i++) {
-				var v = rawAdapter.GetView (i, i < old.Count ? old [i] : null, this);
+				var type = rawAdapter is BaseAdapter typed ? typed.GetItemViewType (i) : 0;
+				var reuse = -1;
+				for (int k = 0; k < old.Count && k < oldTypes.Count && reuse < 0; k++)
+					if (old [k] != null && oldTypes [k] == type)
+						reuse = k;
+				var v = rawAdapter.GetView (i, reuse < 0 ? null : old [reuse], this);
+				if (reuse >= 0)
+					old [reuse] = null;
 				if (v != null) {
+					itemTypes.Add (type);
 					var p = i;
 					v.ParentGroup?.RemoveView (v);
 					AddView (v);
