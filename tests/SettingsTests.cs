@@ -108,14 +108,39 @@ namespace DittyDroid.Tests
 			Assert.True (FilterSwitch (app).Checked);
 		}
 
+		// A tap on the option of the dialog on top (the stand-in device lists shown dialogs in Dialog.Showing).
+		static void TapDialogOption (AppOnDevice app, string option)
+		{
+			var showing = (System.Collections.IList) typeof (Android.App.Dialog).GetField ("Showing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue (null);
+			Assert.NotEmpty (showing);
+			var content = (Android.Views.View) typeof (Android.App.Dialog).GetProperty ("Content", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (showing [showing.Count - 1]);
+			var view = Find (content, v => v is Android.Widget.TextView t && t.Text == option);
+			Assert.NotNull (view);
+			view.PerformClick ();
+			app.Device.Pump ();
+		}
+
+		static Android.Views.View Find (Android.Views.View view, Func<Android.Views.View, bool> match)
+		{
+			if (match (view))
+				return view;
+			if (view is Android.Views.ViewGroup group)
+				for (int i = 0; i < group.ChildCount; i++)
+					if (Find (group.GetChildAt (i), match) is Android.Views.View found)
+						return found;
+			return null;
+		}
+
 		[Fact]
 		public void BlockedUsersComeFromTheServerAndUnblockingRemoves ()
 		{
 			using var app = SignedInOnMainFeed ("erin");
+			string grace = null;
 			foreach (var name in new [] { "frank", "grace" }) {
 				var other = Task.Run (() => FirebaseAuthProvider.Instance.CreateUserWithEmailAndPasswordAsync (name + "@example.com", "secret99")).Result;
 				lock (app.Server.Store.Lock)
 					app.Server.Store ["accounts"] [other.User.LocalId] ["userName"] = name;
+				grace = other.User.LocalId;
 				Assert.True (Run (app, Ditty.SAL.Social.SocialService.Instance.Block (other.User.LocalId, true)));
 			}
 			app.Tap ("settings_button");
@@ -125,6 +150,16 @@ namespace DittyDroid.Tests
 			Assert.Contains ("frank", app.Screen);
 			Assert.Contains ("grace", app.Screen);
 			Assert.Single (System.Text.RegularExpressions.Regex.Matches (app.Screen, "@frank"));
+			app.Tap ("blockedUserLeftArea");
+			app.Tap ("profileDots");
+			TapDialogOption (app, "Unblock");
+			Assert.False (Ditty.SAL.Social.SocialService.IsBlocked (Ditty.DAL.SessionManager.Instance.UserSession.AccountId, grace));
+			app.Device.Back ();
+			Assert.Equal ("SettingsAccountBlockedUsersActivity", app.TopActivity);
+			Assert.DoesNotContain ("@grace", app.Screen);
+			Assert.Contains ("@frank", app.Screen);
+			lock (app.Server.Store.Lock)
+				Assert.DoesNotContain (app.Server.Store ["blocks"].Values, b => (string) b ["blocked"] == grace);
 		}
 	}
 }
