@@ -161,5 +161,38 @@ namespace DittyDroid.Tests
 			lock (app.Server.Store.Lock)
 				Assert.DoesNotContain (app.Server.Store ["blocks"].Values, b => (string) b ["blocked"] == grace);
 		}
+
+		// No settings item leads to the email screen: it opens by its navigation key, as a command would.
+		[Fact]
+		public void ChangedEmailIsCheckedSavedOnTheServerAndShownAfterRestart ()
+		{
+			using var app = SignedInOnMainFeed ("hank");
+			Ditty.Common.Locator.NavigationService.NavigateTo ("ChangeEmailViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
+			app.Device.Pump ();
+			Assert.Equal ("SettingsAccountEmailActivity", app.TopActivity);
+			Assert.Contains ("#ssEmail \"hank@example.com\"", app.Screen);
+			app.Type ("ssEmail", "not an email");
+			app.Device.Back ();
+			Assert.Equal ("SettingsAccountEmailActivity", app.TopActivity);
+			app.Type ("ssEmail", "hank.new@example.com");
+			app.Device.Back ();
+			Assert.Equal ("SettingsMyAccountActivity", app.TopActivity);
+			var account = Ditty.DAL.SessionManager.Instance.UserSession.AccountId;
+			for (var until = DateTime.UtcNow.AddSeconds (5); DateTime.UtcNow < until && !Saved (app, account); Thread.Sleep (50))
+				app.Device.Pump ();
+			Assert.True (Saved (app, account));
+			NewProcess ();
+			app.Boot ();
+			Ditty.Common.Locator.NavigationService.NavigateTo ("ChangeEmailViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
+			app.Device.Pump ();
+			Assert.Contains ("#ssEmail \"hank.new@example.com\"", app.Screen);
+		}
+
+		static bool Saved (AppOnDevice app, string account)
+		{
+			lock (app.Server.Store.Lock)
+				return app.Server.Store ["social"].TryGetValue ("privateProfile_" + account, out var entry)
+					&& (string) entry ["doc"] ? ["email"] == "hank.new@example.com";
+		}
 	}
 }
