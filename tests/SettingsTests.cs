@@ -194,5 +194,24 @@ namespace DittyDroid.Tests
 				return app.Server.Store ["social"].TryGetValue ("privateProfile_" + account, out var entry)
 					&& (string) entry ["doc"] ? ["email"] == "hank.new@example.com";
 		}
+
+		// No settings item leads to the mobile number screen either: it opens by its navigation key.
+		[Fact]
+		public void MobileNumberStartsWithTheDiallingCodeOfThePickedCountry ()
+		{
+			using var app = SignedInOnMainFeed ("ivy");
+			Ditty.Common.Locator.NavigationService.NavigateTo ("MobileNumberViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
+			app.Device.Pump ();
+			Assert.Equal ("SettingsAccountMobileNumberEntryActivity", app.TopActivity);
+			var countries = Assert.IsType<Android.Widget.Spinner> (app.Device.Find ("specific_countries"));
+			var list = Ditty.DataAccessLayer.CountryCodeManager.Instance.GetAllCountries ();
+			countries.SetSelection (list.FindIndex (c => c.StartsWith ("GB - ")));
+			app.Device.Pump ();
+			Assert.Contains ("#specific_mobile_no \"+44\"", app.Screen);
+			app.Type ("specific_mobile_no", "+447700900123");
+			countries.SetSelection (list.FindIndex (c => c.StartsWith ("FR - ")));
+			app.Device.Pump ();
+			Assert.Contains ("#specific_mobile_no \"+337700900123\"", app.Screen);
+		}
 	}
 }
