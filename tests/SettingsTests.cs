@@ -178,9 +178,7 @@ namespace DittyDroid.Tests
 			app.Device.Back ();
 			Assert.Equal ("SettingsMyAccountActivity", app.TopActivity);
 			var account = Ditty.DAL.SessionManager.Instance.UserSession.AccountId;
-			for (var until = DateTime.UtcNow.AddSeconds (5); DateTime.UtcNow < until && !Saved (app, account); Thread.Sleep (50))
-				app.Device.Pump ();
-			Assert.True (Saved (app, account));
+			Assert.True (Eventually (app, () => (string) PrivateProfileOnServer (app, account)? ["email"] == "hank.new@example.com"));
 			NewProcess ();
 			app.Boot ();
 			Ditty.Common.Locator.NavigationService.NavigateTo ("ChangeEmailViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
@@ -188,11 +186,18 @@ namespace DittyDroid.Tests
 			Assert.Contains ("#ssEmail \"hank.new@example.com\"", app.Screen);
 		}
 
-		static bool Saved (AppOnDevice app, string account)
+		// The private profile as the server holds it (synced from the device's social database).
+		static Newtonsoft.Json.Linq.JToken PrivateProfileOnServer (AppOnDevice app, string account)
 		{
 			lock (app.Server.Store.Lock)
-				return app.Server.Store ["social"].TryGetValue ("privateProfile_" + account, out var entry)
-					&& (string) entry ["doc"] ? ["email"] == "hank.new@example.com";
+				return app.Server.Store ["social"].TryGetValue ("privateProfile_" + account, out var entry) ? entry ["doc"]?.DeepClone () : null;
+		}
+
+		static bool Eventually (AppOnDevice app, Func<bool> done)
+		{
+			for (var until = DateTime.UtcNow.AddSeconds (5); DateTime.UtcNow < until && !done (); Thread.Sleep (50))
+				app.Device.Pump ();
+			return done ();
 		}
 
 		// No settings item leads to the mobile number screen either: it opens by its navigation key.
