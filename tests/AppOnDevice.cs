@@ -33,12 +33,16 @@ namespace DittyDroid.Tests
 		public void Boot ()
 		{
 			// a new start is a new process of the app: its service container starts empty, and its
-			// session manager has no cached session nor listeners of the last start's view models
+			// session manager and account manager hold no session, profiles nor listeners of the last start
 			GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset ();
+			var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 			var sessions = Ditty.DAL.SessionManager.Instance;
-			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue (sessions, null);
+			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", hidden).SetValue (sessions, null);
 			sessions.UserSignedIn = null;
 			sessions.UserSignedOut = null;
+			var accounts = Ditty.DAL.AccountManager.Instance;
+			((Ditty.Common.PublicProfile) typeof (Ditty.DAL.AccountManager).GetField ("_publicProfile", hidden).GetValue (accounts)).Initialize (null);
+			((Ditty.Common.PrivateProfile) typeof (Ditty.DAL.AccountManager).GetField ("_privateProfile", hidden).GetValue (accounts)).Initialize (null);
 			StandInDevice.DataFolder = DataFolder;
 			Device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly, TextWriter.Null);
 			Assert.Null (Device.Problem);

@@ -14,29 +14,13 @@ namespace DittyDroid.Tests
 		// sign-up does: the auth server's new user, then Ditty's session with the user name (AccountSignIn).
 		static AppOnDevice SignedInOnMainFeed (string userName)
 		{
-			NewProcess ();
 			var app = new AppOnDevice ();
-			app.Tap ("button");
-			NewProcess ();
+			app.PassOnboarding ();
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			var auth = Task.Run (() => FirebaseAuthProvider.Instance.CreateUserWithEmailAndPasswordAsync (userName + "@example.com", "secret99")).Result;
 			Assert.True (Run (app, AccountSignIn.StartSession (auth, LoginType.Email, userName)).HasValue);
 			return app;
-		}
-
-		// A start of the app is a new process: the session and profiles it holds in memory and the
-		// sign-in/out listeners of the view models of an earlier start are gone.
-		static void NewProcess ()
-		{
-			var sessions = Ditty.DAL.SessionManager.Instance;
-			sessions.UserSignedIn = null;
-			sessions.UserSignedOut = null;
-			var hidden = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-			typeof (Ditty.DAL.SessionManager).GetField ("_userSession", hidden).SetValue (sessions, null);
-			var accounts = Ditty.DAL.AccountManager.Instance;
-			((Ditty.Common.PublicProfile) typeof (Ditty.DAL.AccountManager).GetField ("_publicProfile", hidden).GetValue (accounts)).Initialize (null);
-			((Ditty.Common.PrivateProfile) typeof (Ditty.DAL.AccountManager).GetField ("_privateProfile", hidden).GetValue (accounts)).Initialize (null);
 		}
 
 		// Runs the app's task on its UI thread until it ends.
@@ -83,7 +67,6 @@ namespace DittyDroid.Tests
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
 			Assert.False (Ditty.DataAccess.Instance.SocialDbReady);
-			NewProcess ();
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
@@ -174,12 +157,12 @@ namespace DittyDroid.Tests
 			app.Type ("ssEmail", "not an email");
 			app.Device.Back ();
 			Assert.Equal ("SettingsAccountEmailActivity", app.TopActivity);
+			app.Device.Back (); // the refusal's message closes
 			app.Type ("ssEmail", "hank.new@example.com");
 			app.Device.Back ();
 			Assert.Equal ("SettingsMyAccountActivity", app.TopActivity);
 			var account = Ditty.DAL.SessionManager.Instance.UserSession.AccountId;
 			Assert.True (Eventually (app, () => (string) PrivateProfileOnServer (app, account)? ["email"] == "hank.new@example.com"));
-			NewProcess ();
 			app.Boot ();
 			Ditty.Common.Locator.NavigationService.NavigateTo ("ChangeEmailViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
 			app.Device.Pump ();
