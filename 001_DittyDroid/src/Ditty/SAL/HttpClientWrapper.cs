@@ -22,7 +22,7 @@ namespace Ditty.SAL
 			var request = new HttpRequestMessage (HttpMethod.Post, new Uri (new Uri (baseUrl), endPoint)) {
 				Content = Content (body, gzipCompress)
 			};
-			return JsonConvert.DeserializeObject<T> (await Send (request, headers, timeout));
+			return JsonConvert.DeserializeObject<T> (await Send (request, headers, timeout).ConfigureAwait (false));
 		}
 
 		public async Task<T> Get<T> (string baseUrl, string endPoint, Dictionary<string, string> queryStringParameters,
@@ -31,7 +31,7 @@ namespace Ditty.SAL
 			var query = queryStringParameters == null || queryStringParameters.Count == 0 ? "" :
 				"?" + string.Join ("&", queryStringParameters.Select (p => Uri.EscapeDataString (p.Key) + "=" + Uri.EscapeDataString (p.Value ?? "")));
 			var request = new HttpRequestMessage (HttpMethod.Get, new Uri (new Uri (baseUrl), endPoint + query));
-			return JsonConvert.DeserializeObject<T> (await Send (request, headers, timeout));
+			return JsonConvert.DeserializeObject<T> (await Send (request, headers, timeout).ConfigureAwait (false));
 		}
 
 		public Task<byte []> GetByteArrayAsync (Uri uri) => client.GetByteArrayAsync (uri);
@@ -64,9 +64,10 @@ namespace Ditty.SAL
 				foreach (var header in headers)
 					request.Headers.TryAddWithoutValidation (header.Key, header.Value);
 			using (var cancel = new System.Threading.CancellationTokenSource (timeout)) {
-				var response = await client.SendAsync (request, cancel.Token);
+				// Continues off the caller's context: a caller that blocks on the answer cannot deadlock it.
+				var response = await client.SendAsync (request, cancel.Token).ConfigureAwait (false);
 				response.EnsureSuccessStatusCode ();
-				return await response.Content.ReadAsStringAsync ();
+				return await response.Content.ReadAsStringAsync ().ConfigureAwait (false);
 			}
 		}
 	}

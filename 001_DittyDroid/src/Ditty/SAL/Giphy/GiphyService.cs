@@ -32,7 +32,7 @@ namespace Ditty.SAL.Giphy
 
             try
             {
-                var response = await http.Get<SearchResponse>(Config.Instance.ApiUrl, SearchEndPoint, query, null, timeout);
+                var response = await http.Get<SearchResponse>(Config.Instance.ApiUrl, SearchEndPoint, query, null, timeout).ConfigureAwait(false);
                 return Tuple.Create(searchTerm, response);
             }
             catch (Exception)
