@@ -101,6 +101,10 @@ namespace DittyDroid.Tests
 			app.Type ("composition_text_entry", "Rise and shine");
 			Assert.True (Shown (app, "nextButtonEnabled"));
 			Assert.Contains ("#nextButtonText \"NEXT\"", app.Screen);
+
+			// Next goes on to enhance with the words
+			app.Tap ("nextButtonEnabled");
+			Assert.Equal ("EnhanceActivity", app.TopActivity);
 		}
 
 		[Fact]

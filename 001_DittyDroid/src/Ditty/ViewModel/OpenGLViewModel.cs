@@ -194,11 +194,13 @@ namespace Ditty.ViewModel
 
             if (giphy == null)
             {
+                Giphy.ResetCache();
                 giphy = new Giphy(DefaultGiphyParams());
             }
 
             List<Giphy.VideoEntry> entries = null;
-            bool built = await giphy.Build(text, DittyWords, category ?? string.Empty, DefaultSearchTerm, EvvitecSearchTerm, SongData.Duration, result => entries = result);
+            // the engine waits on its searches and downloads: it builds off the UI thread
+            bool built = await Task.Run(() => giphy.Build(text, DittyWords, category ?? string.Empty, DefaultSearchTerm, EvvitecSearchTerm, SongData.Duration, result => entries = result));
             if (built && entries != null)
             {
                 GifEntries = entries;
