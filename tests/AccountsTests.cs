@@ -142,6 +142,33 @@ namespace DittyDroid.Tests
 			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
 		}
 
+		[Fact]
+		public void TwitterLogInCreatesTheAccountThenOpensItAgainThroughTheStandIn ()
+		{
+			using var app = GuestOnProfileTab ();
+			var accounts = Count (app, "accounts");
+			Assert.Contains ("#ButtonTwitter shown", app.Screen);
+			app.Tap ("ButtonTwitter");
+			Assert.Equal ("ProfilePictureActivity", app.TopActivity);
+			Assert.Equal (accounts + 1, Count (app, "accounts"));
+			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+			var account = Ditty.DAL.SessionManager.Instance.UserSession.AccountId;
+
+			app.Tap ("button_lets_go");
+			app.Tap ("settings_button");
+			TapSetting (app, "SettingItemAccountSettings");
+			TapSetting (app, "SettingItemLogout");
+			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+
+			// the same Twitter user again opens the same account
+			((TabLayout) app.Device.Find ("tabLayout")).GetTabAt (1).Select ();
+			app.Device.Pump ();
+			app.Tap ("ButtonTwitter");
+			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
+			Assert.Equal (accounts + 1, Count (app, "accounts"));
+			Assert.Equal (account, Ditty.DAL.SessionManager.Instance.UserSession.AccountId);
+		}
+
 		// A settings row: its button (each row's is "button") taps it.
 		static void TapSetting (AppOnDevice app, string row)
 		{
