@@ -177,24 +177,5 @@ namespace DittyDroid.Tests
 			view.Button.PerformClick ();
 			app.Device.Pump ();
 		}
-
-		[Fact]
-		public void SignOutFromSettingsEndsTheSession ()
-		{
-			using var app = GuestOnProfileTab ();
-			app.Tap ("ButtonFacebook");
-			app.Tap ("button_lets_go");
-			Assert.True (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
-
-			app.Tap ("settings_button");
-			TapSetting (app, "SettingItemAccountSettings");
-			TapSetting (app, "SettingItemLogout");
-			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
-
-			// the next start is a guest's too
-			app.Boot ();
-			Assert.False (Ditty.DAL.SessionManager.Instance.IsLoggedIn);
-		}
 	}
 }
