@@ -102,6 +102,15 @@ namespace Android.Device
 			Broadcast (new Intent (Android.Net.ConnectivityManager.ConnectivityAction));
 		}
 
+		// The app's task goes behind the home screen (Activity.MoveTaskToBack): its top activity pauses and
+		// stops, and the app hears that its UI is hidden.
+		internal void MoveTaskToBack ()
+		{
+			if (TopActivity != null)
+				Lower (TopActivity, State.Created);
+			Application?.OnTrimMemory (TrimMemory.UiHidden);
+		}
+
 		public IReadOnlyList<Android.Service.Notification.StatusBarNotification> Notifications => NotificationManager.Instance.GetActiveNotifications ();
 
 		// The user taps a posted notification: its intent opens and it leaves the status bar.

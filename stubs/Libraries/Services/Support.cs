@@ -13,7 +13,9 @@ namespace SeldaNo
 	{
 		public static void Install (Application application, string apiKey, string domainName, string appId) { }
 		public static void RegisterDeviceToken (Context context, string deviceToken) { }
-		public static void HandlePushNotification (Bundle data) { }
+		// the push messages handed to the SDK
+		public static readonly System.Collections.Generic.List<Bundle> PushNotifications = new System.Collections.Generic.List<Bundle> ();
+		public static void HandlePushNotification (Bundle data) => PushNotifications.Add (data);
 	}
 }
 
@@ -21,6 +23,8 @@ namespace Helpshift
 {
 	public static partial class Support
 	{
-		public static void ShowConversation (Activity activity) { }
+		// the activities that opened the conversation screen
+		public static readonly System.Collections.Generic.List<Activity> Conversations = new System.Collections.Generic.List<Activity> ();
+		public static void ShowConversation (Activity activity) => Conversations.Add (activity);
 	}
 }
