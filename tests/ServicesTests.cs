@@ -72,5 +72,25 @@ namespace DittyDroid.Tests
 			Push (app, ("origin", "helpshift"), ("alert", "We answered again"));
 			Assert.Equal (conversations + 1, Helpshift.Support.Conversations.Count);
 		}
+
+		// The permissions card on the main feed asks for the contacts; refused, the card goes, the find
+		// friends screen opens, and the card does not come back on the next start.
+		[Fact]
+		public void RefusedContactsPermissionEndsTheOnboardingCard ()
+		{
+			using var app = SignedInOnMainFeed ("eve@example.com");
+			StandInDevice.RefusedPermissions.Add (Android.Manifest.Permission.ReadContacts);
+			try {
+				Assert.Contains ("OnboardingPermissionsUpsellView shown", app.Screen);
+				app.Tap ("btnEnable");
+				Assert.Equal ("FindFriendsHomeActivity", app.TopActivity);
+				Assert.Contains ("#buttonConnectContacts shown", app.Screen);
+				app.Boot ();
+				Assert.Equal ("MainFeedActivity", app.TopActivity);
+				Assert.DoesNotContain ("OnboardingPermissionsUpsellView shown", app.Screen);
+			} finally {
+				StandInDevice.RefusedPermissions.Clear ();
+			}
+		}
 	}
 }

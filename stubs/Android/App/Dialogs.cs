@@ -248,7 +248,7 @@ namespace Android.App
 		public void FinishAndRemoveTask () => FinishAffinity ();
 		public bool MoveTaskToBack (bool nonRoot) { Android.Device.StandInDevice.Current?.MoveTaskToBack (); return true; }
 		public void RequestPermissions (string [] permissions, int requestCode) =>
-			Looper.MainLooper.Post (() => OnRequestPermissionsResult (requestCode, permissions, permissions.Select (_ => Android.Content.PM.Permission.Granted).ToArray ()), 0);
+			Looper.MainLooper.Post (() => OnRequestPermissionsResult (requestCode, permissions, permissions.Select (p => CheckSelfPermission (p)).ToArray ()), 0);
 		public void AddContentView (View view, ViewGroup.LayoutParams @params) { view.LayoutParameters = @params; if (Content == null) Content = new Android.Widget.FrameLayout (this); Content.AddView (view); }
 		public void SetTitle (int titleId) { }
 		public string Title { get; set; }

@@ -64,7 +64,7 @@ namespace Android.Content
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs) => Theme.ObtainStyledAttributes (set, attrs, 0, 0);
 		public Android.Content.Res.TypedArray ObtainStyledAttributes (Android.Util.IAttributeSet set, int [] attrs, int defStyleAttr, int defStyleRes) => Theme.ObtainStyledAttributes (set, attrs, defStyleAttr, defStyleRes);
 		public virtual void SetTheme (int resid) { }
-		public virtual Android.Content.PM.Permission CheckSelfPermission (string permission) => Android.Content.PM.Permission.Granted;
+		public virtual Android.Content.PM.Permission CheckSelfPermission (string permission) => Android.Device.StandInDevice.Refuses (permission) ? Android.Content.PM.Permission.Denied : Android.Content.PM.Permission.Granted;
 		public virtual Android.Content.PM.Permission CheckCallingOrSelfPermission (string permission) => Android.Content.PM.Permission.Granted;
 
 		public Java.Lang.Object GetSystemService (Java.Lang.Class serviceClass) => null;

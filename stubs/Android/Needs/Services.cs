@@ -102,6 +102,10 @@ namespace Android.Device
 			Broadcast (new Intent (Android.Net.ConnectivityManager.ConnectivityAction));
 		}
 
+		// The permissions the user refuses when the app asks (all others are granted).
+		public static readonly HashSet<string> RefusedPermissions = new HashSet<string> ();
+		internal static bool Refuses (string permission) => RefusedPermissions.Contains (permission);
+
 		// The app's task goes behind the home screen (Activity.MoveTaskToBack): its top activity pauses and
 		// stops, and the app hears that its UI is hidden.
 		internal void MoveTaskToBack ()
