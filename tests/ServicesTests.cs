@@ -13,7 +13,7 @@ namespace DittyDroid.Tests
 	public class ServicesTests
 	{
 		// A user signed up through the server's API, their session kept on the device, the app started again to the main feed.
-		static AppOnDevice SignedInOnMainFeed (string email)
+		static AppOnDevice SignedInOnMainFeed (string email, Action<AppOnDevice, string> before = null)
 		{
 			var app = new AppOnDevice ();
 			app.PassOnboarding ();
@@ -26,6 +26,7 @@ namespace DittyDroid.Tests
 			}).GetAwaiter ().GetResult ();
 			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
 				{ "account", (string) session ["account"] }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
+			before?.Invoke (app, (string) session ["account"]);
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			app.Device.Pump ();
@@ -90,6 +91,55 @@ namespace DittyDroid.Tests
 				Assert.DoesNotContain ("OnboardingPermissionsUpsellView shown", app.Screen);
 			} finally {
 				StandInDevice.RefusedPermissions.Clear ();
+			}
+		}
+
+		// Liking another's Ditty on the main feed: the event, with the screen it came from and the Ditty's
+		// and song's ids, reaches Flurry, Leanplum, Firebase (names made alphanumeric) and Facebook.
+		[Fact]
+		public void LikeOnTheMainFeedReachesTheAnalyticsServices ()
+		{
+			var id = Guid.NewGuid ().ToString ("N");
+			using var app = SignedInOnMainFeed ("fay@example.com", (a, fay) => {
+				var ms = (long) (DateTime.UtcNow - DateTime.UnixEpoch).TotalMilliseconds;
+				lock (a.Server.Store.Lock) {
+					a.Server.Store ["follows"] ["f1"] = new JObject { ["follower"] = fay, ["followed"] = "bob", ["createTime"] = ms };
+					a.Server.Store ["dittys"] [id] = new JObject {
+						["type"] = "ditty", ["account"] = "bob", ["videoUrl"] = a.Server.BaseUrl + "videos/" + id + ".mp4",
+						["thumbnailUrl"] = a.Server.BaseUrl + "videos/" + id + ".jpg", ["caption"] = "bobs song", ["text"] = "bobs song",
+						["songId"] = "song-7", ["dittyType"] = "", ["giphyType"] = "", ["isPrivate"] = false,
+						["createTime"] = ms, ["modifyTime"] = ms, ["likeCount"] = 0, ["playCount"] = 0, ["shareCount"] = 0 };
+				}
+			});
+			Assert.Contains ("bobs song", app.Screen);
+			app.Tap ("ButtonLike");
+
+			var flurry = Assert.Single (Flurry.Analytics.FlurryAgent.Logged, e => e.name == "Like Ditty" && e.parameters ["Id"] == id);
+			Assert.Equal ("Main Feed", flurry.parameters ["Source"]);
+			Assert.Equal ("song-7", flurry.parameters ["Song Id"]);
+			var leanplum = Assert.Single (Com.Leanplum.LeanplumCalls.Tracked, e => e.name == "Like Ditty" && (string) e.parameters ["Id"] == id);
+			Assert.Equal ("song-7", leanplum.parameters ["Song Id"]);
+			var firebase = Assert.Single (Firebase.Analytics.FirebaseAnalytics.Logged, e => e.name == "Like_Ditty" && e.parameters.GetString ("Id") == id);
+			Assert.Equal ("Main Feed", firebase.parameters.GetString ("Source"));
+			Assert.Single (Xamarin.Facebook.AppEvents.AppEventsLogger.Logged, e => e.name == "Like Ditty" && e.parameters.GetString ("Id") == id);
+		}
+
+		// Leanplum's server answers showSkipText = false: the last onboarding page offers no "skip sign-up";
+		// by default it does.
+		[Fact]
+		public void ShowSkipVariableHidesTheSkipSignUp ()
+		{
+			using var app = new AppOnDevice ();
+			app.Tap ("Onboarding_Button_Skip");
+			Assert.Contains ("DittyButton #button shown", app.Screen);
+			Com.Leanplum.LeanplumCalls.Variables ["showSkipText"] = "false";
+			try {
+				app.Boot ();
+				app.Tap ("Onboarding_Button_Skip");
+				Assert.Contains ("#buttonLetsGo shown", app.Screen);
+				Assert.Contains ("DittyButton #button hidden", app.Screen);
+			} finally {
+				Com.Leanplum.LeanplumCalls.Variables.Clear ();
 			}
 		}
 	}

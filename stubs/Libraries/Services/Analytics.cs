@@ -1,6 +1,7 @@
 // Stand-in for the analytics and crash report SDKs the app calls: Flurry, Firebase Analytics,
 // Leanplum's SDK (the members 003's binding lacks), Crashlytics/Fabric. Services that are not
-// rebuilt: they accept the calls and record nothing.
+// rebuilt: they keep the events, user attributes and states they are handed in lists; Leanplum's
+// variables take the values set in LeanplumCalls.Variables (what its server would answer).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -15,8 +16,11 @@ namespace Flurry.Analytics
 		public static void SetLogEvents (bool logEvents) { }
 		public static void SetLogLevel (Android.Util.LogPriority level) { }
 		public static void Init (Context context, string apiKey) { }
-		public static void LogEvent (string eventName) { }
-		public static void LogEvent (string eventName, IDictionary<string, string> parameters) { }
+		// The events logged so far: name, parameters.
+		public static readonly List<(string name, IDictionary<string, string> parameters)> Logged = new List<(string, IDictionary<string, string>)> ();
+
+		public static void LogEvent (string eventName) => LogEvent (eventName, null);
+		public static void LogEvent (string eventName, IDictionary<string, string> parameters) { lock (Logged) Logged.Add ((eventName, parameters)); }
 	}
 }
 
@@ -28,7 +32,10 @@ namespace Firebase.Analytics
 
 		public static FirebaseAnalytics GetInstance (Context context) => instance;
 
-		public void LogEvent (string name, Bundle parameters) { }
+		// The events logged so far: name, parameters.
+		public static readonly List<(string name, Bundle parameters)> Logged = new List<(string, Bundle)> ();
+
+		public void LogEvent (string name, Bundle parameters) { lock (Logged) Logged.Add ((name, parameters)); }
 
 		public static partial class Param
 		{
@@ -54,8 +61,8 @@ namespace Com.Leanplum
 		AdvertisingId
 	}
 
-	// Leanplum's variables: a value defined in the app with its default; the stand-in has no server
-	// that overrides it, so it keeps its default.
+	// Leanplum's variables: a value defined in the app with its default, unless LeanplumCalls.Variables
+	// (the server's answer) holds one of that name.
 	public partial class Var
 	{
 		readonly string name;
@@ -71,9 +78,9 @@ namespace Com.Leanplum
 
 		public string Name () => name;
 
-		public object Value () => defaultValue;
+		public object Value () => LeanplumCalls.Variables.TryGetValue (name, out var value) ? value : defaultValue;
 
-		public string StringValue () => defaultValue?.ToString ();
+		public string StringValue () => Value ()?.ToString ();
 	}
 
 	public static partial class Parser
@@ -98,8 +105,17 @@ namespace Com.Leanplum
 	}
 
 	// The members of Leanplum the app calls that 003's binding (Com.Leanplum.Leanplum) lacks.
+	// What it is handed is kept: tracked events, user attributes, states advanced to.
 	public static class LeanplumCalls
 	{
+		// The variables' values as Leanplum's server would answer them, by name.
+		public static readonly Dictionary<string, object> Variables = new Dictionary<string, object> ();
+		public static readonly List<(string name, IDictionary<string, object> parameters)> Tracked = new List<(string, IDictionary<string, object>)> ();
+		public static readonly List<(string userId, IDictionary<string, object> attributes)> UserAttributes = new List<(string, IDictionary<string, object>)> ();
+		public static readonly List<(string state, IDictionary<string, object> parameters)> States = new List<(string, IDictionary<string, object>)> ();
+
+		static void Keep<T> (List<T> list, T item) { lock (list) list.Add (item); }
+
 		extension (global::Com.Leanplum.Leanplum)
 		{
 			public static void SetAppIdForProductionMode (string appId, string accessKey) { }
@@ -107,13 +123,13 @@ namespace Com.Leanplum
 			public static void SetDeviceIdMode (LeanplumDeviceIdMode mode) { }
 			public static void Start (Context context) { }
 			public static void SetUserId (string userId) { }
-			public static void SetUserAttributes (string userId, IDictionary<string, object> attributes) { }
-			public static void Track (string eventName) { }
-			public static void Track (string eventName, IDictionary<string, object> parameters) { }
-			public static void Track (string eventName, double value, string info, IDictionary<string, object> parameters) { }
+			public static void SetUserAttributes (string userId, IDictionary<string, object> attributes) => Keep (UserAttributes, (userId, attributes));
+			public static void Track (string eventName) => Keep (Tracked, (eventName, (IDictionary<string, object>) null));
+			public static void Track (string eventName, IDictionary<string, object> parameters) => Keep (Tracked, (eventName, parameters));
+			public static void Track (string eventName, double value, string info, IDictionary<string, object> parameters) => Keep (Tracked, (eventName, parameters));
 			public static void TrackGooglePlayPurchase (string item, long priceMicros, string currencyCode, string purchaseData, string dataSignature, IDictionary<string, object> parameters) { }
-			public static void AdvanceTo (string state) { }
-			public static void AdvanceTo (string state, IDictionary<string, object> parameters) { }
+			public static void AdvanceTo (string state) => Keep (States, (state, (IDictionary<string, object>) null));
+			public static void AdvanceTo (string state, IDictionary<string, object> parameters) => Keep (States, (state, parameters));
 		}
 	}
 }

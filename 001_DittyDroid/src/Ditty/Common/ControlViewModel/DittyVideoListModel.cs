@@ -159,7 +159,17 @@ namespace Ditty.Common.ControlViewModel
 			{
 				return;
 			}
-			var page = await FetchFeed(long.MaxValue, 1);
+			List<DittyVideo> page;
+			try
+			{
+				page = await FetchFeed(long.MaxValue, 1);
+			}
+			catch (Exception e)
+			{
+				// the next check tries again, as a failed page load does
+				Locator.CrashLogService.Report(e);
+				return;
+			}
 			if (page == null || page.Count == 0)
 			{
 				return;
