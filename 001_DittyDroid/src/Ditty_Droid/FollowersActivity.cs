@@ -140,6 +140,7 @@ namespace Ditty_Droid
 
 		void RefreshList()
 		{
+			followersListAdapter.Refresh();
 			FinishedRefreshing(500);
 		}
 

@@ -111,6 +111,12 @@ namespace Ditty_Droid
 			bindings.Clear();
         }
 
+        public void Refresh()
+        {
+            ListComplete = false;
+            mListModel.Refresh();
+        }
+
         void LoadMoreComplete(bool complete)
 		{
 			ListComplete = complete;

@@ -150,6 +150,7 @@ namespace Ditty_Droid
 
 		private void RefreshList ()
 		{
+			followingListAdapter.Refresh ();
 			FinishedRefreshing (500);
 		}
 
@@ -267,6 +268,12 @@ namespace Ditty_Droid
 				binding.Detach();
 			}
 			bindings.Clear();
+		}
+
+		public void Refresh ()
+		{
+			ListComplete = false;
+			mListModel.Refresh ();
 		}
 
 		private void LoadMoreComplete(bool complete)

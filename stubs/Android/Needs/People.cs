@@ -1,5 +1,7 @@
 // Stand-in for the support library pieces that the people and settings screens use: AppCompatTextView
-// (the profile title) and MenuItemCompat's action-expand listener (the lists' search item).
+// (the profile title) and MenuItemCompat's action-expand listener (the lists' search item); and for
+// AbsListView's SetSelection, which scrolls a list so that the item is shown (the people lists load more at their end).
+using System;
 using Android.Content;
 using Android.Util;
 using Android.Views;
@@ -31,5 +33,21 @@ namespace Android.Support.V7.Widget.Helper
 	// ProfileFeedAdapter imports this namespace; no member of it is called.
 	public partial class ItemTouchHelper
 	{
+	}
+}
+
+namespace Android.Widget
+{
+	public abstract partial class AbsListView
+	{
+		int scrolledTo;
+		internal override int FirstShown => Math.Max (0, Math.Min (scrolledTo, Count - VisibleItems));
+
+		public override void SetSelection (int position)
+		{
+			scrolledTo = position;
+			Populate ();
+			base.SetSelection (position);
+		}
 	}
 }

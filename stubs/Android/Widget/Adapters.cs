@@ -195,8 +195,10 @@ namespace Android.Widget
 		public View EmptyView { get; set; }
 		public int SelectedItemPosition { get; private set; } = -1;
 		public Java.Lang.Object SelectedItem => SelectedItemPosition >= 0 && SelectedItemPosition < (rawAdapter?.Count ?? 0) ? rawAdapter.GetItem (SelectedItemPosition) : null;
-		public int FirstVisiblePosition => 0;
-		public int LastVisiblePosition => Math.Min (rawAdapter?.Count ?? 0, VisibleItems) - 1;
+		public int FirstVisiblePosition => FirstShown;
+		public int LastVisiblePosition => FirstShown + Math.Min (Count - FirstShown, VisibleItems) - 1;
+		// The first item shown: a list shows its items from where it is scrolled to.
+		internal virtual int FirstShown => 0;
 		public int Count => rawAdapter?.Count ?? 0;
 
 		public event EventHandler<ItemClickEventArgs> ItemClick;
@@ -229,17 +231,18 @@ namespace Android.Widget
 				old.Add (GetChildAt (i));
 			foreach (var v in old)
 				RemoveView (v);
-			var n = Math.Min (rawAdapter?.Count ?? 0, VisibleItems);
+			var first = FirstShown;
+			var n = Math.Min (Count - first, VisibleItems);
 			// as Android's recycler: an item gets back a view of its own view type only
 			var oldTypes = itemTypes;
 			itemTypes = new List<int> ();
 			for (int i = 0; i < n; i++) {
-				var type = rawAdapter is BaseAdapter typed ? typed.GetItemViewType (i) : 0;
+				var type = rawAdapter is BaseAdapter typed ? typed.GetItemViewType (first + i) : 0;
 				var reuse = -1;
 				for (int k = 0; k < old.Count && k < oldTypes.Count && reuse < 0; k++)
 					if (old [k] != null && oldTypes [k] == type)
 						reuse = k;
-				var v = rawAdapter.GetView (i, reuse < 0 ? null : old [reuse], this);
+				var v = rawAdapter.GetView (first + i, reuse < 0 ? null : old [reuse], this);
 				if (reuse >= 0)
 					old [reuse] = null;
 				if (v != null) {
@@ -259,7 +262,7 @@ namespace Android.Widget
 		void ItemViewClicked (object sender, EventArgs e)
 		{
 			var v = (View) sender;
-			var position = IndexOfChild (v) - HeaderCount;
+			var position = IndexOfChild (v) - HeaderCount + FirstShown;
 			if (position >= 0)
 				PerformItemClick (v, position, GetItemIdAtPosition (position));
 		}
@@ -275,7 +278,7 @@ namespace Android.Widget
 		{
 			SelectedItemPosition = position;
 			if (position >= 0 && position < Count) {
-				var v = GetChildAt (position + HeaderCount);
+				var v = GetChildAt (position - FirstShown + HeaderCount);
 				OnItemSelectedListener?.OnItemSelected (this, v, position, GetItemIdAtPosition (position));
 				ItemSelected?.Invoke (this, new ItemSelectedEventArgs (this, v, position, GetItemIdAtPosition (position)));
 			} else {
@@ -362,9 +365,9 @@ namespace Android.Widget
 		internal override void Populate ()
 		{
 			base.Populate ();
-			var n = Math.Min (Count, VisibleItems);
-			scrollListener?.OnScroll (this, 0, n, Count);
-			Scroll?.Invoke (this, new ScrollEventArgs (this, 0, n, Count));
+			var n = Math.Min (Count - FirstShown, VisibleItems);
+			scrollListener?.OnScroll (this, FirstShown, n, Count);
+			Scroll?.Invoke (this, new ScrollEventArgs (this, FirstShown, n, Count));
 		}
 
 		public partial interface IOnScrollListener : IJavaObject

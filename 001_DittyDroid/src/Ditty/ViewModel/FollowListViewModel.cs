@@ -36,6 +36,20 @@ namespace Ditty.ViewModel
 
 		protected abstract Task<List<UserModel>> GetPage(int limit, long before);
 
+		/// <summary>
+		/// Loads the list again from its newest page.
+		/// </summary>
+		public void Refresh()
+		{
+			if (isLoading)
+			{
+				return;
+			}
+
+			UserList.Clear();
+			LoadMore();
+		}
+
 		protected async void LoadMore()
 		{
 			if (isLoading || string.IsNullOrEmpty(accountId))
