@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Ditty.Common;
@@ -30,7 +31,7 @@ namespace DittyDroid.Tests
 					account ["userName"] = name;
 					account ["displayName"] = name.ToUpperInvariant () + " Doe";
 					for (int n = 0; n < dittys; n++)
-						AddDitty (app, id, name + " song " + n, n);
+						AddDitty (app, id, name + " song " + n, n + 10 * ids.Count);
 				}
 			}
 			foreach (var follow in follows)
@@ -120,7 +121,6 @@ namespace DittyDroid.Tests
 			app.Device.Back ();
 			app.Device.Back ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			((Ditty_Droid.DittyFeedPullToRefreshView) app.Device.Find ("dittyFeedPullToRefresh")).PullToRefresh ();
 			WaitFor (app, "cat song 0");
 			Assert.DoesNotContain ("bob song 0", app.Screen);
 			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
@@ -173,6 +173,136 @@ namespace DittyDroid.Tests
 			Assert.Equal ("FollowingActivity", app.TopActivity);
 			WaitFor (app, "@cat\"");
 			Assert.Contains ("@bob\"", app.Screen);
+		}
+
+		// Nothing on the built screens leads to the likes list: it opens by its navigation key, for the Ditty
+		// a cell's options button selects.
+		[Fact]
+		public void LikesListShowsWhoLikedTheDitty ()
+		{
+			var (app, ids) = SignedIn (new [] { ("amy", 0), ("bob", 1), ("cat", 0), ("dan", 0) }, "amy>bob");
+			using var _ = app;
+			lock (app.Server.Store.Lock) {
+				var ditty = app.Server.Store ["dittys"].Keys.Single ();
+				app.Server.Store ["likes"] [ditty + ":" + ids ["cat"]] = new JObject { ["dittyId"] = ditty, ["account"] = ids ["cat"], ["createTime"] = 1000 };
+			}
+			app.Tap ("ButtonLike");
+			Eventually (app, () => app.Server.Store ["likes"].ContainsKey (app.Server.Store ["dittys"].Keys.Single () + ":" + ids ["amy"]));
+			app.Tap ("ButtonOptions");
+			app.Device.Back ();
+			Ditty.Common.Locator.NavigationService.NavigateTo ("DittyLikesView");
+			app.Device.Pump ();
+			Assert.Equal ("LikesActivity", app.TopActivity);
+			WaitFor (app, "@cat\"");
+			Assert.Contains ("@amy\"", app.Screen);
+			Assert.DoesNotContain ("@dan\"", app.Screen);
+		}
+
+		[Fact]
+		public void EditProfileChangesNamesRefusesTakenOrInvalidUserNamesAndKeepsThemAfterRestart ()
+		{
+			var (app, ids) = SignedIn (new [] { ("amy", 0), ("bob", 0) });
+			using var _ = app;
+			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
+			app.Device.Pump ();
+			app.Tap ("buttonEditProfile");
+			Assert.Equal ("EditProfileActivity", app.TopActivity);
+			// a taken user name: its message, and the name stays
+			app.Type ("textEntryUserName", "bob");
+			app.Device.Back ();
+			Assert.Contains ("\"Someone already has this username. Please pick another.\" shown", app.Screen);
+			app.Device.Back ();
+			lock (app.Server.Store.Lock)
+				Assert.Equal ("amy", (string) app.Server.Store ["accounts"] [ids ["amy"]] ["userName"]);
+
+			// too short a user name: its message
+			app.Tap ("buttonEditProfile");
+			app.Type ("textEntryUserName", "ab");
+			app.Device.Back ();
+			Assert.Contains ("\"Usernames need at least 3 letters, numbers or underscores.\" shown", app.Screen);
+			app.Device.Back ();
+
+			// new names and a picture from the gallery
+			app.Tap ("buttonEditProfile");
+			app.Type ("textEntryDisplayName", "Amy Smith");
+			app.Type ("textEntryUserName", "amy_s");
+			app.Device.AddToGallery ("amy.png", 64, 64);
+			((Ditty_Droid.CircleProfilePicImageButton) app.Device.Find ("profilepicimage")).ProfilePhoto.PerformClick ();
+			Eventually (app, () => app.Server.Store ["photos"].Count == 1);
+			app.Device.Back ();
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			string photo;
+			lock (app.Server.Store.Lock) {
+				Assert.Equal ("amy_s", (string) app.Server.Store ["accounts"] [ids ["amy"]] ["userName"]);
+				photo = (string) app.Server.Store ["accounts"] [ids ["amy"]] ["photo"];
+			}
+			Assert.StartsWith (app.Server.BaseUrl, photo);
+
+			app.Boot ();
+			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
+			WaitFor (app, "#textViewFullName \"Amy Smith\" shown");
+			Assert.Contains ("#textViewUsername \"@amy_s\" shown", app.Screen);
+			Assert.Equal (photo, ((Ditty_Droid.MyProfileUserInfo) app.Device.Find ("userProfileInfoContainer").Parent).ProfileImageUrl);
+		}
+
+		// A tap on the row of the options popup on top that reads `option`.
+		static void TapOption (AppOnDevice app, string option)
+		{
+			var showing = (System.Collections.IList) typeof (Android.App.Dialog).GetField ("Showing", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue (null);
+			var top = (Android.App.Dialog) showing [showing.Count - 1];
+			var rows = new List<Android.Views.View> { (Android.Views.View) typeof (Android.App.Dialog).GetProperty ("Content", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue (top) };
+			for (int i = 0; i < rows.Count; i++)
+				if (rows [i] is Android.Views.ViewGroup group)
+					for (int k = 0; k < group.ChildCount; k++)
+						rows.Add (group.GetChildAt (k));
+			rows.OfType<Android.Widget.TextView> ().Single (t => t.Text == option).PerformClick ();
+			app.Device.Pump ();
+		}
+
+		[Fact]
+		public void ReportAndBlockFromTheProfileOptions ()
+		{
+			var (app, ids) = SignedIn (new [] { ("amy", 0), ("bob", 1), ("cat", 1) }, "amy>bob", "amy>cat", "bob>amy");
+			using var _ = app;
+			WaitFor (app, "cat song 0");
+			app.Tap ("TextViewUserName");
+			WaitFor (app, "#textViewTitle \"@bob\" shown");
+			app.Tap ("profileDots");
+			TapOption (app, "Report");
+			Assert.Contains ("\"Thank you. We will look into this user.\" shown", app.Screen);
+			app.Device.Back ();
+			lock (app.Server.Store.Lock)
+				Assert.Contains (app.Server.Store ["reports"].Values, r => (string) r ["reporter"] == ids ["amy"] && (string) r ["account"] == ids ["bob"]);
+
+			app.Tap ("profileDots");
+			TapOption (app, "Block");
+			Assert.Contains ("\"You will no longer see this user's Dittys.\" shown", app.Screen);
+			app.Device.Back ();
+			Assert.True (Ditty.ServiceAccessLayer.DittyDataDictionary.GetUserItem (ids ["bob"]).IsBlocked);
+			Assert.DoesNotContain ("bob song 0", app.Screen);
+			WaitFor (app, "#textViewFollowersCount \"0\" shown");
+			Assert.Contains ("#textViewFollowingCount \"0\" shown", app.Screen);
+			lock (app.Server.Store.Lock) {
+				Assert.True (app.Server.Store ["blocks"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
+				Assert.Empty (app.Server.Store ["follows"].Values.Where (f => (string) f ["followed"] == ids ["bob"] || (string) f ["follower"] == ids ["bob"]));
+			}
+			// the options now offer to unblock
+			app.Tap ("profileDots");
+			Assert.Contains ("DittyTextView \"Unblock\" shown", app.Screen);
+			app.Device.Back ();
+
+			// the main feed holds none of bob's Dittys, and the blocked users in settings hold bob
+			app.Device.Back ();
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			WaitFor (app, "cat song 0");
+			Assert.DoesNotContain ("bob song 0", app.Screen);
+			app.Tap ("settings_button");
+			((Ditty_Droid.SettingsItemView) app.Device.Find ("SettingItemAccountSettings")).Button.PerformClick ();
+			app.Device.Pump ();
+			((Ditty_Droid.SettingsItemView) app.Device.Find ("SettingItemBlockedUsers")).Button.PerformClick ();
+			app.Device.Pump ();
+			Assert.Equal ("SettingsAccountBlockedUsersActivity", app.TopActivity);
+			WaitFor (app, "@bob");
 		}
 
 		static void Eventually (AppOnDevice app, Func<bool> condition)

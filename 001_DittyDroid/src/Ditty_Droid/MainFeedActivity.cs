@@ -412,6 +412,7 @@ namespace Ditty_Droid
         protected override void OnResume()
         {
             base.OnResume();
+            ViewModelMainFeed.ResumeWrapper();
            
             if (SessionManager.Instance.IsLoggedIn)
             {

@@ -550,7 +550,7 @@ namespace GalaSoft.MvvmLight.Helpers
 			object coerced;
 			try {
 				coerced = Coerce (value, type);
-			} catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException) {
+			} catch (Exception e) when (e is FormatException || e is InvalidCastException || e is OverflowException || e is ArgumentException) {
 				// A value the target's type can't take (e.g. before the binding's converter is set) leaves it as it is.
 				return false;
 			}

@@ -71,7 +71,8 @@ namespace Ditty.Common.ControlViewModel
 		{
 			lock (loadLock)
 			{
-				if (IsLoadingMore || ReachedTheEnd)
+				// an emptied list loads again from its newest ditty
+				if (IsLoadingMore || ReachedTheEnd && DittyVideoList.Count > 0)
 				{
 					return;
 				}
