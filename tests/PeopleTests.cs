@@ -286,6 +286,12 @@ namespace DittyDroid.Tests
 				Assert.True (app.Server.Store ["blocks"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
 				Assert.Empty (app.Server.Store ["follows"].Values.Where (f => (string) f ["followed"] == ids ["bob"] || (string) f ["follower"] == ids ["bob"]));
 			}
+			// a blocked user can't be followed: the server refuses and the profile shows it
+			app.Tap ("buttonFollow");
+			Eventually (app, () => !Ditty.ServiceAccessLayer.DittyDataDictionary.GetUserItem (ids ["bob"]).IsFollowed);
+			WaitFor (app, "#textViewFollowersCount \"0\" shown");
+			lock (app.Server.Store.Lock)
+				Assert.False (app.Server.Store ["follows"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
 			// the options now offer to unblock
 			app.Tap ("profileDots");
 			Assert.Contains ("DittyTextView \"Unblock\" shown", app.Screen);
