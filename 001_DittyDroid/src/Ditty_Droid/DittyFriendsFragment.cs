@@ -157,6 +157,7 @@ namespace Ditty_Droid
 
 		public void ClearUndoAllButton()
 		{
+			hasFollowedAll = false;
             HeaderView.FollowUnfollowButton.Text = Activity.Resources.GetString(Resource.String.follow_all_featured);
         }
 

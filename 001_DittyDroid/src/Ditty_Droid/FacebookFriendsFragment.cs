@@ -210,6 +210,7 @@ namespace Ditty_Droid
 		}
 			
 		public void ClearUndoAllButton() {
+			hasFollowedAll = false;
 			HeaderView.FollowUnfollowButton.Text = Activity.Resources.GetString(Resource.String.button_follow_all);
 		}
 

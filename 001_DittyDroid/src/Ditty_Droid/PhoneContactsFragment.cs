@@ -166,7 +166,7 @@ namespace Ditty_Droid
 						if (friendsList != null && friendsList.Count > 0) {
 							LayoutContent.Visibility = ViewStates.Gone;
 							FriendsListView.Visibility = ViewStates.Visible;
-							if (friendsList.Count == 1) {
+							if (dittyContactsCount == 1) {
 								HeaderView.DittyFriendsListText.Text = $"{dittyContactsCount} {Resources.GetString(Resource.String.phone_friend)}";
 							} else {
 								HeaderView.DittyFriendsListText.Text = $"{dittyContactsCount} {Resources.GetString(Resource.String.phone_friends)}";
@@ -211,6 +211,7 @@ namespace Ditty_Droid
 		}
 			
 		public void ClearUndoAllButton() {
+			hasFollowedAll = false;
 			HeaderView.FollowUnfollowButton.Text = Activity.Resources.GetString(Resource.String.button_follow_all);
 		}
 

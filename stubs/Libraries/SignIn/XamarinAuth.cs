@@ -98,9 +98,11 @@ namespace Xamarin.Auth
 		}
 	}
 
-	// The device's store of signed-in accounts, by service.
+	// The device's store of signed-in accounts, by service (kept with the device's data folder).
 	public partial class AccountStore
 	{
+		static string Key (string serviceId) => Android.Device.StandInDevice.DataFolder + "|" + serviceId;
+
 		static readonly Dictionary<string, List<Account>> accounts = new Dictionary<string, List<Account>> ();
 
 		public static AccountStore Create (Context context) => new AccountStore ();
@@ -108,8 +110,8 @@ namespace Xamarin.Auth
 		public void Save (Account account, string serviceId)
 		{
 			lock (accounts) {
-				if (!accounts.TryGetValue (serviceId, out var list))
-					accounts [serviceId] = list = new List<Account> ();
+				if (!accounts.TryGetValue (Key (serviceId), out var list))
+					accounts [Key (serviceId)] = list = new List<Account> ();
 				list.RemoveAll (a => a.Username == account.Username);
 				list.Add (account);
 			}
@@ -118,7 +120,7 @@ namespace Xamarin.Auth
 		public IEnumerable<Account> FindAccountsForService (string serviceId)
 		{
 			lock (accounts)
-				return accounts.TryGetValue (serviceId, out var list) ? list.ToArray () : new Account [0];
+				return accounts.TryGetValue (Key (serviceId), out var list) ? list.ToArray () : new Account [0];
 		}
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using Ditty.Common.Enums;
 using Ditty.DAL;
@@ -313,17 +312,10 @@ namespace Ditty.Common
 			return user;
 		}
 
-		// The dialling code of the device's country ("1"), or null when unknown.
+		// The dialling code of the device's country ("1" for its locale's "US"), or null when unknown.
 		private static string CountryTeleCode()
 		{
-			try
-			{
-				return CountryCodeManager.Instance.GetTeleForLocalCode(RegionInfo.CurrentRegion.TwoLetterISORegionName)?.TrimStart('+');
-			}
-			catch (ArgumentException)
-			{
-				return null;
-			}
+			return CountryCodeManager.Instance.GetTeleForLocalCode(Java.Util.Locale.Default.Country)?.TrimStart('+');
 		}
 
 		// A phone number as "+<country code><number>": numbers without their country code ("(555) 010-0123",
@@ -376,15 +368,20 @@ namespace Ditty.Common
 			}
 
 			var myAccountId = SessionManager.Instance.UserSession?.AccountId;
+			if (follow)
+			{
+				followedByFollowAll.Clear();
+			}
 			foreach (var friend in friends.Where(f => f.IsDittyUser && !string.IsNullOrEmpty(f.AccountId) && f.AccountId != myAccountId))
 			{
 				var userItem = DittyDataDictionary.GetUserItem(friend.AccountId);
 				if (follow)
 				{
-					if (userItem.IsFollowed || !followedByFollowAll.Add(friend.AccountId))
+					if (userItem.IsFollowed)
 					{
 						continue;
 					}
+					followedByFollowAll.Add(friend.AccountId);
 				}
 				else if (!followedByFollowAll.Remove(friend.AccountId))
 				{

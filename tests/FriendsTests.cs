@@ -1,0 +1,182 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace DittyDroid.Tests
+{
+	public class FriendsTests
+	{
+		// A user signed up through the server's API, their session kept on the device as the sign-in keeps it,
+		// then the app started again to the main feed, and its find friends button tapped. The device holds no
+		// contacts and no Facebook log-in unless `before` gives them (a test giving them takes them back at its end,
+		// as the tabs of a find friends screen opened later load them on a thread of their own).
+		static AppOnDevice OnFindFriends (string email, out string account, Action<AppOnDevice, string> before = null)
+		{
+			var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			var session = Task.Run (async () => {
+				using var http = new HttpClient ();
+				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
+					new StringContent (new JObject { ["email"] = email, ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
+				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
+					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = email.Split ('@') [0] }.ToString ()))).Content.ReadAsStringAsync ());
+			}).GetAwaiter ().GetResult ();
+			account = (string) session ["account"];
+			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
+				{ "account", account }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
+			Android.Device.StandInDevice.GiveContacts ();
+			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+			before?.Invoke (app, account);
+			app.Boot ();
+			app.Tap ("find_friends_button");
+			Assert.Equal ("FindFriendsHomeActivity", app.TopActivity);
+			app.Device.Pump ();
+			return app;
+		}
+
+		// The cells of the shown tab's list, by the name they show.
+		static Ditty_Droid.FriendListCell Cell (AppOnDevice app, string name)
+		{
+			var list = (Android.Widget.ListView) app.Device.Find ("lvFriendsList");
+			for (var i = 0; i < list.ChildCount; i++)
+				if (list.GetChildAt (i) is Ditty_Droid.FriendListCell cell && cell.FriendInfo.DisplayName == name)
+					return cell;
+			throw new Xunit.Sdk.XunitException ("no cell " + name + " in " + app.Screen);
+		}
+
+		// Waits for the server's answers, then runs what they queued on the UI thread.
+		static void Settle (AppOnDevice app)
+		{
+			Thread.Sleep (400);
+			app.Device.Pump ();
+		}
+
+		static string [] Followed (AppOnDevice app, string me)
+		{
+			lock (app.Server.Store.Lock)
+				return app.Server.Store ["follows"].Values.Where (f => (string) f ["follower"] == me).Select (f => (string) f ["followed"]).OrderBy (a => a).ToArray ();
+		}
+
+		[Fact]
+		public void DittyTabFollowsOneThenAllAndUndoesOnlyWhatFollowAllFollowed ()
+		{
+			using var app = OnFindFriends ("amy@example.com", out var amy);
+			AwaitScreen (app, "#txtDittyFriendsList \"Featured Ditty users\" shown");
+			Assert.Contains ("\"Karaoke Kate\" shown", app.Screen);
+
+			Cell (app, "Karaoke Kate").FollowButton.PerformClick ();
+			Settle (app);
+			Assert.Equal (new [] { "featured-karaoke-kate" }, Followed (app, amy));
+
+			app.Tap ("txtFollowUnfollowAll");
+			Settle (app);
+			Assert.Contains ("#txtFollowUnfollowAll \"Undo\" shown", app.Screen);
+			Assert.Equal (new [] { "featured-beatbox-ben", "featured-ditty", "featured-karaoke-kate" }, Followed (app, amy));
+
+			app.Tap ("txtFollowUnfollowAll");
+			Settle (app);
+			Assert.Contains ("#txtFollowUnfollowAll \"Follow all\" shown", app.Screen);
+			Assert.Equal (new [] { "featured-karaoke-kate" }, Followed (app, amy));
+			Assert.True (Cell (app, "Karaoke Kate").FollowButton.IsFollowed);
+			Assert.False (Cell (app, "Ditty").FollowButton.IsFollowed);
+		}
+
+		// A Ditty user in the server's store; with a phone number, their private profile as the device syncs it.
+		static void DittyUser (AppOnDevice app, string account, string name, string email = "", string phone = null)
+		{
+			lock (app.Server.Store.Lock) {
+				app.Server.Store ["accounts"] [account] = new JObject { ["account"] = account, ["userName"] = account, ["displayName"] = name, ["email"] = email };
+				if (phone != null)
+					app.Server.Store ["social"] ["privateProfile_" + account] = new JObject {
+						["doc"] = new JObject { ["_id"] = "privateProfile_" + account, ["phone"] = phone }, ["seq"] = 0L, ["owner"] = account };
+			}
+		}
+
+		static void ShowTab (AppOnDevice app, int tab)
+		{
+			((Android.Support.Design.Widget.TabLayout) app.Device.Find ("tabLayout")).GetTabAt (tab).Select ();
+			app.Device.Pump ();
+		}
+
+		static void AwaitScreen (AppOnDevice app, string text)
+		{
+			for (var until = DateTime.UtcNow.AddSeconds (8); DateTime.UtcNow < until && !app.Screen.Contains (text); Thread.Sleep (100))
+				app.Device.Pump ();
+			Assert.Contains (text, app.Screen);
+		}
+
+		[Fact]
+		public void ContactsTabMatchesNumbersWithTheCountryCodeAndEmailsAndSaysWhenNoneMatch ()
+		{
+			using var app = OnFindFriends ("amy@example.com", out var amy, (a, me) => {
+				DittyUser (a, "bob", "Bob Brown", phone: "+1 555-010-0123");
+				DittyUser (a, "carol", "Carol Cole", email: "carol@example.com");
+				Android.Device.StandInDevice.GiveContacts (("Dan", "+44 20 7946 0000", null), ("Eve", "(555) 010-9999", null));
+			});
+			ShowTab (app, 3);
+			AwaitScreen (app, "\"0 contacts on Ditty\" shown");
+			Assert.Contains ("#userDisplayNameText \"Dan\" shown", app.Screen);
+			Assert.Contains ("#btnInFindFriends \"Invite\" shown", app.Screen);
+
+			app.Device.Back ();
+			Android.Device.StandInDevice.GiveContacts (("Bobby", "(555) 010-0123", null), ("Dan", "+44 20 7946 0000", null), ("Caz", null, "Carol@Example.com"));
+			app.Tap ("find_friends_button");
+			ShowTab (app, 3);
+			AwaitScreen (app, "\"2 contacts on Ditty\" shown");
+			Assert.Contains ("#userDisplayNameText \"Bob Brown\" shown", app.Screen);
+			Assert.Contains ("#userDisplayNameText \"Carol Cole\" shown", app.Screen);
+			Assert.Contains ("#userDisplayNameText \"Dan\" shown", app.Screen);
+
+			app.Tap ("txtFollowUnfollowAll");
+			Settle (app);
+			Assert.Equal (new [] { "bob", "carol" }, Followed (app, amy));
+			Android.Device.StandInDevice.GiveContacts ();
+		}
+
+		static void Login (AppOnDevice app, string key, string account)
+		{
+			lock (app.Server.Store.Lock)
+				app.Server.Store ["logins"] [key] = new JObject { ["account"] = account };
+		}
+
+		[Fact]
+		public void TwitterAndFacebookConnectListTheFriendsWhoUseDitty ()
+		{
+			using var app = OnFindFriends ("amy@example.com", out var amy, (a, me) => {
+				DittyUser (a, "bob", "Bob Brown");
+				DittyUser (a, "carol", "Carol Cole");
+				Login (a, "twitter:tw-bob", "bob");
+				Login (a, "facebook:fb-bob", "bob");
+				Login (a, "facebook:fb-carol", "carol");
+			});
+			Xamarin.Auth.OAuth1Authenticator.StandInFriends.Clear ();
+			Xamarin.Auth.OAuth1Authenticator.StandInFriends ["tw-bob"] = "bobsings";
+			Xamarin.Auth.OAuth1Authenticator.StandInFriends ["tw-zed"] = "zed";
+			Xamarin.Facebook.FacebookActivity.StandInFriends.Clear ();
+			Xamarin.Facebook.FacebookActivity.StandInFriends ["fb-bob"] = "Bob B";
+			Xamarin.Facebook.FacebookActivity.StandInFriends ["fb-carol"] = "Carol C";
+			Xamarin.Facebook.FacebookActivity.StandInFriends ["fb-yan"] = "Yan";
+
+			ShowTab (app, 1);
+			app.Tap ("button_twitterConnect");
+			AwaitScreen (app, "\"1 friend on Ditty\" shown");
+			Assert.Contains ("#userDisplayNameText \"Bob Brown\" shown", app.Screen);
+			Assert.DoesNotContain ("zed", app.Screen);
+
+			ShowTab (app, 2);
+			app.Tap ("button_facebookConnect");
+			AwaitScreen (app, "\"2 friends on Ditty\" shown");
+			Assert.Contains ("#userDisplayNameText \"Carol Cole\" shown", app.Screen);
+			Assert.DoesNotContain ("Yan", app.Screen);
+			lock (app.Server.Store.Lock) {
+				Assert.Equal (amy, (string) app.Server.Store ["logins"] ["twitter:" + Xamarin.Auth.OAuth1Authenticator.StandInToken] ["account"]);
+				Assert.Equal (amy, (string) app.Server.Store ["logins"] ["facebook:" + Xamarin.Facebook.FacebookActivity.StandInToken] ["account"]);
+			}
+			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+		}
+	}
+}
