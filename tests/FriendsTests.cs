@@ -85,6 +85,26 @@ namespace DittyDroid.Tests
 			Assert.False (Cell (app, "Ditty").FollowButton.IsFollowed);
 		}
 
+		// A follow by hand after "follow all" ends its undo: the header offers "follow all" again, which follows
+		// every listed user again, the one unfollowed by hand too.
+		[Fact]
+		public void FollowAllAfterAnUnfollowByHandFollowsAllAgain ()
+		{
+			using var app = OnFindFriends ("amy@example.com", out var amy);
+			AwaitScreen (app, "#txtDittyFriendsList \"Featured Ditty users\" shown");
+			app.Tap ("txtFollowUnfollowAll");
+			Settle (app);
+			Cell (app, "Ditty").FollowButton.PerformClick ();
+			Settle (app);
+			Assert.Equal (new [] { "featured-beatbox-ben", "featured-karaoke-kate" }, Followed (app, amy));
+			Assert.Contains ("#txtFollowUnfollowAll \"Follow all\" shown", app.Screen);
+
+			app.Tap ("txtFollowUnfollowAll");
+			Settle (app);
+			Assert.Equal (new [] { "featured-beatbox-ben", "featured-ditty", "featured-karaoke-kate" }, Followed (app, amy));
+			Assert.Contains ("#txtFollowUnfollowAll \"Undo\" shown", app.Screen);
+		}
+
 		// A Ditty user in the server's store; with a phone number, their private profile as the device syncs it.
 		static void DittyUser (AppOnDevice app, string account, string name, string email = "", string phone = null)
 		{
@@ -177,6 +197,37 @@ namespace DittyDroid.Tests
 				Assert.Equal (amy, (string) app.Server.Store ["logins"] ["facebook:" + Xamarin.Facebook.FacebookActivity.StandInToken] ["account"]);
 			}
 			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
+		}
+
+		[Fact]
+		public void InvitePopupHandsTheAppLinkToFacebookMailAndMessagesAndAContactIsInvitedByTheirNumber ()
+		{
+			using var app = OnFindFriends ("amy@example.com", out _, (a, me) => Android.Device.StandInDevice.GiveContacts (("Dan", "+44 20 7946 0000", null)));
+			var handed = app.Device.HandedToOtherApps;
+
+			app.Tap ("buttonInvite");
+			app.Tap ("mail");
+			Assert.Equal (Android.Content.Intent.ActionSend, handed.Last ().Action);
+			Assert.Contains ("http://app.example", handed.Last ().GetStringExtra (Android.Content.Intent.ExtraText));
+
+			app.Tap ("buttonInvite");
+			app.Tap ("message");
+			Assert.Equal ("smsto:", handed.Last ().Data.ToString ());
+			Assert.Contains ("http://app.example", handed.Last ().GetStringExtra ("sms_body"));
+
+			Xamarin.Facebook.Share.Widget.AppInviteActivity.Invites.Clear ();
+			app.Tap ("buttonInvite");
+			app.Tap ("face");
+			Assert.Equal (new [] { app.Server.BaseUrl + "applink" }, Xamarin.Facebook.Share.Widget.AppInviteActivity.Invites);
+			Assert.Equal ("FindFriendsHomeActivity", app.TopActivity);
+
+			ShowTab (app, 3);
+			AwaitScreen (app, "#btnInFindFriends \"Invite\" shown");
+			app.Tap ("btnInFindFriends");
+			app.Tap ("text_message_button");
+			Assert.Equal ("smsto:+44 20 7946 0000", handed.Last ().Data.ToString ());
+			Assert.Equal (3, handed.Count);
+			Android.Device.StandInDevice.GiveContacts ();
 		}
 	}
 }

@@ -100,10 +100,10 @@ namespace Ditty_Droid
 		{
 			base.OnActivityCreated(savedInstanceState);
 			ToggleDittyLoadingView(true);
-			ViewModelFindFriends.GetSuggestedUsers(SuggestedResultsAction);
 
             HeaderView = new FriendListHeader(Activity);
             HeaderView.FollowUnfollowButton.Click += FollowUnFollowAllText_Click;
+			ViewModelFindFriends.GetSuggestedUsers(SuggestedResultsAction);
 
 			ViewModelFindFriends.DittyUndoChanged = ClearUndoAllButton;
 		}

@@ -129,6 +129,7 @@ namespace Android.Device
 			if (type == null && AnswerImagePick (intent, from, requestCode))
 				return;
 			if (type == null || !typeof (Activity).IsAssignableFrom (type)) {
+				HandedToOtherApps.Add (intent);
 				log.WriteLine ("(device) no activity of this app handles the intent " + (intent.Action ?? type?.FullName) + "; nothing opens");
 				return;
 			}
