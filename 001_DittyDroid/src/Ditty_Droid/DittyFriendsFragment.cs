@@ -100,10 +100,10 @@ namespace Ditty_Droid
 		{
 			base.OnActivityCreated(savedInstanceState);
 			ToggleDittyLoadingView(true);
-			ViewModelFindFriends.GetSuggestedUsers(SuggestedResultsAction);
 
             HeaderView = new FriendListHeader(Activity);
             HeaderView.FollowUnfollowButton.Click += FollowUnFollowAllText_Click;
+			ViewModelFindFriends.GetSuggestedUsers(SuggestedResultsAction);
 
 			ViewModelFindFriends.DittyUndoChanged = ClearUndoAllButton;
 		}
@@ -157,6 +157,7 @@ namespace Ditty_Droid
 
 		public void ClearUndoAllButton()
 		{
+			hasFollowedAll = false;
             HeaderView.FollowUnfollowButton.Text = Activity.Resources.GetString(Resource.String.follow_all_featured);
         }
 
