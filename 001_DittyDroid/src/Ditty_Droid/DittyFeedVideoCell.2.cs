@@ -803,6 +803,11 @@ namespace Ditty_Droid
                 ViewModelShare.FeedShareVideo = null;
                 AppCompatDispatcherHelper.CheckBeginInvokeOnUI(RebuildFeedVideos);
             }
+            else if (currentVideo == App.Locator.MainFeed.VideoToUpload && currentVideo.UploadStatus != UploadStatus.Failed)
+            {
+                // shown again while its upload runs
+                AppCompatDispatcherHelper.CheckBeginInvokeOnUI(ShowUploadingOverlay);
+            }
             else
             {
                 if(ViewModelMainFeed.FeedTypeSelected == Ditty.Common.Enums.FeedType.Main && !ViewModelDittyFeed.DittyListPrivate.Contains(currentVideo))

@@ -491,7 +491,7 @@ namespace Android.Content.PM
 		public PackageInfo GetPackageInfo (string packageName, int flags) => GetPackageInfo (packageName, (PackageInfoFlags) flags);
 		public ApplicationInfo GetApplicationInfo (string packageName, PackageInfoFlags flags) => new ApplicationInfo { PackageName = packageName };
 		public Intent GetLaunchIntentForPackage (string packageName) => null;
-		public IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) => new List<ResolveInfo> ();
+		public IList<ResolveInfo> QueryIntentActivities (Intent intent, PackageInfoFlags flags) => Android.Device.StandInDevice.AppsFor (intent);
 		public ResolveInfo ResolveActivity (Intent intent, PackageInfoFlags flags) => null;
 		public bool HasSystemFeature (string name) => true;
 		public Permission CheckPermission (string permName, string pkgName) => Permission.Granted;

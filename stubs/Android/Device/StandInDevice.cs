@@ -126,7 +126,7 @@ namespace Android.Device
 		void Start (Intent intent, Activity from, int requestCode)
 		{
 			var type = intent.Component;
-			if (type == null && AnswerImagePick (intent, from, requestCode))
+			if (type == null && (AnswerImagePick (intent, from, requestCode) || HandToOtherApp (intent)))
 				return;
 			if (type == null || !typeof (Activity).IsAssignableFrom (type)) {
 				log.WriteLine ("(device) no activity of this app handles the intent " + (intent.Action ?? type?.FullName) + "; nothing opens");

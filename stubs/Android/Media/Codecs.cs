@@ -1,6 +1,6 @@
 // Stand-in for Android.Media's codecs, muxer, players and metadata. An encoder with an input surface
-// takes a frame for each EGL swap on that surface (see Opengl.cs) and hands out, in order, its codec
-// config, one small buffer per frame, and after SignalEndOfInputStream an end-of-stream buffer; a decoder
+// takes a frame for each EGL swap on that surface (see Opengl.cs) and hands out, in order, its
+// output format (INFO_OUTPUT_FORMAT_CHANGED), its codec config, one small buffer per frame, and after SignalEndOfInputStream an end-of-stream buffer; a decoder
 // has nothing to decode (no input buffer is ever free). The muxer writes its file: an MP4 "ftyp" box,
 // a "stnd" box with the video's size and duration, and an "mdat" box with the samples written.
 // MediaMetadataRetriever reads that "stnd" box back (other files: no metadata). MediaPlayer plays
@@ -39,7 +39,7 @@ namespace Android.Media
 		readonly Queue<(int size, long timeUs, MediaCodecBufferFlags flags)> output = new Queue<(int, long, MediaCodecBufferFlags)> ();
 		readonly ByteBuffer [] buffers = Enumerable.Range (0, 4).Select (_ => ByteBuffer.Allocate (64)).ToArray ();
 		int nextBuffer;
-		bool started, ended;
+		bool started, ended, formatTold;
 		Surface inputSurface;
 
 		MediaCodec (bool encoder) { this.encoder = encoder; }
@@ -104,6 +104,11 @@ namespace Android.Media
 			lock (output) {
 				if (!started || output.Count == 0)
 					return InfoTryAgainLater;
+				// an encoder first tells its output format (what a muxer's track is made of)
+				if (encoder && !formatTold) {
+					formatTold = true;
+					return InfoOutputFormatChanged;
+				}
 				next = output.Dequeue ();
 			}
 			var index = nextBuffer;

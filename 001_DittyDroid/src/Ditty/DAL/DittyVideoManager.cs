@@ -157,6 +157,7 @@ namespace Ditty.DAL
             }
             catch (Exception)
             {
+                privateDittyVideo.UploadStatus = UploadStatus.Failed;
                 return null;
             }
         }

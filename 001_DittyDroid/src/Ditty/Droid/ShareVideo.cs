@@ -643,12 +643,8 @@ namespace Ditty.Droid
 
                     localVideo.ProcessDittyComments();
 
+                    DittyFeedVM.PendingVideoUpload = localVideo;
                     MainFeedVM.VideoToUpload = localVideo;
-
-                    Task.Run(() =>
-                    {
-                        return FinishUploadPublic(localVideo);
-                    });
                 }
             }
             catch (Exception e)

@@ -52,6 +52,21 @@ namespace Ditty.ViewModel
 			if (e.PropertyName == nameof(DittyVideo.UploadStatus) && sender == videoToUpload)
 			{
 				ViewModelDittyFeed.UploadStatus = videoToUpload.UploadStatus;
+				if (videoToUpload.UploadStatus == Common.Enums.UploadStatus.Failed)
+				{
+					// its cells show the failure
+					ShowAgain(MainFeedListModel, videoToUpload);
+					ShowAgain(UserPublicListModel, videoToUpload);
+				}
+			}
+		}
+
+		private static void ShowAgain(DittyVideoListModel listModel, DittyVideo video)
+		{
+			var index = listModel?.DittyVideoList.IndexOf(video) ?? -1;
+			if (index >= 0)
+			{
+				listModel.DittyVideoList[index] = video;
 			}
 		}
 

@@ -159,7 +159,17 @@ namespace Ditty.Common.ControlViewModel
 			{
 				return;
 			}
-			var page = await FetchFeed(long.MaxValue, 1);
+			List<DittyVideo> page;
+			try
+			{
+				page = await FetchFeed(long.MaxValue, 1);
+			}
+			catch (Exception e)
+			{
+				// no answer (offline): as a page that failed to load (LoadPage)
+				Locator.CrashLogService.Report(e);
+				return;
+			}
 			if (page == null || page.Count == 0)
 			{
 				return;

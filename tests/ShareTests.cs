@@ -1,0 +1,174 @@
+using System;
+using System.Linq;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using Android.Views;
+using Xunit;
+
+namespace DittyDroid.Tests
+{
+	public class ShareTests
+	{
+		// Pumps the device until the condition holds (the Ditty builds in tasks the pump does not wait for).
+		static void Await (AppOnDevice app, Func<bool> condition)
+		{
+			for (var i = 0; i < 500 && !condition (); i++) {
+				app.Device.Pump ();
+				Thread.Sleep (20);
+			}
+			Assert.True (condition (), app.Screen);
+		}
+
+		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id)?.Visibility == ViewStates.Visible;
+
+		// From composition: words typed, enhance built, then enhance's Next to share.
+		static void ComposeAndShare (AppOnDevice app)
+		{
+			app.Type ("composition_text_entry", "Hello there my friend");
+			app.Tap ("nextButtonEnabled");
+			Assert.Equal ("EnhanceActivity", app.TopActivity);
+			Await (app, () => !Shown (app, "enhance_loading_overlay"));
+			app.Tap ("enhance_toolbar_next_button");
+			Await (app, () => app.TopActivity == "ShareActivity");
+		}
+
+		// A user signed up through the server's API, their session kept on the device as the sign-in
+		// keeps it, then the app started again (to the main feed) and a new Ditty begun from its button.
+		static AppOnDevice SignedInComposing (out string account)
+		{
+			var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			var session = Task.Run (async () => {
+				using var http = new HttpClient ();
+				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
+					new StringContent (new JObject { ["email"] = "ann@example.com", ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
+				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
+					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = "ann" }.ToString ()))).Content.ReadAsStringAsync ());
+			}).GetAwaiter ().GetResult ();
+			account = (string) session ["account"];
+			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
+				{ "account", account }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
+			app.Boot ();
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			app.Tap ("floating_button");
+			Assert.Equal ("CompositionActivity", app.TopActivity);
+			return app;
+		}
+
+		// Taps one of the guest share buttons (Instagram, Messenger, other app) and waits for the render.
+		static string TapShareButton (AppOnDevice app, string id)
+		{
+			var handed = app.Device.HandedToOtherApps.Count;
+			((Ditty_Droid.ShareButton) app.Device.Find (id)).Button.PerformClick ();
+			Await (app, () => app.Device.HandedToOtherApps.Count > handed);
+			var intent = app.Device.HandedToOtherApps [handed];
+			var uri = (Android.Net.Uri) intent.GetParcelableExtra (Android.Content.Intent.ExtraStream);
+			var path = uri.Scheme == "content" ? uri.Path.Substring ("/root".Length) : uri.Path;
+			Assert.True (new System.IO.FileInfo (path).Length > 0, path);
+			return intent.Package;
+		}
+
+		[Fact]
+		public void GuestPostAsksToSignUpThenSharesToOtherApps ()
+		{
+			using var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			ComposeAndShare (app);
+			app.Tap ("button_post");
+			Assert.Contains ("imagebutton_dismiss", app.Screen);
+			Assert.Empty (app.Server.Store ["dittys"]);
+			Assert.Empty (app.Device.HandedToOtherApps);
+
+			// "share anyway": the buttons of the other apps
+			app.Tap ("DittyButton");
+			Assert.Equal ("com.instagram.android", TapShareButton (app, "share_button_instagram"));
+			Assert.Equal ("com.facebook.orca", TapShareButton (app, "share_button_messenger"));
+			Assert.Null (TapShareButton (app, "share_button_otheruploads"));
+			Assert.Empty (app.Server.Store ["dittys"]);
+		}
+
+		// The caption written in the caption dialog (opened from the caption field), then its post or save-private button.
+		static void CaptionAnd (AppOnDevice app, string caption, string button)
+		{
+			app.Tap ("ssCaption");
+			Assert.Contains ("Dialog\n", app.Screen.Replace ("\r", ""));
+			app.Type ("ssCaption", caption);
+			app.Tap (button);
+		}
+
+		[Fact]
+		public void NextExportsTheDittyToAFileOfTheSongsLengthAndOpensShare ()
+		{
+			using var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			ComposeAndShare (app);
+			var opengl = Ditty.Common.Locator.OpenGLViewModel;
+			var retriever = new Android.Media.MediaMetadataRetriever ();
+			retriever.SetDataSource (opengl.VideoFilePath);
+			var ms = int.Parse (retriever.ExtractMetadata (Android.Media.MetadataKey.Duration));
+			Assert.InRange (ms, opengl.SongData.Duration - 100, opengl.SongData.Duration + 100);
+			Assert.Equal ("640", retriever.ExtractMetadata (Android.Media.MetadataKey.VideoWidth));
+		}
+
+		[Fact]
+		public void PostUploadsTheDittyToTheTopOfTheFeedsWithItsProgressInTheCell ()
+		{
+			using var app = SignedInComposing (out var account);
+			ComposeAndShare (app);
+			// the server holds the upload a while: the cell shows it uploading
+			app.Device.IdleTimeout = TimeSpan.FromMilliseconds (300);
+			lock (app.Server.Store.Lock) {
+				CaptionAnd (app, "my first ditty", "ssbPost");
+				Assert.Equal ("MainFeedActivity", app.TopActivity);
+				Assert.Contains ("#UploadingOverlay shown", app.Screen);
+				Assert.Contains ("\"Uploading your Ditty…\" shown", app.Screen);
+			}
+			app.Device.IdleTimeout = TimeSpan.FromSeconds (10);
+			Await (app, () => Ditty_Droid.App.Locator.MainFeed.VideoToUpload?.UploadStatus == Ditty.Common.Enums.UploadStatus.Done);
+
+			var ditty = app.Server.Store ["dittys"].Values.Single ();
+			Assert.Equal (account, (string) ditty ["account"]);
+			Assert.Equal ("my first ditty", (string) ditty ["caption"]);
+			Assert.False ((bool) ditty ["isPrivate"]);
+			Assert.Contains ("#UploadingOverlay hidden", app.Screen);
+			Assert.Contains ("#TextViewCommentDescription \"my first ditty\" shown", app.Screen);
+			var feeds = Ditty_Droid.App.Locator.MainFeed;
+			Assert.Equal ("my first ditty", feeds.MainFeedListModel.DittyVideoList [0].Caption);
+			Assert.Equal ("my first ditty", feeds.UserPublicListModel.DittyVideoList [0].Caption);
+		}
+
+		[Fact]
+		public void SavePrivatePutsTheDittyInThePrivateFeedOnly ()
+		{
+			using var app = SignedInComposing (out var account);
+			ComposeAndShare (app);
+			CaptionAnd (app, "just for me", "ssbPrivate");
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			Await (app, () => app.Server.Store ["dittys"].Any ());
+
+			var ditty = app.Server.Store ["dittys"].Values.Single ();
+			Assert.True ((bool) ditty ["isPrivate"]);
+			var feeds = Ditty_Droid.App.Locator.MainFeed;
+			Assert.DoesNotContain ("just for me", app.Screen);
+			Assert.DoesNotContain (feeds.MainFeedListModel.DittyVideoList, v => v.Caption == "just for me");
+			feeds.UserPrivateListModel.RefreshList ();
+			Await (app, () => feeds.UserPrivateListModel.DittyVideoList.Any (v => v.Caption == "just for me"));
+		}
+
+		[Fact]
+		public void FailedUploadShowsTheFailureAndRetryInTheCell ()
+		{
+			using var app = SignedInComposing (out _);
+			ComposeAndShare (app);
+			app.Server.Dispose ();
+			CaptionAnd (app, "lost in the post", "ssbPost");
+			Await (app, () => Ditty.Common.Locator.ShareService.UploadFailed ());
+			Await (app, () => app.Screen.Contains ("RetryUploadButtonView #ButtonRetryUpload shown"));
+			Assert.Contains ("#UploadingOverlay hidden", app.Screen);
+			Assert.Contains ("\"Retry\" shown", app.Screen);
+			Assert.Contains ("#TextViewCommentDescription \"lost in the post\" shown", app.Screen);
+		}
+	}
+}
