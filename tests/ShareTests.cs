@@ -113,6 +113,24 @@ namespace DittyDroid.Tests
 		}
 
 		[Fact]
+		public void TapOnThePreviewTogglesPlay ()
+		{
+			using var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			ComposeAndShare (app);
+			var opengl = Ditty.Common.Locator.OpenGLViewModel;
+			var page = (View) app.Device.Find ("lut_name_text_view").Parent;
+			var playing = opengl.IsPlaying;
+			page.PerformClick ();
+			app.Device.Pump ();
+			Assert.Equal (!playing, opengl.IsPlaying);
+			page.PerformClick ();
+			app.Device.Pump ();
+			Assert.Equal (playing, opengl.IsPlaying);
+			Assert.Equal (playing ? Ditty.Common.Enums.ReplayButtonState.Transparent : Ditty.Common.Enums.ReplayButtonState.PlayIcon, Ditty_Droid.App.Locator.Share.ReplayButtonStateProperty);
+		}
+
+		[Fact]
 		public void PostUploadsTheDittyToTheTopOfTheFeedsWithItsProgressInTheCell ()
 		{
 			using var app = SignedInComposing (out var account);

@@ -1,6 +1,7 @@
 // Stand-in for the device's GL ES library as OpenTK reaches it: once EGL is used, OpenTK's ES 2.0
 // entry points (which the video writer and blender call through OpenTK.Graphics.ES20.GL) lead to the
-// device's GL, which, like the GLES20 stand-in, accepts each call and draws nothing (answers 0).
+// device's GL, which, like the GLES20 stand-in, accepts each call and draws nothing (answers 0). And the other apps of the device that take a
+// shared file (Instagram, Messenger, Facebook, Twitter, Snapchat): the device records the intents handed to them.
 using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
