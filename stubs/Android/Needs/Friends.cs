@@ -1,7 +1,7 @@
 // Stand-in for the Android members the find friends screens use: the support action bar's home
 // button settings (and its up indicator, which the enhance and share screens set), a pager adapter's page titles (none unless the adapter gives them), a content URI
 // with a row id, a support namespace they import without using a type of it, the contacts the
-// device holds (its contacts provider's rows) and the intents handed to other apps (mail, messages).
+// device holds (its contacts provider's rows).
 namespace Android.Content
 {
 	public static partial class ContentUris
@@ -56,8 +56,6 @@ namespace Android.Device
 {
 	public sealed partial class StandInDevice
 	{
-		// The intents that no activity of the app answers, which Android hands to other apps (mail, messages...).
-		public readonly System.Collections.Generic.List<Android.Content.Intent> HandedToOtherApps = new System.Collections.Generic.List<Android.Content.Intent> ();
 
 		// The device's contacts from now on: a contacts row each, with its phone and email rows (none for null).
 		public static void GiveContacts (params (string name, string phone, string email) [] contacts)

@@ -38,7 +38,8 @@ namespace Android.Device
 		internal static IList<ResolveInfo> AppsFor (Intent intent) => intent?.Action != Intent.ActionSend ? new List<ResolveInfo> () :
 			sharingApps.Select (p => new ResolveInfo { ActivityInfo = new ActivityInfo { TaskAffinity = p, PackageName = p, Name = p } }).ToList ();
 
-		// The intents the app handed to other apps (of a chooser, the one it offers: the user picks an app there).
+		// The intents the app handed to other apps (of a chooser, the one it offers: the user picks an app there;
+		// an intent that no activity of the app answers goes to another app too: mail, messages...).
 		public List<Intent> HandedToOtherApps { get; } = new List<Intent> ();
 
 		bool HandToOtherApp (Intent intent)
