@@ -2,7 +2,8 @@
 // the Java.Nio buffers GL takes. There is no EGL display here: EGL calls accept their arguments, report
 // success and one config; a window surface made on an encoder's input surface hands each swap to the
 // encoder as a frame. GL only accepts the calls: names are handed out, nothing is drawn. GLSurfaceView
-// runs its renderer's OnSurfaceCreated/OnSurfaceChanged once, and OnDrawFrame on each RequestRender.
+// runs its renderer's OnSurfaceCreated/OnSurfaceChanged once, and OnDrawFrame on each RequestRender and,
+// when it renders continuously, on a GL thread of its own.
 using System;
 using System.Threading;
 
@@ -263,6 +264,34 @@ namespace Android.Opengl
 			renderer?.OnSurfaceCreated (gl, new EGLConfig ());
 			renderer?.OnSurfaceChanged (gl, Width, Height);
 			RequestRender ();
+			DrawContinuously ();
+		}
+
+		protected override void OnAttachedToWindow () { base.OnAttachedToWindow (); DrawContinuously (); }
+
+		// Continuously: as Android's GL thread, a thread of the view draws a frame about every 16 ms while the
+		// surface lives, the view is shown in a live activity of the running device. A fault there comes out of the device's Pump.
+		Thread frames;
+
+		void DrawContinuously ()
+		{
+			if (frames != null || !created || !IsAttachedToWindow || RenderMode != Rendermode.Continuously)
+				return;
+			var device = Android.Device.StandInDevice.Current;
+			frames = new Thread (() => {
+				while (created && IsAttachedToWindow && RenderMode == Rendermode.Continuously && Android.Device.StandInDevice.Current == device && !((Context as Android.App.Activity)?.IsDestroyed ?? false)) {
+					try {
+						renderer?.OnDrawFrame (gl);
+					} catch (Exception e) {
+						var fault = System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e);
+						Android.OS.Looper.MainLooper.Post (fault.Throw, 0);
+						break;
+					}
+					Thread.Sleep (16);
+				}
+				frames = null;
+			}) { IsBackground = true, Name = "GLThread" };
+			frames.Start ();
 		}
 
 		public virtual void SurfaceChanged (Android.Views.ISurfaceHolder holder, Android.Graphics.Format format, int w, int h) => renderer?.OnSurfaceChanged (gl, w, h);

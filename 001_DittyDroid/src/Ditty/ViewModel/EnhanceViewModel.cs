@@ -8,6 +8,7 @@ using Ditty.Common.Enums;
 using Evvitec.Video;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
+using JimBobBennett.MvvmLight.AppCompat;
 
 namespace Ditty.ViewModel
 {
@@ -285,7 +286,12 @@ namespace Ditty.ViewModel
             NavigateToShareCommand = new RelayCommand(async () => await ExportAndShare());
             SelectTabCommand = new RelayCommand<int>(SelectTab);
 
-            OpenGL.SongFinished += (sender, e) => ReplayButtonStateProperty = ReplayButtonState.PlayIcon;
+            // the song ends on the GL thread
+            OpenGL.SongFinished += (sender, e) => AppCompatDispatcherHelper.CheckBeginInvokeOnUI(() =>
+            {
+                ReplayButtonStateProperty = ReplayButtonState.PlayIcon;
+                TimeLineBar.ProgressBarOn = false;
+            });
             OpenGL.VideoStitcher.VideoClips.CollectionChanged += (sender, e) => UpdateClipState();
         }
 

@@ -177,8 +177,6 @@ namespace Ditty.ViewModel
             await PickGifs(text, category);
 
             sceneDirty = true;
-            RebuildSong = true;
-            RebuildSong = false;
             return true;
         }
 
@@ -262,12 +260,17 @@ namespace Ditty.ViewModel
                 var wordsParent = new SceneGraphObject();
                 scene.Add(wordsParent);
 
+                // the same render animates the same way each time it is built (preview and export alike)
+                Toolbox.Seed((SongData.Guid ?? string.Empty).Aggregate(17L, (hash, c) => hash * 31 + c));
                 mood = new Mood(DittySession.Instance.CategoryChosen ?? "default");
                 fonts = new Fonts(mood, "en");
                 wordAnimations = new WordAnimations(mood, fonts, wordsParent, DittyWords, timeline, false);
 
                 timeline.Start();
-                timeline.Pause();
+                if (!IsPlaying)
+                {
+                    timeline.Pause();
+                }
             }
             catch (Exception ex)
             {

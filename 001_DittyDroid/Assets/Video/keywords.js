@@ -1,0 +1,1 @@
+{"word": ["love", "party", "happy", "birthday", "friend", "music", "dance", "wow"]}

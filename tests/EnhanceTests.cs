@@ -1,0 +1,85 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.Views;
+using Ditty.ViewModel;
+using Xunit;
+
+namespace DittyDroid.Tests
+{
+	public class EnhanceTests
+	{
+		// A new user's words, then Next: enhance opens, its Ditty is built (the loading overlay goes) and the
+		// first visit's tutorial is tapped away.
+		static AppOnDevice StartEnhancing (string words = "Hello there my friend")
+		{
+			var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			app.Type ("composition_text_entry", words);
+			app.Tap ("nextButtonEnabled");
+			Assert.Equal ("EnhanceActivity", app.TopActivity);
+			WaitFor (app, () => !Shown (app, "enhance_loading_overlay"));
+			((View) app.Device.Find ("enhance_enhance_overlay").Parent).PerformClick ();
+			app.Device.Pump ();
+			return app;
+		}
+
+		// The app's tasks off the UI thread (and the GL thread's frames) are not pumped: pump until the condition holds (bounded).
+		static void WaitFor (AppOnDevice app, Func<bool> done)
+		{
+			for (var end = DateTime.UtcNow.AddSeconds (10); !done (); Thread.Sleep (20)) {
+				Assert.True (DateTime.UtcNow < end, app.Screen);
+				app.Device.Pump ();
+			}
+		}
+
+		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id).Visibility == ViewStates.Visible;
+
+		static bool PlayIconShown (AppOnDevice app) => app.Screen.Replace ("\r", "").Contains ("#enhance_interaction_view shown\n        ViewPager shown\n        ImageView shown");
+
+		// The objects of the scene the engine animates.
+		static Evvitec.Video.SceneGraphObject [] Scene ()
+		{
+			var root = (Evvitec.Video.SceneGraphObject) typeof (OpenGLViewModel).GetField ("scene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue (OpenGL);
+			var all = new System.Collections.Generic.List<Evvitec.Video.SceneGraphObject> { root };
+			for (var i = 0; i < all.Count; i++)
+				all.AddRange (all [i].Children);
+			return all.ToArray ();
+		}
+
+		static OpenGLViewModel OpenGL => Ditty_Droid.App.Locator.OpenGL;
+
+		[Fact]
+		public void DittyPlaysFrameByFrameAndPausesWithTheTimeline ()
+		{
+			using var app = StartEnhancing ("Hello my friend");
+			var words = OpenGL.DittyWords;
+			Assert.Equal (new [] { "Hello", "my", "friend" }, words.Select (w => w.WordText));
+			var timeline = (Ditty_Droid.VisualTimeLineBar) app.Device.Find ("enhance_timeline");
+			Assert.Equal (OpenGL.SongData.Duration, timeline.TotalTime);
+			Assert.True (timeline.ProgressBarOn);
+			Assert.False (PlayIconShown (app));
+
+			// the GL view's frames move the song on: the first word shows once it is sung
+			WaitFor (app, () => OpenGL.CurrentTime > words [0].StartTime * 1000 + 100);
+			Assert.Contains (Scene (), o => o.enabled > 0 && o.mesh != null);
+
+			// a tap pauses: the time stands, the play icon and an empty timeline bar show
+			app.Tap ("enhance_interaction_view");
+			Assert.False (OpenGL.IsPlaying);
+			Assert.False (timeline.ProgressBarOn);
+			var paused = OpenGL.CurrentTime;
+			Thread.Sleep (100);
+			app.Device.Pump ();
+			Assert.Equal (paused, OpenGL.CurrentTime);
+			Assert.True (PlayIconShown (app));
+
+			// another plays on from there to the end of the song: the play icon is back, the bar empty
+			app.Tap ("enhance_interaction_view");
+			Assert.True (timeline.ProgressBarOn);
+			WaitFor (app, () => PlayIconShown (app));
+			Assert.False (OpenGL.IsPlaying);
+			Assert.False (timeline.ProgressBarOn);
+		}
+	}
+}
