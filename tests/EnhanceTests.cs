@@ -81,5 +81,38 @@ namespace DittyDroid.Tests
 			Assert.False (OpenGL.IsPlaying);
 			Assert.False (timeline.ProgressBarOn);
 		}
+
+		// The GIFs on the Ditty, by id, in song order.
+		static string [] Gifs () => OpenGL.GifEntries.Select (e => System.IO.Path.GetFileNameWithoutExtension (e.filepath)).ToArray ();
+
+		[Fact]
+		public void GifsAreAddedAndShuffledAWordWithNoMatchKeepsTheDefaultTerm ()
+		{
+			// the server's GIFs: dog g1 g8, cat g2 g9, music (the default term) g6 g7 g12; none for "hello"
+			using var app = StartEnhancing ("Hello dog and cat");
+			string [] music = { "g6", "g7", "g12" }, dog = { "g1", "g8" }, cat = { "g2", "g9" };
+			var first = Gifs ();
+			Assert.Equal (4, first.Length);
+			Assert.Contains (first [0], music);
+			Assert.Contains (first [1], dog);
+			Assert.Contains (first [3], cat);
+			var gifButton = (Ditty_Droid.ButtonAddGifs) app.Device.Find ("button_add_gifs");
+			Assert.False (gifButton.IsInShuffleMode);
+
+			// add: other clips for the words that have more; the button turns to shuffle
+			app.Tap ("buttonAdd_image");
+			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 1);
+			var added = Gifs ();
+			Assert.Contains (added [0], music);
+			Assert.Equal (dog.Single (g => g != first [1]), added [1]);
+			Assert.Equal (cat.Single (g => g != first [3]), added [3]);
+			Assert.True (gifButton.IsInShuffleMode);
+			Assert.True (OpenGL.IsPlaying);
+
+			app.Tap ("buttonShuffle_image");
+			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 2);
+			Assert.Equal (first [1], Gifs () [1]);
+			Assert.Equal (first [3], Gifs () [3]);
+		}
 	}
 }
