@@ -13,6 +13,8 @@ namespace DittyDroid.Tests
 		// first visit's tutorial is tapped away.
 		static AppOnDevice StartEnhancing (string words = "Hello there my friend")
 		{
+			// a new process of the app: no category chosen yet (other tests' choices stay in the static session)
+			Ditty.Common.DittySession.Instance.CategoryChosen = null;
 			var app = new AppOnDevice ();
 			app.PassOnboarding ();
 			app.Type ("composition_text_entry", words);
@@ -20,6 +22,8 @@ namespace DittyDroid.Tests
 			Assert.Equal ("EnhanceActivity", app.TopActivity);
 			WaitFor (app, () => !Shown (app, "enhance_loading_overlay"));
 			((View) app.Device.Find ("enhance_enhance_overlay").Parent).PerformClick ();
+			// the timeline's seek bar runs a timer on the UI thread while clips are shown: pumps end at the timeout
+			app.Device.IdleTimeout = TimeSpan.FromSeconds (1);
 			app.Device.Pump ();
 			return app;
 		}
@@ -113,6 +117,56 @@ namespace DittyDroid.Tests
 			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 2);
 			Assert.Equal (first [1], Gifs () [1]);
 			Assert.Equal (first [3], Gifs () [3]);
+		}
+
+		static void SelectTab (AppOnDevice app, int index)
+		{
+			((Android.Support.Design.Widget.TabLayout) app.Device.Find ("enhance_tab_layout")).GetTabAt (index).Select ();
+			app.Device.Pump ();
+		}
+
+		static void Touch (AppOnDevice app, string id, MotionEventActions action)
+		{
+			app.Device.Find (id).DispatchTouchEvent (MotionEvent.Obtain (0, 0, action, 10, 10, 0));
+			app.Device.Pump ();
+		}
+
+		// Holds the record button for about that long (ms).
+		static void Record (AppOnDevice app, int millis)
+		{
+			Touch (app, "button_record", MotionEventActions.Down);
+			Assert.True (OpenGL.IsPlaying);
+			Thread.Sleep (millis);
+			Touch (app, "button_record", MotionEventActions.Up);
+		}
+
+		[Fact]
+		public void HoldingRecordRecordsClipsIntoTheTimelineAndDeleteRemovesTheLast ()
+		{
+			using var app = StartEnhancing ();
+			SelectTab (app, 2);
+			Assert.Contains ("CameraModeSelector #enhance_camera_selector_view shown", app.Screen);
+			var clips = OpenGL.VideoStitcher.VideoClips;
+
+			// two clips, one after the other; each a file the camera wrote; the song pauses after each
+			Record (app, 300);
+			Record (app, 200);
+			Assert.Equal (2, clips.Count);
+			Assert.Equal (0, clips [0].startTime);
+			Assert.InRange (clips [0].endTime, 300, 1000);
+			Assert.Equal (clips [0].endTime, clips [1].startTime);
+			Assert.All (clips, c => Assert.True (System.IO.File.Exists (OpenGL.VideoStitcher.GetSource (c).FilePath)));
+			Assert.False (OpenGL.IsPlaying);
+			var timeline = (ViewGroup) app.Device.Find ("enhance_timeline");
+			Assert.Equal (3 + 2, timeline.ChildCount);
+			Assert.Contains ("#enhance_delete_button \"Delete\" shown", app.Screen);
+
+			// delete loops the last clip first; a second tap removes it
+			app.Tap ("enhance_delete_button");
+			Assert.Equal (2, clips.Count);
+			app.Tap ("enhance_delete_button");
+			Assert.Single (clips);
+			Assert.Equal (3 + 1, timeline.ChildCount);
 		}
 	}
 }

@@ -111,7 +111,8 @@ namespace Android.OS
 		{
 			var deadline = clock.Elapsed + idleTimeout;
 			long skippedHere = 0;
-			for (var n = 0; n < maxMessages;) {
+			// a steady stream of posts (a timer of the app) ends the pump at the deadline too
+			for (var n = 0; n < maxMessages && clock.Elapsed < deadline;) {
 				Action action;
 				lock (queue) {
 					if (!TakeDue (out action)) {
