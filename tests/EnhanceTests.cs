@@ -168,5 +168,50 @@ namespace DittyDroid.Tests
 			Assert.Single (clips);
 			Assert.Equal (3 + 1, timeline.ChildCount);
 		}
+
+		// The views of that id under the view of id rootId, in screen order.
+		static View [] FindAll (AppOnDevice app, string rootId, string id)
+		{
+			var value = (int) typeof (Ditty_Droid.Resource.Id).GetField (id).GetValue (null);
+			var all = new System.Collections.Generic.List<View> { app.Device.Find (rootId) };
+			for (var i = 0; i < all.Count; i++)
+				if (all [i] is ViewGroup group)
+					for (var c = 0; c < group.ChildCount; c++)
+						all.Add (group.GetChildAt (c));
+			return all.Where (v => v.Id == value).ToArray ();
+		}
+
+		[Fact]
+		public void LibraryVideosListAsCellsOneIsPreviewedAndTrimmed ()
+		{
+			using var app = StartEnhancing ();
+			var beach = app.Device.AddVideoToGallery ("beach.mp4", 3000);
+			app.Device.AddVideoToGallery ("party.mp4", 1500);
+			SelectTab (app, 1);
+			app.Tap ("enhanceVideosFragment_accessBtn");
+			var durations = FindAll (app, "enhanceVideosFragment_listView", "EnhanceVideoItem_ClipDuration").Select (v => ((Android.Widget.TextView) v).Text);
+			// the videos first (then the images other tests left in the device's static media store)
+			Assert.Equal (new [] { "0:03", "0:01" }, durations.Take (2));
+
+			// a tap on a cell shows its video where the next clip goes, ready to trim
+			var cellButton = FindAll (app, "enhanceVideosFragment_listView", "cell_media_picker_button") [0];
+			cellButton.PerformClick ();
+			app.Device.Pump ();
+			Assert.Contains ("#enhance_delete_button \"Cancel\" shown", app.Screen);
+			app.Tap ("enhance_trim_button");
+			Assert.True (Shown (app, "enhance_range_slider"));
+			var timeline = (Ditty_Droid.VisualTimeLineBar) app.Device.Find ("enhance_timeline");
+			Assert.Equal (3000, timeline.FakeClipLength);
+
+			// the right handle let go at a third: a third of the video
+			((Ditty_Droid.RangeSliderController) app.Device.Find ("enhance_range_slider")).RightHanldeEnded (1 / 3.0);
+			app.Device.Pump ();
+			Assert.InRange (timeline.FakeClipLength, 900, 1100);
+
+			// Cancel drops the preview (and stops the timeline's seek bar timer)
+			app.Tap ("enhance_delete_button");
+			Assert.Equal (0, timeline.FakeClipLength);
+			Assert.Empty (OpenGL.VideoStitcher.VideoClips);
+		}
 	}
 }
