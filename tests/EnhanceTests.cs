@@ -1,0 +1,217 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.Views;
+using Ditty.ViewModel;
+using Xunit;
+
+namespace DittyDroid.Tests
+{
+	public class EnhanceTests
+	{
+		// A new user's words, then Next: enhance opens, its Ditty is built (the loading overlay goes) and the
+		// first visit's tutorial is tapped away.
+		static AppOnDevice StartEnhancing (string words = "Hello there my friend")
+		{
+			// a new process of the app: no category chosen yet (other tests' choices stay in the static session)
+			Ditty.Common.DittySession.Instance.CategoryChosen = null;
+			var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			app.Type ("composition_text_entry", words);
+			app.Tap ("nextButtonEnabled");
+			Assert.Equal ("EnhanceActivity", app.TopActivity);
+			WaitFor (app, () => !Shown (app, "enhance_loading_overlay"));
+			((View) app.Device.Find ("enhance_enhance_overlay").Parent).PerformClick ();
+			// the timeline's seek bar runs a timer on the UI thread while clips are shown: pumps end at the timeout
+			app.Device.IdleTimeout = TimeSpan.FromSeconds (1);
+			app.Device.Pump ();
+			return app;
+		}
+
+		// The app's tasks off the UI thread (and the GL thread's frames) are not pumped: pump until the condition holds (bounded).
+		static void WaitFor (AppOnDevice app, Func<bool> done)
+		{
+			for (var end = DateTime.UtcNow.AddSeconds (10); !done (); Thread.Sleep (20)) {
+				Assert.True (DateTime.UtcNow < end, app.Screen);
+				app.Device.Pump ();
+			}
+		}
+
+		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id).Visibility == ViewStates.Visible;
+
+		static bool PlayIconShown (AppOnDevice app) => app.Screen.Replace ("\r", "").Contains ("#enhance_interaction_view shown\n        ViewPager shown\n        ImageView shown");
+
+		// The objects of the scene the engine animates.
+		static Evvitec.Video.SceneGraphObject [] Scene ()
+		{
+			var root = (Evvitec.Video.SceneGraphObject) typeof (OpenGLViewModel).GetField ("scene", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue (OpenGL);
+			var all = new System.Collections.Generic.List<Evvitec.Video.SceneGraphObject> { root };
+			for (var i = 0; i < all.Count; i++)
+				all.AddRange (all [i].Children);
+			return all.ToArray ();
+		}
+
+		static OpenGLViewModel OpenGL => Ditty_Droid.App.Locator.OpenGL;
+
+		[Fact]
+		public void DittyPlaysFrameByFrameAndPausesWithTheTimeline ()
+		{
+			using var app = StartEnhancing ("Hello my friend");
+			var words = OpenGL.DittyWords;
+			Assert.Equal (new [] { "Hello", "my", "friend" }, words.Select (w => w.WordText));
+			var timeline = (Ditty_Droid.VisualTimeLineBar) app.Device.Find ("enhance_timeline");
+			Assert.Equal (OpenGL.SongData.Duration, timeline.TotalTime);
+			Assert.True (timeline.ProgressBarOn);
+			Assert.False (PlayIconShown (app));
+
+			// the GL view's frames move the song on: the first word shows once it is sung
+			WaitFor (app, () => OpenGL.CurrentTime > words [0].StartTime * 1000 + 100);
+			Assert.Contains (Scene (), o => o.enabled > 0 && o.mesh != null);
+
+			// a tap pauses: the time stands, the play icon and an empty timeline bar show
+			app.Tap ("enhance_interaction_view");
+			Assert.False (OpenGL.IsPlaying);
+			Assert.False (timeline.ProgressBarOn);
+			var paused = OpenGL.CurrentTime;
+			Thread.Sleep (100);
+			app.Device.Pump ();
+			Assert.Equal (paused, OpenGL.CurrentTime);
+			Assert.True (PlayIconShown (app));
+
+			// another plays on from there to the end of the song: the play icon is back, the bar empty
+			app.Tap ("enhance_interaction_view");
+			Assert.True (timeline.ProgressBarOn);
+			WaitFor (app, () => PlayIconShown (app));
+			Assert.False (OpenGL.IsPlaying);
+			Assert.False (timeline.ProgressBarOn);
+		}
+
+		// The GIFs on the Ditty, by id, in song order.
+		static string [] Gifs () => OpenGL.GifEntries.Select (e => System.IO.Path.GetFileNameWithoutExtension (e.filepath)).ToArray ();
+
+		[Fact]
+		public void GifsAreAddedAndShuffledAWordWithNoMatchKeepsTheDefaultTerm ()
+		{
+			// the server's GIFs: dog g1 g8, cat g2 g9, music (the default term) g6 g7 g12; none for "hello"
+			using var app = StartEnhancing ("Hello dog and cat");
+			string [] music = { "g6", "g7", "g12" }, dog = { "g1", "g8" }, cat = { "g2", "g9" };
+			var first = Gifs ();
+			Assert.Equal (4, first.Length);
+			Assert.Contains (first [0], music);
+			Assert.Contains (first [1], dog);
+			Assert.Contains (first [3], cat);
+			var gifButton = (Ditty_Droid.ButtonAddGifs) app.Device.Find ("button_add_gifs");
+			Assert.False (gifButton.IsInShuffleMode);
+
+			// add: other clips for the words that have more; the button turns to shuffle
+			app.Tap ("buttonAdd_image");
+			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 1);
+			var added = Gifs ();
+			Assert.Contains (added [0], music);
+			Assert.Equal (dog.Single (g => g != first [1]), added [1]);
+			Assert.Equal (cat.Single (g => g != first [3]), added [3]);
+			Assert.True (gifButton.IsInShuffleMode);
+			Assert.True (OpenGL.IsPlaying);
+
+			app.Tap ("buttonShuffle_image");
+			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 2);
+			Assert.Equal (first [1], Gifs () [1]);
+			Assert.Equal (first [3], Gifs () [3]);
+		}
+
+		static void SelectTab (AppOnDevice app, int index)
+		{
+			((Android.Support.Design.Widget.TabLayout) app.Device.Find ("enhance_tab_layout")).GetTabAt (index).Select ();
+			app.Device.Pump ();
+		}
+
+		static void Touch (AppOnDevice app, string id, MotionEventActions action)
+		{
+			app.Device.Find (id).DispatchTouchEvent (MotionEvent.Obtain (0, 0, action, 10, 10, 0));
+			app.Device.Pump ();
+		}
+
+		// Holds the record button for about that long (ms).
+		static void Record (AppOnDevice app, int millis)
+		{
+			Touch (app, "button_record", MotionEventActions.Down);
+			Assert.True (OpenGL.IsPlaying);
+			Thread.Sleep (millis);
+			Touch (app, "button_record", MotionEventActions.Up);
+		}
+
+		[Fact]
+		public void HoldingRecordRecordsClipsIntoTheTimelineAndDeleteRemovesTheLast ()
+		{
+			using var app = StartEnhancing ();
+			SelectTab (app, 2);
+			Assert.Contains ("CameraModeSelector #enhance_camera_selector_view shown", app.Screen);
+			var clips = OpenGL.VideoStitcher.VideoClips;
+
+			// two clips, one after the other; each a file the camera wrote; the song pauses after each
+			Record (app, 300);
+			Record (app, 200);
+			Assert.Equal (2, clips.Count);
+			Assert.Equal (0, clips [0].startTime);
+			Assert.InRange (clips [0].endTime, 300, 1000);
+			Assert.Equal (clips [0].endTime, clips [1].startTime);
+			Assert.All (clips, c => Assert.True (System.IO.File.Exists (OpenGL.VideoStitcher.GetSource (c).FilePath)));
+			Assert.False (OpenGL.IsPlaying);
+			var timeline = (ViewGroup) app.Device.Find ("enhance_timeline");
+			Assert.Equal (3 + 2, timeline.ChildCount);
+			Assert.Contains ("#enhance_delete_button \"Delete\" shown", app.Screen);
+
+			// delete loops the last clip first; a second tap removes it
+			app.Tap ("enhance_delete_button");
+			Assert.Equal (2, clips.Count);
+			app.Tap ("enhance_delete_button");
+			Assert.Single (clips);
+			Assert.Equal (3 + 1, timeline.ChildCount);
+		}
+
+		// The views of that id under the view of id rootId, in screen order.
+		static View [] FindAll (AppOnDevice app, string rootId, string id)
+		{
+			var value = (int) typeof (Ditty_Droid.Resource.Id).GetField (id).GetValue (null);
+			var all = new System.Collections.Generic.List<View> { app.Device.Find (rootId) };
+			for (var i = 0; i < all.Count; i++)
+				if (all [i] is ViewGroup group)
+					for (var c = 0; c < group.ChildCount; c++)
+						all.Add (group.GetChildAt (c));
+			return all.Where (v => v.Id == value).ToArray ();
+		}
+
+		[Fact]
+		public void LibraryVideosListAsCellsOneIsPreviewedAndTrimmed ()
+		{
+			using var app = StartEnhancing ();
+			var beach = app.Device.AddVideoToGallery ("beach.mp4", 3000);
+			app.Device.AddVideoToGallery ("party.mp4", 1500);
+			SelectTab (app, 1);
+			app.Tap ("enhanceVideosFragment_accessBtn");
+			var durations = FindAll (app, "enhanceVideosFragment_listView", "EnhanceVideoItem_ClipDuration").Select (v => ((Android.Widget.TextView) v).Text);
+			// the videos first (then the images other tests left in the device's static media store)
+			Assert.Equal (new [] { "0:03", "0:01" }, durations.Take (2));
+
+			// a tap on a cell shows its video where the next clip goes, ready to trim
+			var cellButton = FindAll (app, "enhanceVideosFragment_listView", "cell_media_picker_button") [0];
+			cellButton.PerformClick ();
+			app.Device.Pump ();
+			Assert.Contains ("#enhance_delete_button \"Cancel\" shown", app.Screen);
+			app.Tap ("enhance_trim_button");
+			Assert.True (Shown (app, "enhance_range_slider"));
+			var timeline = (Ditty_Droid.VisualTimeLineBar) app.Device.Find ("enhance_timeline");
+			Assert.Equal (3000, timeline.FakeClipLength);
+
+			// the right handle let go at a third: a third of the video
+			((Ditty_Droid.RangeSliderController) app.Device.Find ("enhance_range_slider")).RightHanldeEnded (1 / 3.0);
+			app.Device.Pump ();
+			Assert.InRange (timeline.FakeClipLength, 900, 1100);
+
+			// Cancel drops the preview (and stops the timeline's seek bar timer)
+			app.Tap ("enhance_delete_button");
+			Assert.Equal (0, timeline.FakeClipLength);
+			Assert.Empty (OpenGL.VideoStitcher.VideoClips);
+		}
+	}
+}
