@@ -113,12 +113,24 @@ namespace DittyDroid.Tests
 		}
 
 		[Fact]
-		public void TapOnThePreviewTogglesPlay ()
+		public void FilterPagesSetThePreviewsFilterAndATapTogglesPlay ()
 		{
 			using var app = new AppOnDevice ();
 			app.PassOnboarding ();
 			ComposeAndShare (app);
 			var opengl = Ditty.Common.Locator.OpenGLViewModel;
+
+			// a page a filter (looped); the next page draws the preview through its look-up table
+			var pager = ((Ditty_Droid.DittyInteractionView) app.Device.Find ("slut_pager_container")).SlutsPager;
+			Assert.Equal (25 * Ditty_Droid.SlutsPagerAdapter.LOOPS_COUNT, pager.Adapter.Count);
+			Await (app, () => Evvitec.Video.Shader.Lut != null);
+			var unfiltered = Evvitec.Video.Shader.Lut;
+			pager.SetCurrentItem (pager.CurrentItem + 1, true);
+			app.Device.Pump ();
+			Assert.Equal (1, opengl.FEOIndex);
+			Assert.Contains ("#lut_name_text_view \"Pretty\"", app.Screen);
+			Await (app, () => Evvitec.Video.Shader.Lut != unfiltered);
+
 			var page = (View) app.Device.Find ("lut_name_text_view").Parent;
 			var playing = opengl.IsPlaying;
 			page.PerformClick ();

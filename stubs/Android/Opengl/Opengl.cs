@@ -127,6 +127,7 @@ namespace Android.Opengl
 		public const int GlTextureWrapT = 0x2803;
 		public const int GlClampToEdge = 0x812F;
 		public const int GlTexture0 = 0x84C0;
+		public const int GlTexture1 = 0x84C1;
 		public const int GlFragmentShader = 0x8B30;
 		public const int GlVertexShader = 0x8B31;
 

@@ -33,7 +33,9 @@ namespace Ditty.ViewModel
         /// <summary>
         /// The filter overlays the share screen offers.
         /// </summary>
-        public static List<FEOType> FEOList { get; set; } = new List<FEOType>();
+        public static List<FEOType> FEOList { get; set; } = Enum.GetNames(typeof(LutNames))
+            .Select(name => new FEOType { Name = System.Text.RegularExpressions.Regex.Replace(name.Substring("Lut".Length), "\\B[A-Z]", " $0") })
+            .ToList();
 
         private int feoIndex;
         public int FEOIndex
@@ -113,6 +115,7 @@ namespace Ditty.ViewModel
         private Matrix4 projection = Matrix4.Identity;
         private readonly Stopwatch frameWatch = new Stopwatch();
         private bool sceneDirty;
+        private LutNames? lutName;
 
         public OpenGLViewModel()
         {
@@ -136,8 +139,24 @@ namespace Ditty.ViewModel
             };
             DrawFunction = bounds =>
             {
+                UseFilter(EnableFilter ? (LutNames)FEOIndex : LutNames.LutDefault);
                 scene?.Render(projection);
             };
+        }
+
+        /// <summary>
+        /// The colour look-up table that the engine's Lut shaders draw through (on the GL thread): the chosen filter's, or none's.
+        /// </summary>
+        private void UseFilter(LutNames name)
+        {
+            if (lutName == name)
+            {
+                return;
+            }
+            Shader.Lut?.Release();
+            Shader.Lut = new Texture();
+            Shader.Lut.LoadTexture(ServiceManager.Instance.ResourceRoot + "/luts/" + name + ".png");
+            lutName = name;
         }
 
         #region Song

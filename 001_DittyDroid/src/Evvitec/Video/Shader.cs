@@ -7,7 +7,7 @@ namespace Evvitec.Video
 {
 	/// <summary>
 	/// A GL program built from shaders/name.vsh and shaders/name.fsh of the video resources.
-	/// Its inputs: aPosition, aTexCoord, uMVPMatrix, uColor, uSmooth and the texture in unit 0.
+	/// Its inputs: aPosition, aTexCoord, uMVPMatrix, uColor, uSmooth, the texture in unit 0 and the filter's look-up table in unit 1.
 	/// </summary>
 	public class Shader
 	{
@@ -17,6 +17,12 @@ namespace Evvitec.Video
 		readonly int mvpHandle;
 		readonly int colorHandle;
 		readonly int smoothHandle;
+		readonly int lutHandle;
+
+		/// <summary>
+		/// The colour look-up table of the filter, in unit 1, for the Lut programs.
+		/// </summary>
+		public static Texture Lut;
 
 		public Shader(string name)
 		{
@@ -36,6 +42,7 @@ namespace Evvitec.Video
 			mvpHandle = GLES20.GlGetUniformLocation(program, "uMVPMatrix");
 			colorHandle = GLES20.GlGetUniformLocation(program, "uColor");
 			smoothHandle = GLES20.GlGetUniformLocation(program, "uSmooth");
+			lutHandle = GLES20.GlGetUniformLocation(program, "uLut");
 		}
 
 		static int Compile(int type, string source)
@@ -73,6 +80,13 @@ namespace Evvitec.Video
 			}, 0);
 			GLES20.GlUniform4f(colorHandle, color.R, color.G, color.B, color.A);
 			GLES20.GlUniform1f(smoothHandle, smooth);
+
+			if (lutHandle >= 0 && Lut != null)
+			{
+				GLES20.GlActiveTexture(GLES20.GlTexture1);
+				GLES20.GlBindTexture(GLES20.GlTexture2d, Lut.mId);
+				GLES20.GlUniform1i(lutHandle, 1);
+			}
 
 			if (texture != null)
 				texture.Bind();
