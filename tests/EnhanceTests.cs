@@ -173,12 +173,18 @@ namespace DittyDroid.Tests
 		static View [] FindAll (AppOnDevice app, string rootId, string id)
 		{
 			var value = (int) typeof (Ditty_Droid.Resource.Id).GetField (id).GetValue (null);
-			var all = new System.Collections.Generic.List<View> { app.Device.Find (rootId) };
+			return Descendants (app.Device.Find (rootId)).Where (v => v.Id == value).ToArray ();
+		}
+
+		// The view and the views under it, in screen order.
+		static View [] Descendants (View root)
+		{
+			var all = new System.Collections.Generic.List<View> { root };
 			for (var i = 0; i < all.Count; i++)
 				if (all [i] is ViewGroup group)
 					for (var c = 0; c < group.ChildCount; c++)
 						all.Add (group.GetChildAt (c));
-			return all.Where (v => v.Id == value).ToArray ();
+			return all.ToArray ();
 		}
 
 		[Fact]
@@ -212,6 +218,71 @@ namespace DittyDroid.Tests
 			app.Tap ("enhance_delete_button");
 			Assert.Equal (0, timeline.FakeClipLength);
 			Assert.Empty (OpenGL.VideoStitcher.VideoClips);
+
+		}
+	
+
+		static EnhanceViewModel Enhance => Ditty_Droid.App.Locator.Enhance;
+
+		[Fact]
+		public void KaraokeAndTorchToggleOnTheCameraTabTheTorchLightsTheCamera ()
+		{
+			using var app = StartEnhancing ();
+			Assert.False (Shown (app, "enhance_karaoke_button"));
+			SelectTab (app, 2);
+			var camera = CommonServiceLocator.ServiceLocator.Current.GetInstance<Evvitec.Video.ICameraService> ();
+
+			app.Tap ("enhance_karaoke_button");
+			Assert.True (Enhance.KaraokeEnabled);
+			Assert.True (app.Device.Find ("enhance_karaoke_button").Activated);
+			Assert.False (camera.IsTorchOn ());
+
+			// the torch: the camera's flash mode follows each tap
+			app.Tap ("enhance_flash_button");
+			Assert.True (Enhance.TorchEnabled && camera.IsTorchOn ());
+			app.Tap ("enhance_flash_button");
+			Assert.False (Enhance.TorchEnabled || camera.IsTorchOn ());
+			app.Tap ("enhance_flash_button");
+			app.Tap ("enhance_karaoke_button");
+			Assert.False (Enhance.KaraokeEnabled);
+
+			// leaving the camera tab puts the torch out and hides both toggles
+			SelectTab (app, 0);
+			Assert.False (Enhance.TorchEnabled);
+			Assert.False (Shown (app, "enhance_flash_button") || Shown (app, "enhance_karaoke_button"));
+		}
+	
+		// A tap on the button of the dialog on top that reads text (the device lists shown dialogs in Dialog.Showing).
+		static void TapDialogButton (AppOnDevice app, string text)
+		{
+			var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+			var showing = (System.Collections.IList) typeof (Android.App.Dialog).GetField ("Showing", flags).GetValue (null);
+			var content = (View) typeof (Android.App.Dialog).GetProperty ("Content", flags).GetValue (showing [showing.Count - 1]);
+			Descendants (content).OfType<Android.Widget.Button> ().Single (b => b.Text == text).PerformClick ();
+			app.Device.Pump ();
+		}
+
+		[Fact]
+		public void BackWithClipsAsksToConfirmKeepStaysDiscardGoesBack ()
+		{
+			using var app = StartEnhancing ();
+			SelectTab (app, 2);
+			Record (app, 200);
+			Android.Device.StandInDevice.ConfirmsAtOnce = false;
+			try {
+				app.Device.Back ();
+				Assert.Contains ("\"Discard your clips?\" shown", app.Screen);
+				TapDialogButton (app, "Keep");
+				Assert.Equal ("EnhanceActivity", app.TopActivity);
+				Assert.DoesNotContain ("Discard your clips?", app.Screen);
+				Assert.Single (OpenGL.VideoStitcher.VideoClips);
+
+				app.Device.Back ();
+				TapDialogButton (app, "Discard");
+				Assert.Equal ("CompositionActivity", app.TopActivity);
+			} finally {
+				Android.Device.StandInDevice.ConfirmsAtOnce = true;
+			}
 		}
 	}
 }

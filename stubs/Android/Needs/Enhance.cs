@@ -1,5 +1,6 @@
 // Stand-in for the Android members the enhance screen and the video engine call that no other stand-in has:
-// the external (camera/video) texture target of GLES 1.1 extensions; the device's videos (AddVideoToGallery).
+// the external (camera/video) texture target of GLES 1.1 extensions; the device's videos (AddVideoToGallery);
+// whether its user confirms messages at once.
 namespace Android.Opengl
 {
 	public static partial class GLES11Ext
@@ -44,6 +45,10 @@ namespace Android.Device
 {
 	public sealed partial class StandInDevice
 	{
+		// The device's user taps a confirm/cancel message's confirm button at once (the dialog service answers true);
+		// false: the message waits for a tap on one of its buttons.
+		public static bool ConfirmsAtOnce = true;
+
 		// Puts a video of this length (a file as the device's muxer writes it) in the device's Movies folder
 		// and its media store; returns its path.
 		public string AddVideoToGallery (string name, int durationMs)

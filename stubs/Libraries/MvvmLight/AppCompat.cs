@@ -88,6 +88,8 @@ namespace JimBobBennett.MvvmLight.AppCompat
 
 		public Task<bool> ShowMessage (string message, string title, string buttonConfirmText, string buttonCancelText, Action<bool> afterHideCallback)
 		{
+			if (!Android.Device.StandInDevice.ConfirmsAtOnce)
+				return Answered (message, title, buttonConfirmText ?? "OK", buttonCancelText ?? "Cancel", afterHideCallback);
 			Show (title, message, buttonConfirmText ?? "OK", buttonCancelText ?? "Cancel");
 			afterHideCallback?.Invoke (true);
 			return Task.FromResult (true);
