@@ -219,6 +219,22 @@ namespace DittyDroid.Tests
 			Assert.Equal (0, timeline.FakeClipLength);
 			Assert.Empty (OpenGL.VideoStitcher.VideoClips);
 
+			// a second tap on a previewed cell places its video: a clip of its length; the cell's check then fades
+			var party = FindAll (app, "enhanceVideosFragment_listView", "cell_media_picker_button") [1];
+			party.PerformClick ();
+			party.PerformClick ();
+			Assert.Equal (Ditty.Common.Enums.VideoCellState.Check, Ditty_Droid.App.Locator.VideoLibrary.VideoModels [1].VideoState);
+			app.Device.Pump ();
+			var clip = Assert.Single (OpenGL.VideoStitcher.VideoClips);
+			Assert.Equal ((0, 1500), (clip.startTime, clip.endTime));
+			Assert.Equal (0, timeline.FakeClipLength);
+			Assert.Equal (Ditty.Common.Enums.VideoCellState.Default, Ditty_Droid.App.Locator.VideoLibrary.VideoModels [1].VideoState);
+			Assert.Contains ("#enhance_delete_button \"Delete\" shown", app.Screen);
+
+			// delete removes it (no clip left, the timeline's seek bar timer stops: it would post into the next test's loop)
+			app.Tap ("enhance_delete_button");
+			app.Tap ("enhance_delete_button");
+			Assert.Empty (OpenGL.VideoStitcher.VideoClips);
 		}
 	
 

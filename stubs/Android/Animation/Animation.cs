@@ -1,5 +1,6 @@
 // Stand-in for Android.Animation: property animators. The stand-in has no frame clock, so a started
-// animator runs straight to its end value: listeners see start, one update with the final value, and end.
+// animator runs straight to its end value: listeners see start, one update with the final value, and end;
+// an animator with a start delay ends once the delay has passed on the UI loop.
 using System;
 using System.Collections.Generic;
 using Android.Runtime;
@@ -22,13 +23,19 @@ namespace Android.Animation
 
 		public void AddListener (IAnimatorListener listener) => listeners.Add (listener);
 
+		int runs;
+
 		public virtual void Start ()
 		{
 			IsRunning = true;
 			foreach (var l in listeners.ToArray ())
 				l.OnAnimationStart (this);
 			AnimationStart?.Invoke (this, EventArgs.Empty);
-			End ();
+			var run = ++runs;
+			if (StartDelay > 0)
+				Android.OS.Looper.MainLooper.Post (() => { if (run == runs) End (); }, StartDelay);
+			else
+				End ();
 		}
 
 		public virtual void Cancel ()
