@@ -41,6 +41,8 @@ namespace DittyDroid.Example
 					if (words.Length == 0)
 						continue;
 					string problem = null;
+					// what the UI thread has to do meanwhile (work the app finished in the background) runs first
+					device.Pump ();
 					switch (words [0]) {
 					case "tap" when words.Length == 2:
 						problem = device.Tap (words [1]);
@@ -56,8 +58,6 @@ namespace DittyDroid.Example
 						device.StartLauncher (("screen", words [1]), ("parameter", words.Length == 3 ? words [2] : null));
 						break;
 					case "screen" when words.Length == 1:
-						// what the UI thread has to do meanwhile (work the app finished in the background) runs first
-						device.Pump ();
 						Console.Write (device.Screen ());
 						break;
 					case "quit" when words.Length == 1:
