@@ -126,11 +126,10 @@ namespace Android.Device
 		void Start (Intent intent, Activity from, int requestCode)
 		{
 			var type = intent.Component;
-			if (type == null && (AnswerImagePick (intent, from, requestCode) || HandToOtherApp (intent)))
+			if (type == null && AnswerImagePick (intent, from, requestCode))
 				return;
 			if (type == null || !typeof (Activity).IsAssignableFrom (type)) {
-				HandedToOtherApps.Add (intent);
-				log.WriteLine ("(device) no activity of this app handles the intent " + (intent.Action ?? type?.FullName) + "; nothing opens");
+				HandToOtherApp (intent);
 				return;
 			}
 			var existing = stack.FindLastIndex (a => a.GetType () == type);

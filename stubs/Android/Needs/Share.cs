@@ -38,19 +38,17 @@ namespace Android.Device
 		internal static IList<ResolveInfo> AppsFor (Intent intent) => intent?.Action != Intent.ActionSend ? new List<ResolveInfo> () :
 			sharingApps.Select (p => new ResolveInfo { ActivityInfo = new ActivityInfo { TaskAffinity = p, PackageName = p, Name = p } }).ToList ();
 
-		// The intents the app handed to other apps (of a chooser, the one it offers: the user picks an app there;
-		// an intent that no activity of the app answers goes to another app too: mail, messages...).
+		// The intents the app handed to other apps: an intent that no activity of the app answers goes to another
+		// app (mail, messages, the sharing apps); of a chooser, the one it offers (the user picks an app there).
 		public List<Intent> HandedToOtherApps { get; } = new List<Intent> ();
 
-		bool HandToOtherApp (Intent intent)
+		void HandToOtherApp (Intent intent)
 		{
-			if (intent.Action == Intent.ActionChooser)
-				intent = intent.Extras?.Extras.TryGetValue (Intent.ExtraIntent, out var target) == true ? target as Intent : null;
-			if (intent?.Action != Intent.ActionSend)
-				return false;
+			if (intent.Action == Intent.ActionChooser && intent.Extras?.Extras.TryGetValue (Intent.ExtraIntent, out var target) == true && target is Intent offered)
+				intent = offered;
 			HandedToOtherApps.Add (intent);
-			log.WriteLine ("(device) handed to " + (intent.Package ?? "the app the user picks") + ": " + intent.GetParcelableExtra (Intent.ExtraStream));
-			return true;
+			log.WriteLine ("(device) no activity of this app handles " + (intent.Action ?? intent.Component?.FullName) + ": handed to "
+				+ (intent.Package ?? "the app the user picks") + " " + intent.GetParcelableExtra (Intent.ExtraStream));
 		}
 	}
 }
