@@ -66,6 +66,8 @@ namespace DittyDroid.Tests
 		public void Dispose ()
 		{
 			Server.Dispose ();
+			// the device goes with its Facebook log-in: the next one starts logged out
+			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
 			try { Directory.Delete (DataFolder, true); } catch (IOException) { }
 		}
 	}

@@ -12,8 +12,7 @@ namespace DittyDroid.Tests
 	{
 		// A user signed up through the server's API, their session kept on the device as the sign-in keeps it,
 		// then the app started again to the main feed, and its find friends button tapped. The device holds no
-		// contacts and no Facebook log-in unless `before` gives them (a test giving them takes them back at its end,
-		// as the tabs of a find friends screen opened later load them on a thread of their own).
+		// contacts and no Facebook log-in unless `before` gives them.
 		static AppOnDevice OnFindFriends (string email, out string account, Action<AppOnDevice, string> before = null)
 		{
 			var app = new AppOnDevice ();
@@ -29,7 +28,6 @@ namespace DittyDroid.Tests
 			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
 				{ "account", account }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
 			Android.Device.StandInDevice.GiveContacts ();
-			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
 			before?.Invoke (app, account);
 			app.Boot ();
 			app.Tap ("find_friends_button");
@@ -196,7 +194,6 @@ namespace DittyDroid.Tests
 				Assert.Equal (amy, (string) app.Server.Store ["logins"] ["twitter:" + Xamarin.Auth.OAuth1Authenticator.StandInToken] ["account"]);
 				Assert.Equal (amy, (string) app.Server.Store ["logins"] ["facebook:" + Xamarin.Facebook.FacebookActivity.StandInToken] ["account"]);
 			}
-			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;
 		}
 
 		[Fact]
