@@ -63,6 +63,8 @@ namespace DittyDroid.Tests
 			Assert.Equal (OpenGL.SongData.Duration, timeline.TotalTime);
 			Assert.True (timeline.ProgressBarOn);
 			Assert.False (PlayIconShown (app));
+			// the new user's song is free: no price bar
+			Assert.False (((Ditty_Droid.PurchaseBar) app.Device.Find ("enhance_purchase_bar")).PurchaseBarEnabled);
 
 			// the GL view's frames move the song on: the first word shows once it is sung
 			WaitFor (app, () => OpenGL.CurrentTime > words [0].StartTime * 1000 + 100);

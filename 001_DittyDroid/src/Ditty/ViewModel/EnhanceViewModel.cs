@@ -304,7 +304,7 @@ namespace Ditty.ViewModel
             SelectedGifType = GifSelectionType.Picker;
             SelectedLibraryVideo = -1;
             TabSelectedIndex = GifTab;
-            PurchaseBarEnabled = DittySession.Instance.CurrentSong != null && !DittySession.Instance.CurrentSong.Owned;
+            PurchaseBarEnabled = DittySession.Instance.CurrentSong != null && !DittySession.Instance.CurrentSong.FreeOrOwned;
             EnableEnhanceTutorialOverlay = !Locator.LocalPrefsService.GetBool(EnhanceTutorialViewedKey);
             var build = BuildDitty();
         }
