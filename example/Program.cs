@@ -11,7 +11,7 @@ namespace DittyDroid.Example
 	// databases) stays in the user's temp folder from one run to the next; "--new-user" starts afresh.
 	public static class Program
 	{
-		const string Help = "Commands: tap ID | type ID TEXT | back | link SCREEN [PARAMETER] | screen | quit";
+		const string Help = "Commands: tap ID | type ID TEXT | page ID N | back | link SCREEN [PARAMETER] | screen | quit";
 
 		public static int Main (string [] args)
 		{
@@ -49,6 +49,10 @@ namespace DittyDroid.Example
 						break;
 					case "type" when words.Length >= 2:
 						problem = device.Type (words [1], words.Length == 3 ? words [2] : string.Empty);
+						break;
+					case "page" when words.Length == 3 && int.TryParse (words [2], out var page):
+						// a tap on tab N (from 1), or a swipe of a pager to its page N
+						problem = device.ShowPage (words [1], page);
 						break;
 					case "back" when words.Length == 1:
 						device.Back ();

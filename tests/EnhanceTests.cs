@@ -39,7 +39,7 @@ namespace DittyDroid.Tests
 
 		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id).Visibility == ViewStates.Visible;
 
-		static bool PlayIconShown (AppOnDevice app) => app.Screen.Replace ("\r", "").Contains ("#enhance_interaction_view shown\n        ViewPager shown\n        ImageView shown");
+		static bool PlayIconShown (AppOnDevice app) => ((ViewGroup) app.Device.Find ("enhance_interaction_view")).GetChildAt (1).Visibility == ViewStates.Visible;
 
 		// The objects of the scene the engine animates.
 		static Evvitec.Video.SceneGraphObject [] Scene ()

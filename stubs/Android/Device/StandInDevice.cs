@@ -255,6 +255,34 @@ namespace Android.Device
 			return null;
 		}
 
+		// Tab `page` (from 1) of tabs, or a swipe to page `page` of a pager (the view, or the first pager in it).
+		public string ShowPage (string id, int page)
+		{
+			var view = Find (id, out var problem);
+			if (view == null)
+				return problem;
+			if (!Shown (view))
+				return "The view " + id + " is hidden.";
+			var pager = view as Android.Support.V4.View.ViewPager ?? FirstPager (view as ViewGroup);
+			var count = view is Android.Support.Design.Widget.TabLayout tabs ? tabs.TabCount : pager?.Adapter?.Count ?? 0;
+			if (page < 1 || page > count)
+				return "The view " + id + " has " + count + " pages.";
+			if (view is Android.Support.Design.Widget.TabLayout tabLayout)
+				tabLayout.GetTabAt (page - 1).Select ();
+			else
+				pager.SetCurrentItem (page - 1, true);
+			Pump ();
+			return null;
+		}
+
+		static Android.Support.V4.View.ViewPager FirstPager (ViewGroup group)
+		{
+			for (var i = 0; group != null && i < group.ChildCount; i++)
+				if ((group.GetChildAt (i) as Android.Support.V4.View.ViewPager ?? FirstPager (group.GetChildAt (i) as ViewGroup)) is { } pager)
+					return pager;
+			return null;
+		}
+
 		public void Back ()
 		{
 			if (Dialog.Showing.Count > 0)
@@ -320,6 +348,10 @@ namespace Android.Device
 				text.Append (" #").Append (id);
 			if (view is Android.Widget.TextView tv)
 				text.Append (" \"").Append (tv.Text.Replace ("\n", "\\n")).Append ('"');
+			if (view is Android.Support.Design.Widget.TabLayout tabs && tabs.TabCount > 0)
+				text.Append (" (tab ").Append (tabs.SelectedTabPosition + 1).Append (" of ").Append (tabs.TabCount).Append (')');
+			if (view is Android.Support.V4.View.ViewPager pages && pages.Adapter?.Count > 1)
+				text.Append (" (page ").Append (pages.CurrentItem + 1).Append (" of ").Append (pages.Adapter.Count).Append (')');
 			text.AppendLine (shown ? " shown" : " hidden");
 			if (view is Android.Support.V4.View.ViewPager pager) {
 				// A pager shows its current page only.
