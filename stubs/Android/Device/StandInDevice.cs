@@ -238,8 +238,20 @@ namespace Android.Device
 				return problem;
 			if (!Shown (view))
 				return "The view " + id + " is hidden.";
-			view.PerformClick ();
+			// a view that takes no clicks passes the touch to the first shown view in it that does (a row's button)
+			if (!view.PerformClick ())
+				ClickHandler (view as ViewGroup)?.PerformClick ();
 			Pump ();
+			return null;
+		}
+
+		static View ClickHandler (ViewGroup group)
+		{
+			for (var i = 0; group != null && i < group.ChildCount; i++) {
+				var child = group.GetChildAt (i);
+				if (child.Visibility == ViewStates.Visible && (child.HandlesClicks ? child : ClickHandler (child as ViewGroup)) is { } handler)
+					return handler;
+			}
 			return null;
 		}
 

@@ -31,6 +31,8 @@ namespace Android.Views
 			return Click != null;
 		}
 
+		internal bool HandlesClicks => Click != null;
+
 		public static View Inflate (Android.Content.Context context, int resource, ViewGroup root) => LayoutInflater.From (context).Inflate (resource, root);
 
 		public T FindViewById<T> (int id) where T : View => FindViewTraversal (id) as T;
