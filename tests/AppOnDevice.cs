@@ -19,6 +19,9 @@ namespace DittyDroid.Tests
 		public AppOnDevice ()
 		{
 			Server = DittyServer.Start ();
+			// each test's feeds hold only the Dittys it posts, not the featured users' Dittys a new user sees
+			lock (Server.Store.Lock)
+				Server.Store ["dittys"].Clear ();
 			var config = Ditty.Config.Instance;
 			config.ApiUrl = Server.BaseUrl + "api/";
 			config.DatabaseUrl = Server.BaseUrl + "content";
@@ -34,6 +37,8 @@ namespace DittyDroid.Tests
 		{
 			// a new start is a new process of the app: its service container starts empty, and its
 			// session manager and account manager hold no session, profiles nor listeners of the last start
+			// (the start before goes behind the home screen first: its timers stop as its activities pause)
+			Device?.Home ();
 			GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset ();
 			var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 			var sessions = Ditty.DAL.SessionManager.Instance;
@@ -65,6 +70,7 @@ namespace DittyDroid.Tests
 
 		public void Dispose ()
 		{
+			Device.Home ();
 			Server.Dispose ();
 			// the device goes with its Facebook log-in: the next one starts logged out
 			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;

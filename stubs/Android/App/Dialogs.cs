@@ -246,7 +246,7 @@ namespace Android.App
 		public void InvalidateOptionsMenu () { }
 		public void FinishAffinity () { foreach (var a in Activity.Alive.ToArray ()) a.Finish (); Finish (); }
 		public void FinishAndRemoveTask () => FinishAffinity ();
-		public bool MoveTaskToBack (bool nonRoot) { Android.Device.StandInDevice.Current?.MoveTaskToBack (); return true; }
+		public bool MoveTaskToBack (bool nonRoot) { Android.Device.StandInDevice.Current?.Home (); return true; }
 		public void RequestPermissions (string [] permissions, int requestCode) =>
 			Looper.MainLooper.Post (() => OnRequestPermissionsResult (requestCode, permissions, permissions.Select (p => CheckSelfPermission (p)).ToArray ()), 0);
 		public void AddContentView (View view, ViewGroup.LayoutParams @params) { view.LayoutParameters = @params; if (Content == null) Content = new Android.Widget.FrameLayout (this); Content.AddView (view); }

@@ -106,9 +106,9 @@ namespace Android.Device
 		public static readonly HashSet<string> RefusedPermissions = new HashSet<string> ();
 		internal static bool Refuses (string permission) => RefusedPermissions.Contains (permission);
 
-		// The app's task goes behind the home screen (Activity.MoveTaskToBack): its top activity pauses and
-		// stops, and the app hears that its UI is hidden.
-		internal void MoveTaskToBack ()
+		// The app's task goes behind the home screen (Activity.MoveTaskToBack, or the user's home button): its
+		// top activity pauses and stops, and the app hears that its UI is hidden.
+		public void Home ()
 		{
 			if (TopActivity != null)
 				Lower (TopActivity, State.Created);
