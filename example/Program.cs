@@ -16,7 +16,14 @@ namespace DittyDroid.Example
 		public static int Main (string [] args)
 		{
 			try {
-				using var server = DittyServer.Start ();
+				// the server keeps what it holds in the temp folder too, from one run to the next
+				var data = Path.Combine (Path.GetTempPath (), "DittyDroid-device");
+				var serverData = Path.Combine (Path.GetTempPath (), "DittyDroid-server");
+				if (Array.IndexOf (args, "--new-user") >= 0)
+					foreach (var folder in new [] { data, serverData })
+						if (Directory.Exists (folder))
+							Directory.Delete (folder, true);
+				using var server = DittyServer.Start (0, serverData);
 				var config = Ditty.Config.Instance;
 				config.ApiUrl = server.BaseUrl + "api/";
 				config.DatabaseUrl = server.BaseUrl + "content";
@@ -25,9 +32,6 @@ namespace DittyDroid.Example
 				config.VideoUrl = server.BaseUrl + "videos/";
 				config.FacebookAppLinkUrl = server.BaseUrl + "applink";
 
-				var data = Path.Combine (Path.GetTempPath (), "DittyDroid-device");
-				if (Array.IndexOf (args, "--new-user") >= 0 && Directory.Exists (data))
-					Directory.Delete (data, true);
 				StandInDevice.DataFolder = data;
 
 				var device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly);

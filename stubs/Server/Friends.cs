@@ -3,8 +3,8 @@
 // Twitter or Facebook log-in a user links to their account.
 //
 // What it reads and keeps in the Store:
-//   "accounts" account id -> { ..., "suggested": true } for the users Ditty suggests (Data/suggested.json
-//              adds a few at the start); "email" finds a user by email
+//   "accounts" account id -> { ..., "suggested": true } for the users Ditty suggests (Data/suggested.json,
+//              with a public Ditty of some of them, adds a few at the start); "email" finds a user by email
 //   "social"   the synced private profiles ("privateProfile_<account>": { "phone", "email" }) find a user
 //              by phone number (compared by digits, with the country code)
 //   "logins"   "twitter:<id>" / "facebook:<id>" -> { "account" } (the accounts' log-ins; in the stand-in
@@ -107,6 +107,25 @@ namespace Ditty.Server
 					account ["suggested"] = true;
 					account ["createTime"] = DateTime.UtcNow;
 					Store ["accounts"] [(string) account ["account"]] = account;
+				}
+		}
+
+		// Data/suggested.json's "dittys": public Dittys of those users, { "account", "caption", "minutesAgo", "video" }
+		// (a file in Data served under /videos/), so that a new user's feeds hold other people's Dittys.
+		void LoadFeaturedDittys ()
+		{
+			var path = DataPath ("suggested.json");
+			if (!File.Exists (path) || !(JObject.Parse (File.ReadAllText (path)) ["dittys"] is JArray dittys))
+				return;
+			lock (Store.Lock)
+				foreach (JObject ditty in dittys) {
+					var id = "featured-ditty-" + (Store ["dittys"].Count + 1);
+					var video = (string) ditty ["video"];
+					File.Copy (DataPath (video), Path.Combine (UploadFolder, id + ".mp4"), true);
+					var record = DittyRecord (ditty, (string) ditty ["account"], false, BaseUrl + "videos/" + id + ".mp4", BaseUrl + "videos/" + id + ".jpg");
+					record ["text"] = record ["caption"];
+					record ["createTime"] = record ["modifyTime"] = NowMs () - (long) ditty ["minutesAgo"] * 60000;
+					Store ["dittys"] [id] = record;
 				}
 		}
 

@@ -24,7 +24,7 @@ namespace Ditty.Server
 		string UploadFolder {
 			get {
 				if (uploadFolder == null) {
-					uploadFolder = Path.Combine (Path.GetTempPath (), "DittyServerUploads", Guid.NewGuid ().ToString ("N"));
+					uploadFolder = folder != null ? Path.Combine (folder, "uploads") : Path.Combine (Path.GetTempPath (), "DittyServerUploads", Guid.NewGuid ().ToString ("N"));
 					Directory.CreateDirectory (uploadFolder);
 				}
 				return uploadFolder;

@@ -95,7 +95,7 @@ namespace Ditty.Server
 		// Stores a revision under the next sequence of its database; call under Store.Lock.
 		void Put (string db, JObject doc, string owner, bool deleted)
 		{
-			lastSeqs.TryGetValue (db, out var seq);
+			var seq = LastSeq (db);
 			lastSeqs [db] = ++seq;
 			Store [db] [(string) doc ["_id"]] = new JObject {
 				["doc"] = doc,
@@ -105,11 +105,14 @@ namespace Ditty.Server
 			};
 		}
 
+		// The database's last sequence (for one kept from an earlier run, the highest it holds); call under Store.Lock.
+		long LastSeq (string db) => lastSeqs.TryGetValue (db, out var seq) ? seq : lastSeqs [db] = Store [db].Values.Select (e => (long) e ["seq"]).DefaultIfEmpty ().Max ();
+
 		JObject Changes (string db, string since, Func<JObject, bool> visible)
 		{
 			long.TryParse (since, out var sinceSeq);
 			lock (Store.Lock) {
-				lastSeqs.TryGetValue (db, out var lastSeq);
+				var lastSeq = LastSeq (db);
 				// A device that saw more than this server holds synced with an earlier run of it: it gets everything.
 				if (sinceSeq > lastSeq)
 					sinceSeq = 0;
