@@ -81,6 +81,10 @@ namespace DittyDroid.Tests
 				Assert.Equal ("ann_sings", (string) ann ["userName"]);
 				Assert.Equal ((string) ann ["account"], (string) app.Server.Store ["sessions"].Values.Single () ["account"]);
 			}
+
+			// "Let's go": the sign-up screen, signed in, closes itself on the way back to the profile
+			app.Tap ("button_lets_go");
+			Assert.Equal ("MainFeedActivity", app.TopActivity);
 		}
 
 		[Fact]

@@ -28,6 +28,14 @@ namespace JimBobBennett.MvvmLight.AppCompat
 			base.OnCreate (savedInstanceState);
 		}
 
+		// An activity coming back to the front is the current one from its start (its OnResume may navigate
+		// before it calls the base's).
+		protected override void OnStart ()
+		{
+			CurrentActivity = this;
+			base.OnStart ();
+		}
+
 		protected override void OnResume ()
 		{
 			CurrentActivity = this;
