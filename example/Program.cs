@@ -11,7 +11,7 @@ namespace DittyDroid.Example
 	// databases) stays in the user's temp folder from one run to the next; "--new-user" starts afresh.
 	public static class Program
 	{
-		const string Help = "Commands: tap ID | type ID TEXT | page ID N | back | link SCREEN [PARAMETER] | screen | quit";
+		const string Help = "Commands: tap ID [N] | type ID TEXT | page ID N | back | link SCREEN [PARAMETER] | screen | quit";
 
 		public static int Main (string [] args)
 		{
@@ -50,6 +50,10 @@ namespace DittyDroid.Example
 					switch (words [0]) {
 					case "tap" when words.Length == 2:
 						problem = device.Tap (words [1]);
+						break;
+					case "tap" when words.Length == 3 && int.TryParse (words [2], out var nth):
+						// the nth view of that id on the screen (a list's cells)
+						problem = device.Tap (words [1], nth);
 						break;
 					case "type" when words.Length >= 2:
 						problem = device.Type (words [1], words.Length == 3 ? words [2] : string.Empty);
