@@ -37,8 +37,7 @@ namespace DittyDroid.Tests
 		{
 			// a new start is a new process of the app: its service container starts empty, and its
 			// session manager and account manager hold no session, profiles nor listeners of the last start
-			// (the start before goes behind the home screen first: its timers stop as its activities pause)
-			Device?.Home ();
+			Leave ();
 			GalaSoft.MvvmLight.Ioc.SimpleIoc.Default.Reset ();
 			var hidden = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
 			var sessions = Ditty.DAL.SessionManager.Instance;
@@ -51,6 +50,18 @@ namespace DittyDroid.Tests
 			StandInDevice.DataFolder = DataFolder;
 			Device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly, TextWriter.Null);
 			Assert.Null (Device.Problem);
+		}
+
+		// The start goes behind the home screen (its timers stop as its activities pause), and the work it left
+		// on threads of its own (a find friends tab's delayed load) ends, with its server calls, before the next
+		// start resets the services that work asks for.
+		void Leave ()
+		{
+			if (Device == null)
+				return;
+			Device.Home ();
+			if (StandInDevice.AwaitThreadLoops (TimeSpan.FromSeconds (5)))
+				System.Threading.Thread.Sleep (300);
 		}
 
 		// A new user's way past onboarding: Skip to its last page, then "Let's go" (to composition).
@@ -70,7 +81,7 @@ namespace DittyDroid.Tests
 
 		public void Dispose ()
 		{
-			Device.Home ();
+			Leave ();
 			Server.Dispose ();
 			// the device goes with its Facebook log-in: the next one starts logged out
 			Xamarin.Facebook.AccessToken.CurrentAccessToken = null;

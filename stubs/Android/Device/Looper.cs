@@ -43,10 +43,24 @@ namespace Android.OS
 			current = new Looper (Thread.CurrentThread);
 		}
 
+		// The loops of the app's own threads that run (Prepare, then Loop, until Quit).
+		static int looping;
+		internal static int Looping => Volatile.Read (ref looping);
+
 		// Runs this thread's looper until Quit.
 		public static void Loop ()
 		{
 			var looper = MyLooper () ?? throw new InvalidOperationException ("No Looper; Looper.Prepare() wasn't called on this thread.");
+			Interlocked.Increment (ref looping);
+			try {
+				LoopOn (looper);
+			} finally {
+				Interlocked.Decrement (ref looping);
+			}
+		}
+
+		static void LoopOn (Looper looper)
+		{
 			while (true) {
 				Action action;
 				lock (looper.queue) {

@@ -231,17 +231,27 @@ namespace Android.Device
 		}
 
 		// Input. Each answers null when done, else why not; then the device pumps until idle.
-		public string Tap (string id)
+		// `nth` (from 1): of the views with that id the screen shows (a list's cells), the nth as the screen lists them.
+		public string Tap (string id, int nth = 1)
 		{
-			var view = Find (id, out var problem);
+			var view = nth == 1 ? Find (id, out var problem) : Shown (id, nth, out problem);
 			if (view == null)
 				return problem;
 			if (!Shown (view))
 				return "The view " + id + " is hidden.";
-			// a view that takes no clicks passes the touch to the first shown view in it that does (a row's button)
+			// a view that takes no clicks passes the touch to the first shown view in it that does (a row's button),
+			// else to the nearest view around it that does (a list's cell around its title)
 			if (!view.PerformClick ())
-				ClickHandler (view as ViewGroup)?.PerformClick ();
+				(ClickHandler (view as ViewGroup) ?? ClickableAround (view))?.PerformClick ();
 			Pump ();
+			return null;
+		}
+
+		static View ClickableAround (View view)
+		{
+			for (var around = view.ParentGroup; around != null; around = around.ParentGroup)
+				if (around.HandlesClicks)
+					return around;
 			return null;
 		}
 
@@ -295,6 +305,16 @@ namespace Android.Device
 			return null;
 		}
 
+		// Waits, at most `timeout`, until the loops the app runs on threads of its own have ended (their delayed
+		// work done); false if none was running.
+		public static bool AwaitThreadLoops (TimeSpan timeout)
+		{
+			if (Looper.Looping == 0)
+				return false;
+			SpinWait.SpinUntil (() => Looper.Looping == 0, timeout);
+			return true;
+		}
+
 		public void Back ()
 		{
 			if (Dialog.Showing.Count > 0)
@@ -323,6 +343,30 @@ namespace Android.Device
 			if (view == null)
 				problem = "There is no view " + id + " on the screen.";
 			return view;
+		}
+
+		View Shown (string id, int nth, out string problem)
+		{
+			var found = new List<View> ();
+			var value = Android.Content.Context.AppResources.Identifiers.TryGetValue ("id/" + id, out var v) ? v : -1;
+			for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
+				Collect (Dialog.Showing [i].Content, value, found);
+			Collect (TopActivity?.Content, value, found);
+			problem = nth >= 1 && nth <= found.Count ? null : "The screen shows " + found.Count + " views " + id + ".";
+			return problem == null ? found [nth - 1] : null;
+		}
+
+		static void Collect (View view, int id, List<View> found)
+		{
+			if (view == null || view.Visibility != ViewStates.Visible)
+				return;
+			if (view.Id == id)
+				found.Add (view);
+			if (view is Android.Support.V4.View.ViewPager pager)
+				Collect (pager.CurrentPageView, id, found);
+			else if (view is ViewGroup group)
+				for (var i = 0; i < group.ChildCount; i++)
+					Collect (group.GetChildAt (i), id, found);
 		}
 
 		static bool Shown (View view)
