@@ -46,9 +46,8 @@ namespace Ditty.Server
 			builder.WebHost.UseUrls ($"http://127.0.0.1:{port}");
 			server.app = builder.Build ();
 			server.Map (server.app);
+			server.LoadSuggested (!restored);
 			server.app.StartAsync ().GetAwaiter ().GetResult ();
-			if (!restored)
-				server.LoadFeaturedDittys ();
 			return server;
 		}
 

@@ -25,8 +25,6 @@ namespace Ditty.Server
 	{
 		void MapFriends (WebApplication app)
 		{
-			LoadSuggested ();
-
 			app.MapGet ("/api/friends/suggested", (HttpRequest request) => {
 				var me = AccountOf (request);
 				lock (Store.Lock)
@@ -93,14 +91,17 @@ namespace Ditty.Server
 			});
 		}
 
-		// Data/suggested.json: { "accounts": [ { "account", "displayName", "userName", "photo" } ] }.
-		void LoadSuggested ()
+		// Data/suggested.json: { "accounts": [ { "account", "displayName", "userName", "photo" } ], "dittys": [ { "account",
+		// "caption", "minutesAgo", "video" } ] }: the users Ditty suggests, and (`withDittys`, on a first run) a public
+		// Ditty of some of them, its video a file in Data served under /videos/, so that a new user's feeds hold
+		// other people's Dittys.
+		void LoadSuggested (bool withDittys)
 		{
 			var path = DataPath ("suggested.json");
 			if (!File.Exists (path))
 				return;
 			var data = JObject.Parse (File.ReadAllText (path));
-			lock (Store.Lock)
+			lock (Store.Lock) {
 				foreach (JObject account in data ["accounts"]) {
 					account ["email"] = "";
 					account ["loginType"] = "Email";
@@ -108,25 +109,17 @@ namespace Ditty.Server
 					account ["createTime"] = DateTime.UtcNow;
 					Store ["accounts"] [(string) account ["account"]] = account;
 				}
-		}
-
-		// Data/suggested.json's "dittys": public Dittys of those users, { "account", "caption", "minutesAgo", "video" }
-		// (a file in Data served under /videos/), so that a new user's feeds hold other people's Dittys.
-		void LoadFeaturedDittys ()
-		{
-			var path = DataPath ("suggested.json");
-			if (!File.Exists (path) || !(JObject.Parse (File.ReadAllText (path)) ["dittys"] is JArray dittys))
-				return;
-			lock (Store.Lock)
+				if (!withDittys || !(data ["dittys"] is JArray dittys))
+					return;
 				foreach (JObject ditty in dittys) {
 					var id = "featured-ditty-" + (Store ["dittys"].Count + 1);
-					var video = (string) ditty ["video"];
-					File.Copy (DataPath (video), Path.Combine (UploadFolder, id + ".mp4"), true);
+					File.Copy (DataPath ((string) ditty ["video"]), Path.Combine (UploadFolder, id + ".mp4"), true);
 					var record = DittyRecord (ditty, (string) ditty ["account"], false, BaseUrl + "videos/" + id + ".mp4", BaseUrl + "videos/" + id + ".jpg");
 					record ["text"] = record ["caption"];
 					record ["createTime"] = record ["modifyTime"] = NowMs () - (long) ditty ["minutesAgo"] * 60000;
 					Store ["dittys"] [id] = record;
 				}
+			}
 		}
 
 		// Callers hold Store.Lock.
