@@ -1,7 +1,11 @@
 using System;
 using System.IO;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using Android.Device;
 using Ditty.Server;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -61,7 +65,24 @@ namespace DittyDroid.Tests
 				return;
 			Device.Home ();
 			if (StandInDevice.AwaitThreadLoops (TimeSpan.FromSeconds (5)))
-				System.Threading.Thread.Sleep (300);
+				Thread.Sleep (300);
+		}
+
+		// A user signed up through the server's API (user name: the email's first part), the session kept on the
+		// device as the sign-in keeps it (SessionManager.CreateUserSession), for the next start.
+		public (string account, string sessionId) SignUpOnServer (string email)
+		{
+			var session = Task.Run (async () => {
+				using var http = new HttpClient ();
+				var auth = JObject.Parse (await (await http.PostAsync (Server.BaseUrl + "api/auth/signUp",
+					new StringContent (new JObject { ["email"] = email, ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
+				return JObject.Parse (await (await http.PostAsync (Server.BaseUrl + "api/sessions",
+					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = email.Split ('@') [0] }.ToString ()))).Content.ReadAsStringAsync ());
+			}).GetAwaiter ().GetResult ();
+			var (account, sessionId) = ((string) session ["account"], (string) session ["sessionId"]);
+			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
+				{ "account", account }, { "sessionId", sessionId }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
+			return (account, sessionId);
 		}
 
 		// A new user's way past onboarding: Skip to its last page, then "Let's go" (to composition).
@@ -72,6 +93,29 @@ namespace DittyDroid.Tests
 		}
 
 		public string Screen => Device.Screen ();
+
+		// Pumps the UI thread until `done` holds or `seconds` have passed (the app's work off the UI thread is not pumped).
+		bool Pumped (Func<bool> done, int seconds)
+		{
+			for (var until = DateTime.UtcNow.AddSeconds (seconds); !done () && DateTime.UtcNow < until; Thread.Sleep (20))
+				Device.Pump ();
+			return done ();
+		}
+
+		public void Await (Func<bool> done, int seconds = 10) => Assert.True (Pumped (done, seconds), Screen);
+
+		public void AwaitScreen (string text, int seconds = 5)
+		{
+			Pumped (() => Screen.Contains (text), seconds);
+			Assert.Contains (text, Screen);
+		}
+
+		// A task of the app's, with the UI thread pumped while it runs.
+		public T Run<T> (Task<T> task)
+		{
+			Pumped (() => task.IsCompleted, 10);
+			return task.Result;
+		}
 
 		public string TopActivity => Device.TopActivity?.GetType ().Name;
 

@@ -20,21 +20,12 @@ namespace DittyDroid.Tests
 			app.Type ("composition_text_entry", words);
 			app.Tap ("nextButtonEnabled");
 			Assert.Equal ("EnhanceActivity", app.TopActivity);
-			WaitFor (app, () => !Shown (app, "enhance_loading_overlay"));
+			app.Await (() => !Shown (app, "enhance_loading_overlay"));
 			((View) app.Device.Find ("enhance_enhance_overlay").Parent).PerformClick ();
 			// the timeline's seek bar runs a timer on the UI thread while clips are shown: pumps end at the timeout
 			app.Device.IdleTimeout = TimeSpan.FromSeconds (1);
 			app.Device.Pump ();
 			return app;
-		}
-
-		// The app's tasks off the UI thread (and the GL thread's frames) are not pumped: pump until the condition holds (bounded).
-		static void WaitFor (AppOnDevice app, Func<bool> done)
-		{
-			for (var end = DateTime.UtcNow.AddSeconds (10); !done (); Thread.Sleep (20)) {
-				Assert.True (DateTime.UtcNow < end, app.Screen);
-				app.Device.Pump ();
-			}
 		}
 
 		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id).Visibility == ViewStates.Visible;
@@ -67,7 +58,7 @@ namespace DittyDroid.Tests
 			Assert.False (((Ditty_Droid.PurchaseBar) app.Device.Find ("enhance_purchase_bar")).PurchaseBarEnabled);
 
 			// the GL view's frames move the song on: the first word shows once it is sung
-			WaitFor (app, () => OpenGL.CurrentTime > words [0].StartTime * 1000 + 100);
+			app.Await (() => OpenGL.CurrentTime > words [0].StartTime * 1000 + 100);
 			Assert.Contains (Scene (), o => o.enabled > 0 && o.mesh != null);
 
 			// a tap pauses: the time stands, the play icon and an empty timeline bar show
@@ -83,7 +74,7 @@ namespace DittyDroid.Tests
 			// another plays on from there to the end of the song: the play icon is back, the bar empty
 			app.Tap ("enhance_interaction_view");
 			Assert.True (timeline.ProgressBarOn);
-			WaitFor (app, () => PlayIconShown (app));
+			app.Await (() => PlayIconShown (app));
 			Assert.False (OpenGL.IsPlaying);
 			Assert.False (timeline.ProgressBarOn);
 		}
@@ -107,7 +98,7 @@ namespace DittyDroid.Tests
 
 			// add: other clips for the words that have more; the button turns to shuffle
 			app.Tap ("buttonAdd_image");
-			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 1);
+			app.Await (() => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 1);
 			var added = Gifs ();
 			Assert.Contains (added [0], music);
 			Assert.Equal (dog.Single (g => g != first [1]), added [1]);
@@ -116,7 +107,7 @@ namespace DittyDroid.Tests
 			Assert.True (OpenGL.IsPlaying);
 
 			app.Tap ("buttonShuffle_image");
-			WaitFor (app, () => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 2);
+			app.Await (() => Ditty_Droid.App.Locator.Enhance.ShuffleCount == 2);
 			Assert.Equal (first [1], Gifs () [1]);
 			Assert.Equal (first [3], Gifs () [3]);
 		}

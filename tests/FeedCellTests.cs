@@ -6,28 +6,13 @@ namespace DittyDroid.Tests
 {
 	public class FeedCellTests
 	{
-		// A Ditty in the server's store as the share flow records it.
-		static void AddDitty (AppOnDevice app, string account, string caption)
-		{
-			var id = Guid.NewGuid ().ToString ("N");
-			var ms = (long) (DateTime.UtcNow.AddMinutes (-5) - DateTime.UnixEpoch).TotalMilliseconds;
-			lock (app.Server.Store.Lock)
-				app.Server.Store ["dittys"] [id] = new JObject {
-					["type"] = "ditty", ["account"] = account,
-					["videoUrl"] = app.Server.BaseUrl + "videos/" + id + ".mp4", ["thumbnailUrl"] = app.Server.BaseUrl + "videos/" + id + ".jpg",
-					["caption"] = caption, ["text"] = caption, ["songId"] = "", ["dittyType"] = "", ["giphyType"] = "",
-					["isPrivate"] = false, ["createTime"] = ms, ["modifyTime"] = ms,
-					["likeCount"] = 0, ["playCount"] = 0, ["shareCount"] = 0,
-				};
-		}
-
 		[Fact]
 		public void VideoCellOpensThePostersProfileAndTheShareOptions ()
 		{
 			using var app = new AppOnDevice ();
 			app.PassOnboarding ();
 			app.Server.Store ["accounts"] ["bob"] = new JObject { ["userName"] = "bob", ["displayName"] = "Bob Brown" };
-			AddDitty (app, "bob", "bobs song");
+			FeedTests.AddDitty (app, "bob", "bobs song", 5);
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			app.Device.Pump ();

@@ -22,7 +22,7 @@ namespace DittyDroid.Tests
 		}
 
 		// A Ditty in the server's store as the share flow records it.
-		static string AddDitty (AppOnDevice app, string account, string caption, int minutesAgo, bool isPrivate = false)
+		internal static string AddDitty (AppOnDevice app, string account, string caption, int minutesAgo, bool isPrivate = false)
 		{
 			var id = Guid.NewGuid ().ToString ("N");
 			var ms = (long) (DateTime.UtcNow.AddMinutes (-minutesAgo) - DateTime.UnixEpoch).TotalMilliseconds;
@@ -40,25 +40,14 @@ namespace DittyDroid.Tests
 
 		// A user signed up through the server's API, their session kept on the device as the sign-in
 		// keeps it, then the app started again to the main feed.
-		static AppOnDevice SignedInOnMainFeed (string email, out string account, Action<AppOnDevice, string> before = null) =>
+		internal static AppOnDevice SignedInOnMainFeed (string email, out string account, Action<AppOnDevice, string> before = null) =>
 			SignedInOnMainFeed (email, out account, out _, before);
 
 		static AppOnDevice SignedInOnMainFeed (string email, out string account, out string sessionId, Action<AppOnDevice, string> before = null)
 		{
 			var app = new AppOnDevice ();
 			app.PassOnboarding ();
-			var session = Task.Run (async () => {
-				using var http = new HttpClient ();
-				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
-					new StringContent (new JObject { ["email"] = email, ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
-				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
-					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = email.Split ('@') [0] }.ToString ()))).Content.ReadAsStringAsync ());
-			}).GetAwaiter ().GetResult ();
-			account = (string) session ["account"];
-			sessionId = (string) session ["sessionId"];
-			// the session as the sign-in keeps it on the device (SessionManager.CreateUserSession), for the next start
-			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
-				{ "account", account }, { "sessionId", sessionId }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
+			(account, sessionId) = app.SignUpOnServer (email);
 			before?.Invoke (app, account);
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
@@ -86,16 +75,6 @@ namespace DittyDroid.Tests
 			System.Text.Encoding.ASCII.GetBytes ("stnd").CopyTo (box, 4);
 			info.CopyTo (box, 8);
 			return box;
-		}
-
-		// What the app sends off its UI thread reaches the server a moment later.
-		static void Eventually (AppOnDevice app, Func<bool> condition)
-		{
-			for (var i = 0; i < 50 && !condition (); i++) {
-				Thread.Sleep (100);
-				app.Device.Pump ();
-			}
-			Assert.True (condition ());
 		}
 
 		static void ShowPage (AppOnDevice app, int page)
@@ -187,15 +166,15 @@ namespace DittyDroid.Tests
 			Assert.Contains ("my own song", app.Screen);
 
 			app.Tap ("ButtonPlayVideo");
-			Eventually (app, () => (int) app.Server.Store ["dittys"] [dittyId] ["playCount"] >= 1);
+			app.Await (() => (int) app.Server.Store ["dittys"] [dittyId] ["playCount"] >= 1, 5);
 			Assert.Contains ("SurfaceView #DittySurfaceView shown", app.Screen);
 
 			app.Tap ("ButtonLike");
-			Eventually (app, () => app.Server.Store ["likes"].ContainsKey (dittyId + ":" + amy));
+			app.Await (() => app.Server.Store ["likes"].ContainsKey (dittyId + ":" + amy), 5);
 			Assert.Contains ("LikeCounterTextView #TextViewLikeCount \"1\" shown", app.Screen);
 
 			app.Tap ("ButtonLike");
-			Eventually (app, () => !app.Server.Store ["likes"].ContainsKey (dittyId + ":" + amy));
+			app.Await (() => !app.Server.Store ["likes"].ContainsKey (dittyId + ":" + amy), 5);
 			Assert.Contains ("LikeCounterTextView #TextViewLikeCount \"0\" shown", app.Screen);
 		}
 

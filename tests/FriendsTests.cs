@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using System.Threading;
-using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -15,21 +13,10 @@ namespace DittyDroid.Tests
 		// contacts and no Facebook log-in unless `before` gives them.
 		static AppOnDevice OnFindFriends (string email, out string account, Action<AppOnDevice, string> before = null)
 		{
-			var app = new AppOnDevice ();
-			app.PassOnboarding ();
-			var session = Task.Run (async () => {
-				using var http = new HttpClient ();
-				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
-					new StringContent (new JObject { ["email"] = email, ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
-				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
-					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = email.Split ('@') [0] }.ToString ()))).Content.ReadAsStringAsync ());
-			}).GetAwaiter ().GetResult ();
-			account = (string) session ["account"];
-			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
-				{ "account", account }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
-			Android.Device.StandInDevice.GiveContacts ();
-			before?.Invoke (app, account);
-			app.Boot ();
+			var app = FeedTests.SignedInOnMainFeed (email, out account, (a, me) => {
+				Android.Device.StandInDevice.GiveContacts ();
+				before?.Invoke (a, me);
+			});
 			app.Tap ("find_friends_button");
 			Assert.Equal ("FindFriendsHomeActivity", app.TopActivity);
 			app.Device.Pump ();
@@ -63,7 +50,7 @@ namespace DittyDroid.Tests
 		public void DittyTabFollowsOneThenAllAndUndoesOnlyWhatFollowAllFollowed ()
 		{
 			using var app = OnFindFriends ("amy@example.com", out var amy);
-			AwaitScreen (app, "#txtDittyFriendsList \"Featured Ditty users\" shown");
+			app.AwaitScreen ("#txtDittyFriendsList \"Featured Ditty users\" shown", 8);
 			Assert.Contains ("\"Karaoke Kate\" shown", app.Screen);
 
 			Cell (app, "Karaoke Kate").FollowButton.PerformClick ();
@@ -89,7 +76,7 @@ namespace DittyDroid.Tests
 		public void FollowAllAfterAnUnfollowByHandFollowsAllAgain ()
 		{
 			using var app = OnFindFriends ("amy@example.com", out var amy);
-			AwaitScreen (app, "#txtDittyFriendsList \"Featured Ditty users\" shown");
+			app.AwaitScreen ("#txtDittyFriendsList \"Featured Ditty users\" shown", 8);
 			app.Tap ("txtFollowUnfollowAll");
 			Settle (app);
 			Cell (app, "Ditty").FollowButton.PerformClick ();
@@ -120,13 +107,6 @@ namespace DittyDroid.Tests
 			app.Device.Pump ();
 		}
 
-		static void AwaitScreen (AppOnDevice app, string text)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (8); DateTime.UtcNow < until && !app.Screen.Contains (text); Thread.Sleep (100))
-				app.Device.Pump ();
-			Assert.Contains (text, app.Screen);
-		}
-
 		[Fact]
 		public void ContactsTabMatchesNumbersWithTheCountryCodeAndEmailsAndSaysWhenNoneMatch ()
 		{
@@ -136,7 +116,7 @@ namespace DittyDroid.Tests
 				Android.Device.StandInDevice.GiveContacts (("Dan", "+44 20 7946 0000", null), ("Eve", "(555) 010-9999", null));
 			});
 			ShowTab (app, 3);
-			AwaitScreen (app, "\"0 contacts on Ditty\" shown");
+			app.AwaitScreen ("\"0 contacts on Ditty\" shown", 8);
 			Assert.Contains ("#userDisplayNameText \"Dan\" shown", app.Screen);
 			Assert.Contains ("#btnInFindFriends \"Invite\" shown", app.Screen);
 
@@ -144,7 +124,7 @@ namespace DittyDroid.Tests
 			Android.Device.StandInDevice.GiveContacts (("Bobby", "(555) 010-0123", null), ("Dan", "+44 20 7946 0000", null), ("Caz", null, "Carol@Example.com"));
 			app.Tap ("find_friends_button");
 			ShowTab (app, 3);
-			AwaitScreen (app, "\"2 contacts on Ditty\" shown");
+			app.AwaitScreen ("\"2 contacts on Ditty\" shown", 8);
 			Assert.Contains ("#userDisplayNameText \"Bob Brown\" shown", app.Screen);
 			Assert.Contains ("#userDisplayNameText \"Carol Cole\" shown", app.Screen);
 			Assert.Contains ("#userDisplayNameText \"Dan\" shown", app.Screen);
@@ -181,13 +161,13 @@ namespace DittyDroid.Tests
 
 			ShowTab (app, 1);
 			app.Tap ("button_twitterConnect");
-			AwaitScreen (app, "\"1 friend on Ditty\" shown");
+			app.AwaitScreen ("\"1 friend on Ditty\" shown", 8);
 			Assert.Contains ("#userDisplayNameText \"Bob Brown\" shown", app.Screen);
 			Assert.DoesNotContain ("zed", app.Screen);
 
 			ShowTab (app, 2);
 			app.Tap ("button_facebookConnect");
-			AwaitScreen (app, "\"2 friends on Ditty\" shown");
+			app.AwaitScreen ("\"2 friends on Ditty\" shown", 8);
 			Assert.Contains ("#userDisplayNameText \"Carol Cole\" shown", app.Screen);
 			Assert.DoesNotContain ("Yan", app.Screen);
 			lock (app.Server.Store.Lock) {
@@ -219,7 +199,7 @@ namespace DittyDroid.Tests
 			Assert.Equal ("FindFriendsHomeActivity", app.TopActivity);
 
 			ShowTab (app, 3);
-			AwaitScreen (app, "#btnInFindFriends \"Invite\" shown");
+			app.AwaitScreen ("#btnInFindFriends \"Invite\" shown", 8);
 			app.Tap ("btnInFindFriends");
 			app.Tap ("text_message_button");
 			Assert.Equal ("smsto:+44 20 7946 0000", handed.Last ().Data.ToString ());

@@ -31,12 +31,12 @@ namespace DittyDroid.Tests
 					account ["userName"] = name;
 					account ["displayName"] = name.ToUpperInvariant () + " Doe";
 					for (int n = 0; n < dittys; n++)
-						AddDitty (app, id, name + " song " + n, n + 10 * ids.Count);
+						FeedTests.AddDitty (app, id, name + " song " + n, 5 + n + 10 * ids.Count);
 				}
 			}
 			foreach (var follow in follows)
 				Follow (app, ids [follow.Split ('>') [0]], ids [follow.Split ('>') [1]]);
-			Assert.True (Run (app, AccountSignIn.StartSession (mine, LoginType.Email, users [0].name)).HasValue);
+			Assert.True (app.Run (AccountSignIn.StartSession (mine, LoginType.Email, users [0].name)).HasValue);
 			app.Boot ();
 			app.Device.Pump ();
 			return (app, ids);
@@ -48,34 +48,6 @@ namespace DittyDroid.Tests
 				app.Server.Store ["follows"] [follower + ":" + followed] = new JObject { ["follower"] = follower, ["followed"] = followed, ["createTime"] = 1000 };
 		}
 
-		static void AddDitty (AppOnDevice app, string account, string caption, int minutesAgo)
-		{
-			var id = Guid.NewGuid ().ToString ("N");
-			var ms = (long) (DateTime.UtcNow.AddMinutes (-5 - minutesAgo) - DateTime.UnixEpoch).TotalMilliseconds;
-			app.Server.Store ["dittys"] [id] = new JObject {
-				["type"] = "ditty", ["account"] = account,
-				["videoUrl"] = app.Server.BaseUrl + "videos/" + id + ".mp4", ["thumbnailUrl"] = app.Server.BaseUrl + "videos/" + id + ".jpg",
-				["caption"] = caption, ["text"] = caption, ["songId"] = "", ["dittyType"] = "", ["giphyType"] = "",
-				["isPrivate"] = false, ["createTime"] = ms, ["modifyTime"] = ms,
-				["likeCount"] = 0, ["playCount"] = 0, ["shareCount"] = 0,
-			};
-		}
-
-		static T Run<T> (AppOnDevice app, Task<T> task)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (10); !task.IsCompleted && DateTime.UtcNow < until; Thread.Sleep (10))
-				app.Device.Pump ();
-			return task.Result;
-		}
-
-		// Pumps the device until the screen holds the text (the server answers off the UI thread).
-		static void WaitFor (AppOnDevice app, string text)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (5); !app.Screen.Contains (text) && DateTime.UtcNow < until; Thread.Sleep (20))
-				app.Device.Pump ();
-			Assert.True (app.Screen.Contains (text), text + " not in\n" + app.Screen);
-		}
-
 		[Fact]
 		public void AnotherUsersProfileShowsTheirDittysAndCountsFromTheServer ()
 		{
@@ -83,7 +55,7 @@ namespace DittyDroid.Tests
 			using var _ = app;
 			app.Tap ("TextViewUserName");
 			Assert.Equal ("UserProfileFeedActivity", app.TopActivity);
-			WaitFor (app, "#textViewFollowersCount \"2\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"2\" shown");
 			var screen = app.Screen;
 			Assert.Contains ("#textViewTitle \"@bob\" shown", screen);
 			Assert.Contains ("#textViewFullName \"BOB Doe\" shown", screen);
@@ -101,31 +73,31 @@ namespace DittyDroid.Tests
 			var (app, ids) = SignedIn (new [] { ("amy", 0), ("bob", 1), ("cat", 1) }, "amy>bob", "cat>bob");
 			using var _ = app;
 			app.Tap ("TextViewUserName");
-			WaitFor (app, "#textViewFollowersCount \"2\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"2\" shown");
 			app.Tap ("buttonFollow");
-			WaitFor (app, "#textViewFollowersCount \"1\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"1\" shown");
 			lock (app.Server.Store.Lock)
 				Assert.False (app.Server.Store ["follows"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
 
 			// from bob's followers list, cat's profile, followed there
 			app.Tap ("linearLayoutFollowers");
 			Assert.Equal ("FollowersActivity", app.TopActivity);
-			WaitFor (app, "#usernameTextView \"@cat\" shown");
+			app.AwaitScreen ("#usernameTextView \"@cat\" shown");
 			app.Tap ("followButton");
-			Eventually (app, () => app.Server.Store ["follows"].ContainsKey (ids ["amy"] + ":" + ids ["cat"]));
+			app.Await (() => app.Server.Store ["follows"].ContainsKey (ids ["amy"] + ":" + ids ["cat"]), 5);
 			app.Tap ("leftArea");
 			Assert.Equal ("UserProfileFeedActivity", app.TopActivity);
-			WaitFor (app, "#textViewTitle \"@cat\" shown");
-			WaitFor (app, "#textViewFollowersCount \"1\" shown");
+			app.AwaitScreen ("#textViewTitle \"@cat\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"1\" shown");
 			app.Device.Back ();
 			app.Device.Back ();
 			app.Device.Back ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			WaitFor (app, "cat song 0");
+			app.AwaitScreen ("cat song 0");
 			Assert.DoesNotContain ("bob song 0", app.Screen);
 			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
 			// amy's own profile tab counts the one she follows now
-			WaitFor (app, "#textViewFollowingCount \"1\" shown");
+			app.AwaitScreen ("#textViewFollowingCount \"1\" shown");
 		}
 
 		// An account known to the server only (no session), following `followed` since minutes ago.
@@ -148,30 +120,30 @@ namespace DittyDroid.Tests
 			for (int i = 0; i < 55; i++)
 				Follower (app, "fan" + i, ids ["amy"], 100 - i);
 			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
-			WaitFor (app, "#textViewFollowersCount \"55\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"55\" shown");
 			app.Tap ("linearLayoutFollowers");
 			Assert.Equal ("FollowersActivity", app.TopActivity);
-			WaitFor (app, "@fan54\"");
+			app.AwaitScreen ("@fan54\"");
 			var list = (Android.Widget.ListView) app.Device.Find ("followersListView");
 			Assert.Equal (51, list.Count);
 			list.SetSelection (50);
-			Eventually (app, () => list.Count == 56);
-			WaitFor (app, "@fan0\"");
+			app.Await (() => list.Count == 56, 5);
+			app.AwaitScreen ("@fan0\"");
 
 			Follower (app, "newfan", ids ["amy"], 0);
 			list.SetSelection (0);
 			((Ditty_Droid.DittyFeedPullToRefreshView) app.Device.Find ("pull_to_refresh")).PullToRefresh ();
-			WaitFor (app, "@newfan\"");
+			app.AwaitScreen ("@newfan\"");
 			Assert.Equal (51, list.Count);
 			app.Tap ("leftArea");
 			Assert.Equal ("UserProfileFeedActivity", app.TopActivity);
-			WaitFor (app, "#textViewTitle \"@newfan\" shown");
+			app.AwaitScreen ("#textViewTitle \"@newfan\" shown");
 			app.Device.Back ();
 			app.Device.Back ();
 
 			app.Tap ("linearLayoutFollowing");
 			Assert.Equal ("FollowingActivity", app.TopActivity);
-			WaitFor (app, "@cat\"");
+			app.AwaitScreen ("@cat\"");
 			Assert.Contains ("@bob\"", app.Screen);
 		}
 
@@ -187,13 +159,13 @@ namespace DittyDroid.Tests
 				app.Server.Store ["likes"] [ditty + ":" + ids ["cat"]] = new JObject { ["dittyId"] = ditty, ["account"] = ids ["cat"], ["createTime"] = 1000 };
 			}
 			app.Tap ("ButtonLike");
-			Eventually (app, () => app.Server.Store ["likes"].ContainsKey (app.Server.Store ["dittys"].Keys.Single () + ":" + ids ["amy"]));
+			app.Await (() => app.Server.Store ["likes"].ContainsKey (app.Server.Store ["dittys"].Keys.Single () + ":" + ids ["amy"]), 5);
 			app.Tap ("ButtonOptions");
 			app.Device.Back ();
 			Ditty.Common.Locator.NavigationService.NavigateTo ("DittyLikesView");
 			app.Device.Pump ();
 			Assert.Equal ("LikesActivity", app.TopActivity);
-			WaitFor (app, "@cat\"");
+			app.AwaitScreen ("@cat\"");
 			Assert.Contains ("@amy\"", app.Screen);
 			Assert.DoesNotContain ("@dan\"", app.Screen);
 		}
@@ -228,7 +200,7 @@ namespace DittyDroid.Tests
 			app.Type ("textEntryUserName", "amy_s");
 			app.Device.AddToGallery ("amy.png", 64, 64);
 			((Ditty_Droid.CircleProfilePicImageButton) app.Device.Find ("profilepicimage")).ProfilePhoto.PerformClick ();
-			Eventually (app, () => app.Server.Store ["photos"].Count == 1);
+			app.Await (() => app.Server.Store ["photos"].Count == 1, 5);
 			app.Device.Back ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			string photo;
@@ -240,7 +212,7 @@ namespace DittyDroid.Tests
 
 			app.Boot ();
 			((Android.Support.V4.View.ViewPager) app.Device.Find ("pager")).CurrentItem = 1;
-			WaitFor (app, "#textViewFullName \"Amy Smith\" shown");
+			app.AwaitScreen ("#textViewFullName \"Amy Smith\" shown");
 			Assert.Contains ("#textViewUsername \"@amy_s\" shown", app.Screen);
 			Assert.Equal (photo, ((Ditty_Droid.MyProfileUserInfo) app.Device.Find ("userProfileInfoContainer").Parent).ProfileImageUrl);
 		}
@@ -264,9 +236,9 @@ namespace DittyDroid.Tests
 		{
 			var (app, ids) = SignedIn (new [] { ("amy", 0), ("bob", 1), ("cat", 1) }, "amy>bob", "amy>cat", "bob>amy");
 			using var _ = app;
-			WaitFor (app, "cat song 0");
+			app.AwaitScreen ("cat song 0");
 			app.Tap ("TextViewUserName");
-			WaitFor (app, "#textViewTitle \"@bob\" shown");
+			app.AwaitScreen ("#textViewTitle \"@bob\" shown");
 			app.Tap ("profileDots");
 			TapOption (app, "Report");
 			Assert.Contains ("\"Thank you. We will look into this user.\" shown", app.Screen);
@@ -280,7 +252,7 @@ namespace DittyDroid.Tests
 			app.Device.Back ();
 			Assert.True (Ditty.ServiceAccessLayer.DittyDataDictionary.GetUserItem (ids ["bob"]).IsBlocked);
 			Assert.DoesNotContain ("bob song 0", app.Screen);
-			WaitFor (app, "#textViewFollowersCount \"0\" shown");
+			app.AwaitScreen ("#textViewFollowersCount \"0\" shown");
 			Assert.Contains ("#textViewFollowingCount \"0\" shown", app.Screen);
 			lock (app.Server.Store.Lock) {
 				Assert.True (app.Server.Store ["blocks"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
@@ -288,8 +260,8 @@ namespace DittyDroid.Tests
 			}
 			// a blocked user can't be followed: the server refuses and the profile shows it
 			app.Tap ("buttonFollow");
-			Eventually (app, () => !Ditty.ServiceAccessLayer.DittyDataDictionary.GetUserItem (ids ["bob"]).IsFollowed);
-			WaitFor (app, "#textViewFollowersCount \"0\" shown");
+			app.Await (() => !Ditty.ServiceAccessLayer.DittyDataDictionary.GetUserItem (ids ["bob"]).IsFollowed, 5);
+			app.AwaitScreen ("#textViewFollowersCount \"0\" shown");
 			lock (app.Server.Store.Lock)
 				Assert.False (app.Server.Store ["follows"].ContainsKey (ids ["amy"] + ":" + ids ["bob"]));
 			// the options now offer to unblock
@@ -300,7 +272,7 @@ namespace DittyDroid.Tests
 			// the main feed holds none of bob's Dittys, and the blocked users in settings hold bob
 			app.Device.Back ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			WaitFor (app, "cat song 0");
+			app.AwaitScreen ("cat song 0");
 			Assert.DoesNotContain ("bob song 0", app.Screen);
 			app.Tap ("settings_button");
 			((Ditty_Droid.SettingsItemView) app.Device.Find ("SettingItemAccountSettings")).Button.PerformClick ();
@@ -308,14 +280,8 @@ namespace DittyDroid.Tests
 			((Ditty_Droid.SettingsItemView) app.Device.Find ("SettingItemBlockedUsers")).Button.PerformClick ();
 			app.Device.Pump ();
 			Assert.Equal ("SettingsAccountBlockedUsersActivity", app.TopActivity);
-			WaitFor (app, "@bob");
+			app.AwaitScreen ("@bob");
 		}
 
-		static void Eventually (AppOnDevice app, Func<bool> condition)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (5); !condition () && DateTime.UtcNow < until; Thread.Sleep (20))
-				app.Device.Pump ();
-			Assert.True (condition ());
-		}
 	}
 }

@@ -1,6 +1,4 @@
 using System;
-using System.Net.Http;
-using System.Threading.Tasks;
 using Android.Content;
 using Android.Device;
 using Newtonsoft.Json.Linq;
@@ -12,27 +10,6 @@ namespace DittyDroid.Tests
 	// the rating prompt, analytics and ads.
 	public class ServicesTests
 	{
-		// A user signed up through the server's API, their session kept on the device, the app started again to the main feed.
-		static AppOnDevice SignedInOnMainFeed (string email, Action<AppOnDevice, string> before = null)
-		{
-			var app = new AppOnDevice ();
-			app.PassOnboarding ();
-			var session = Task.Run (async () => {
-				using var http = new HttpClient ();
-				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
-					new StringContent (new JObject { ["email"] = email, ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
-				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
-					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = email.Split ('@') [0] }.ToString ()))).Content.ReadAsStringAsync ());
-			}).GetAwaiter ().GetResult ();
-			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
-				{ "account", (string) session ["account"] }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
-			before?.Invoke (app, (string) session ["account"]);
-			app.Boot ();
-			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			app.Device.Pump ();
-			return app;
-		}
-
 		// A push message as GCM hands it to the app's receiver.
 		static void Push (AppOnDevice app, params (string key, string value) [] extras)
 		{
@@ -49,7 +26,7 @@ namespace DittyDroid.Tests
 		[Fact]
 		public void PushMessagesReachTheActivityFeedAndHelpshift ()
 		{
-			using var app = SignedInOnMainFeed ("ann@example.com");
+			using var app = FeedTests.SignedInOnMainFeed ("ann@example.com", out _);
 			Push (app, ("message", "bob liked your Ditty"));
 			Push (app, ("message", "cat liked your Ditty"));
 			Assert.Contains ("#notificationCountView \"2\" shown", app.Screen);
@@ -79,7 +56,7 @@ namespace DittyDroid.Tests
 		[Fact]
 		public void RefusedContactsPermissionEndsTheOnboardingCard ()
 		{
-			using var app = SignedInOnMainFeed ("eve@example.com");
+			using var app = FeedTests.SignedInOnMainFeed ("eve@example.com", out _);
 			StandInDevice.RefusedPermissions.Add (Android.Manifest.Permission.ReadContacts);
 			try {
 				Assert.Contains ("OnboardingPermissionsUpsellView shown", app.Screen);
@@ -100,7 +77,7 @@ namespace DittyDroid.Tests
 		public void LikeOnTheMainFeedReachesTheAnalyticsServices ()
 		{
 			var id = Guid.NewGuid ().ToString ("N");
-			using var app = SignedInOnMainFeed ("fay@example.com", (a, fay) => {
+			using var app = FeedTests.SignedInOnMainFeed ("fay@example.com", out _, (a, fay) => {
 				var ms = (long) (DateTime.UtcNow - DateTime.UnixEpoch).TotalMilliseconds;
 				lock (a.Server.Store.Lock) {
 					a.Server.Store ["follows"] ["f1"] = new JObject { ["follower"] = fay, ["followed"] = "bob", ["createTime"] = ms };

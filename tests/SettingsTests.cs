@@ -19,16 +19,8 @@ namespace DittyDroid.Tests
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			var auth = Task.Run (() => FirebaseAuthProvider.Instance.CreateUserWithEmailAndPasswordAsync (userName + "@example.com", "secret99")).Result;
-			Assert.True (Run (app, AccountSignIn.StartSession (auth, LoginType.Email, userName)).HasValue);
+			Assert.True (app.Run (AccountSignIn.StartSession (auth, LoginType.Email, userName)).HasValue);
 			return app;
-		}
-
-		// Runs the app's task on its UI thread until it ends.
-		static T Run<T> (AppOnDevice app, Task<T> task)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (10); !task.IsCompleted && DateTime.UtcNow < until; Thread.Sleep (10))
-				app.Device.Pump ();
-			return task.Result;
 		}
 
 		// A tap on a settings item lands on the button that fills it.
@@ -124,7 +116,7 @@ namespace DittyDroid.Tests
 				lock (app.Server.Store.Lock)
 					app.Server.Store ["accounts"] [other.User.LocalId] ["userName"] = name;
 				grace = other.User.LocalId;
-				Assert.True (Run (app, Ditty.SAL.Social.SocialService.Instance.Block (other.User.LocalId, true)));
+				Assert.True (app.Run (Ditty.SAL.Social.SocialService.Instance.Block (other.User.LocalId, true)));
 			}
 			app.Tap ("settings_button");
 			TapItem (app, "SettingItemAccountSettings");
@@ -162,7 +154,7 @@ namespace DittyDroid.Tests
 			app.Device.Back ();
 			Assert.Equal ("SettingsMyAccountActivity", app.TopActivity);
 			var account = Ditty.DAL.SessionManager.Instance.UserSession.AccountId;
-			Assert.True (Eventually (app, () => (string) PrivateProfileOnServer (app, account)? ["email"] == "hank.new@example.com"));
+			app.Await (() => (string) PrivateProfileOnServer (app, account)? ["email"] == "hank.new@example.com", 5);
 			app.Boot ();
 			Ditty.Common.Locator.NavigationService.NavigateTo ("ChangeEmailViewView", null, PageAnimationDirection.MoveLeft, PageAnimationDirection.None);
 			app.Device.Pump ();
@@ -174,13 +166,6 @@ namespace DittyDroid.Tests
 		{
 			lock (app.Server.Store.Lock)
 				return app.Server.Store ["social"].TryGetValue ("privateProfile_" + account, out var entry) ? entry ["doc"]?.DeepClone () : null;
-		}
-
-		static bool Eventually (AppOnDevice app, Func<bool> done)
-		{
-			for (var until = DateTime.UtcNow.AddSeconds (5); DateTime.UtcNow < until && !done (); Thread.Sleep (50))
-				app.Device.Pump ();
-			return done ();
 		}
 
 		// No settings item leads to the mobile number screen either: it opens by its navigation key.

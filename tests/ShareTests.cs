@@ -1,9 +1,6 @@
 using System;
 using System.Linq;
-using System.Net.Http;
 using System.Threading;
-using System.Threading.Tasks;
-using Newtonsoft.Json.Linq;
 using Android.Views;
 using Xunit;
 
@@ -11,16 +8,6 @@ namespace DittyDroid.Tests
 {
 	public class ShareTests
 	{
-		// Pumps the device until the condition holds (the Ditty builds in tasks the pump does not wait for).
-		static void Await (AppOnDevice app, Func<bool> condition)
-		{
-			for (var i = 0; i < 500 && !condition (); i++) {
-				app.Device.Pump ();
-				Thread.Sleep (20);
-			}
-			Assert.True (condition (), app.Screen);
-		}
-
 		static bool Shown (AppOnDevice app, string id) => app.Device.Find (id)?.Visibility == ViewStates.Visible;
 
 		// From composition: words typed, enhance built, then enhance's Next to share.
@@ -29,29 +16,16 @@ namespace DittyDroid.Tests
 			app.Type ("composition_text_entry", "Hello there my friend");
 			app.Tap ("nextButtonEnabled");
 			Assert.Equal ("EnhanceActivity", app.TopActivity);
-			Await (app, () => !Shown (app, "enhance_loading_overlay"));
+			app.Await (() => !Shown (app, "enhance_loading_overlay"));
 			app.Tap ("enhance_toolbar_next_button");
-			Await (app, () => app.TopActivity == "ShareActivity");
+			app.Await (() => app.TopActivity == "ShareActivity");
 		}
 
 		// A user signed up through the server's API, their session kept on the device as the sign-in
 		// keeps it, then the app started again (to the main feed) and a new Ditty begun from its button.
 		static AppOnDevice SignedInComposing (out string account)
 		{
-			var app = new AppOnDevice ();
-			app.PassOnboarding ();
-			var session = Task.Run (async () => {
-				using var http = new HttpClient ();
-				var auth = JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/auth/signUp",
-					new StringContent (new JObject { ["email"] = "ann@example.com", ["password"] = "secret123" }.ToString ()))).Content.ReadAsStringAsync ());
-				return JObject.Parse (await (await http.PostAsync (app.Server.BaseUrl + "api/sessions",
-					new StringContent (new JObject { ["idToken"] = auth ["idToken"], ["loginType"] = "Email", ["userName"] = "ann" }.ToString ()))).Content.ReadAsStringAsync ());
-			}).GetAwaiter ().GetResult ();
-			account = (string) session ["account"];
-			Ditty.DataAccess.Instance.CbManager.CreateLocalDoc ("userSession", new System.Collections.Generic.Dictionary<string, object> {
-				{ "account", account }, { "sessionId", (string) session ["sessionId"] }, { "isLoggedIn", true }, { "loginType", Ditty.Common.Enums.LoginType.Email } });
-			app.Boot ();
-			Assert.Equal ("MainFeedActivity", app.TopActivity);
+			var app = FeedTests.SignedInOnMainFeed ("ann@example.com", out account);
 			app.Tap ("floating_button");
 			Assert.Equal ("CompositionActivity", app.TopActivity);
 			return app;
@@ -62,7 +36,7 @@ namespace DittyDroid.Tests
 		{
 			var handed = app.Device.HandedToOtherApps.Count;
 			((Ditty_Droid.ShareButton) app.Device.Find (id)).Button.PerformClick ();
-			Await (app, () => app.Device.HandedToOtherApps.Count > handed);
+			app.Await (() => app.Device.HandedToOtherApps.Count > handed);
 			var intent = app.Device.HandedToOtherApps [handed];
 			var uri = (Android.Net.Uri) intent.GetParcelableExtra (Android.Content.Intent.ExtraStream);
 			var path = uri.Scheme == "content" ? uri.Path.Substring ("/root".Length) : uri.Path;
@@ -123,13 +97,13 @@ namespace DittyDroid.Tests
 			// a page a filter (looped); the next page draws the preview through its look-up table
 			var pager = ((Ditty_Droid.DittyInteractionView) app.Device.Find ("slut_pager_container")).SlutsPager;
 			Assert.Equal (25 * Ditty_Droid.SlutsPagerAdapter.LOOPS_COUNT, pager.Adapter.Count);
-			Await (app, () => Evvitec.Video.Shader.Lut != null);
+			app.Await (() => Evvitec.Video.Shader.Lut != null);
 			var unfiltered = Evvitec.Video.Shader.Lut;
 			pager.SetCurrentItem (pager.CurrentItem + 1, true);
 			app.Device.Pump ();
 			Assert.Equal (1, opengl.FEOIndex);
 			Assert.Contains ("#lut_name_text_view \"Pretty\"", app.Screen);
-			Await (app, () => Evvitec.Video.Shader.Lut != unfiltered);
+			app.Await (() => Evvitec.Video.Shader.Lut != unfiltered);
 
 			var page = (View) app.Device.Find ("lut_name_text_view").Parent;
 			var playing = opengl.IsPlaying;
@@ -156,7 +130,7 @@ namespace DittyDroid.Tests
 				Assert.Contains ("\"Uploading your Ditty…\" shown", app.Screen);
 			}
 			app.Device.IdleTimeout = TimeSpan.FromSeconds (10);
-			Await (app, () => Ditty_Droid.App.Locator.MainFeed.VideoToUpload?.UploadStatus == Ditty.Common.Enums.UploadStatus.Done);
+			app.Await (() => Ditty_Droid.App.Locator.MainFeed.VideoToUpload?.UploadStatus == Ditty.Common.Enums.UploadStatus.Done);
 
 			var ditty = app.Server.Store ["dittys"].Values.Single ();
 			Assert.Equal (account, (string) ditty ["account"]);
@@ -176,7 +150,7 @@ namespace DittyDroid.Tests
 			ComposeAndShare (app);
 			CaptionAnd (app, "just for me", "ssbPrivate");
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			Await (app, () => app.Server.Store ["dittys"].Any ());
+			app.Await (() => app.Server.Store ["dittys"].Any ());
 
 			var ditty = app.Server.Store ["dittys"].Values.Single ();
 			Assert.True ((bool) ditty ["isPrivate"]);
@@ -184,7 +158,7 @@ namespace DittyDroid.Tests
 			Assert.DoesNotContain ("just for me", app.Screen);
 			Assert.DoesNotContain (feeds.MainFeedListModel.DittyVideoList, v => v.Caption == "just for me");
 			feeds.UserPrivateListModel.RefreshList ();
-			Await (app, () => feeds.UserPrivateListModel.DittyVideoList.Any (v => v.Caption == "just for me"));
+			app.Await (() => feeds.UserPrivateListModel.DittyVideoList.Any (v => v.Caption == "just for me"));
 		}
 
 		[Fact]
@@ -194,8 +168,8 @@ namespace DittyDroid.Tests
 			ComposeAndShare (app);
 			app.Server.Dispose ();
 			CaptionAnd (app, "lost in the post", "ssbPost");
-			Await (app, () => Ditty.Common.Locator.ShareService.UploadFailed ());
-			Await (app, () => app.Screen.Contains ("RetryUploadButtonView #ButtonRetryUpload shown"));
+			app.Await (() => Ditty.Common.Locator.ShareService.UploadFailed ());
+			app.Await (() => app.Screen.Contains ("RetryUploadButtonView #ButtonRetryUpload shown"));
 			Assert.Contains ("#UploadingOverlay hidden", app.Screen);
 			Assert.Contains ("\"Retry\" shown", app.Screen);
 			Assert.Contains ("#TextViewCommentDescription \"lost in the post\" shown", app.Screen);
