@@ -56,9 +56,9 @@ namespace DittyDroid.Tests
 			Assert.Null (Device.Problem);
 		}
 
-		// The start goes behind the home screen (its timers stop as its activities pause), and the work it left
-		// on threads of its own (a find friends tab's delayed load) ends, with its server calls, before the next
-		// start resets the services that work asks for.
+		// The start goes behind the home screen (its timers stop as its activities pause), the work it left on
+		// threads of its own (a find friends tab's delayed load) ends, with its server calls, and then its process
+		// (its GL views' drawing), before the next start resets the services that work asks for.
 		void Leave ()
 		{
 			if (Device == null)
@@ -66,6 +66,7 @@ namespace DittyDroid.Tests
 			Device.Home ();
 			if (StandInDevice.AwaitThreadLoops (TimeSpan.FromSeconds (5)))
 				Thread.Sleep (300);
+			Device.End ();
 		}
 
 		// A user signed up through the server's API (user name: the email's first part), the session kept on the

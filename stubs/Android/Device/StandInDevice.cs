@@ -315,6 +315,14 @@ namespace Android.Device
 			return true;
 		}
 
+		// The app's process ends: the threads that draw its GL views stop (they draw for the running device only).
+		public void End ()
+		{
+			if (Current == this)
+				Current = null;
+			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0, TimeSpan.FromSeconds (2));
+		}
+
 		public void Back ()
 		{
 			if (Dialog.Showing.Count > 0)

@@ -274,11 +274,16 @@ namespace Android.Opengl
 		// surface lives, the view is shown in a live activity of the running device. A fault there comes out of the device's Pump.
 		Thread frames;
 
+		// The views' drawing threads that run.
+		static int drawing;
+		internal static int Drawing => Volatile.Read (ref drawing);
+
 		void DrawContinuously ()
 		{
 			if (frames != null || !created || !IsAttachedToWindow || RenderMode != Rendermode.Continuously)
 				return;
 			var device = Android.Device.StandInDevice.Current;
+			Interlocked.Increment (ref drawing);
 			frames = new Thread (() => {
 				while (created && IsAttachedToWindow && RenderMode == Rendermode.Continuously && Android.Device.StandInDevice.Current == device && !((Context as Android.App.Activity)?.IsDestroyed ?? false)) {
 					try {
@@ -291,6 +296,7 @@ namespace Android.Opengl
 					Thread.Sleep (16);
 				}
 				frames = null;
+				Interlocked.Decrement (ref drawing);
 			}) { IsBackground = true, Name = "GLThread" };
 			frames.Start ();
 		}
