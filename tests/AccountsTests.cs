@@ -85,6 +85,11 @@ namespace DittyDroid.Tests
 			// "Let's go": the sign-up screen, signed in, closes itself on the way back to the profile
 			app.Tap ("button_lets_go");
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
+
+			// the device's push token, GCM's answer to the start's registration, reached the server for the account
+			var token = Gcm.Client.GcmClient.GetRegistrationId (Android.App.Application.Context);
+			Assert.NotEmpty (token);
+			app.Await (() => { lock (app.Server.Store.Lock) return (string) app.Server.Store ["devices"].Values.SingleOrDefault ()? ["token"] == token; });
 		}
 
 		[Fact]

@@ -136,6 +136,26 @@ namespace DittyDroid.Tests
 		}
 
 		[Fact]
+		public void HottestSongsChooseTheSongTappedAndTheBannerOpensTheHottestPack ()
+		{
+			using var app = StartComposing ();
+			// the list's banner is its header: the first song and the second each come back as tapped
+			foreach (var (nth, title) in new [] { (2, "Good Morning"), (1, "Happy Birthday") }) {
+				app.Tap ("composition_open_songhome_layout");
+				Assert.Null (app.Device.ShowPage ("tabs", 2));
+				Assert.Null (app.Device.Tap ("songTitleView", nth));
+				Assert.Contains ("#song_title \"" + title + "\" shown", app.Screen);
+			}
+			app.Tap ("composition_open_songhome_layout");
+			Assert.Null (app.Device.ShowPage ("tabs", 2));
+			app.Tap ("viewPopularButton");
+			Assert.Equal ("SongBundleActivity", app.TopActivity);
+			var bundle = app.Screen;
+			Assert.Contains ("\"Hottest Pack\"", bundle);
+			Assert.True (bundle.IndexOf ("\"Happy Birthday\"") < bundle.IndexOf ("\"Rock On\""), bundle);
+		}
+
+		[Fact]
 		public void ShopListsBundlesAndOpensOneWithItsPrice ()
 		{
 			using var app = StartComposing ();

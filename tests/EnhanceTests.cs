@@ -162,6 +162,27 @@ namespace DittyDroid.Tests
 			Assert.Equal (3 + 1, timeline.ChildCount);
 		}
 
+		[Fact]
+		public void APgSongKeepsToTheGifsTabAndTheOtherTabsShowTheTooltip ()
+		{
+			Ditty.Common.DittySession.Instance.CategoryChosen = null;
+			using var app = new AppOnDevice ();
+			app.PassOnboarding ();
+			// the Party category's PG song, tried
+			app.Tap ("composition_open_songhome_layout");
+			Assert.Null (app.Device.Tap ("galleryCellTapView", 3));
+			Assert.Null (app.Device.Tap ("songTitleView", 3));
+			app.Type ("composition_text_entry", "Hello dog");
+			app.Tap ("nextButtonEnabled");
+			Assert.Equal ("EnhanceActivity", app.TopActivity);
+			var strip = (ViewGroup) ((ViewGroup) app.Device.Find ("enhance_tab_layout")).GetChildAt (0);
+			Assert.Equal (new [] { 1f, 0.2f, 0.2f }, Enumerable.Range (0, 3).Select (i => strip.GetChildAt (i).Alpha));
+
+			Assert.Null (app.Device.ShowPage ("enhance_tab_layout", 2));
+			Assert.Contains ("\"Show GIFs only\" shown", app.Screen);
+			Assert.Equal (0, ((Android.Support.V4.View.ViewPager) app.Device.Find ("enhance_pager")).CurrentItem);
+		}
+
 		// The views of that id under the view of id rootId, in screen order.
 		static View [] FindAll (AppOnDevice app, string rootId, string id)
 		{

@@ -232,19 +232,35 @@ namespace Android.Device
 
 		// Input. Each answers null when done, else why not; then the device pumps until idle.
 		// `nth` (from 1): of the views with that id the screen shows (a list's cells), the nth as the screen lists them.
-		public string Tap (string id, int nth = 1)
+		public string Tap (string id, int nth = 1) => Hold (id, 0, nth);
+
+		// A finger on the view for `ms`, then off: its Touch handlers get down, then up (as the record button
+		// needs); a touch that no handler takes is a click.
+		public string Hold (string id, int ms, int nth = 1)
 		{
 			var view = nth == 1 ? Find (id, out var problem) : Shown (id, nth, out problem);
 			if (view == null)
 				return problem;
 			if (!Shown (view))
 				return "The view " + id + " is hidden.";
+			Touch (view, ms);
+			return null;
+		}
+
+		void Touch (View view, int ms)
+		{
+			var taken = view.TouchTaken (MotionEventActions.Down);
+			if (ms > 0) {
+				var held = System.Diagnostics.Stopwatch.StartNew ();
+				Looper.MainLooper.PumpUntilIdle (() => sync.Operations, TimeSpan.FromMilliseconds (ms), 0);
+				Thread.Sleep (Math.Max (0, ms - (int) held.ElapsedMilliseconds));
+			}
+			taken |= view.TouchTaken (MotionEventActions.Up);
 			// a view that takes no clicks passes the touch to the first shown view in it that does (a row's button),
 			// else to the nearest view around it that does (a list's cell around its title)
-			if (!view.PerformClick ())
+			if (!taken && !view.PerformClick ())
 				(ClickHandler (view as ViewGroup) ?? ClickableAround (view))?.PerformClick ();
 			Pump ();
-			return null;
 		}
 
 		static View ClickableAround (View view)
@@ -289,10 +305,12 @@ namespace Android.Device
 			var count = view is Android.Support.Design.Widget.TabLayout tabs ? tabs.TabCount : pager?.Adapter?.Count ?? 0;
 			if (page < 1 || page > count)
 				return "The view " + id + " has " + count + " pages.";
-			if (view is Android.Support.Design.Widget.TabLayout tabLayout)
-				tabLayout.GetTabAt (page - 1).Select ();
-			else
-				pager.SetCurrentItem (page - 1, true);
+			if (view is Android.Support.Design.Widget.TabLayout tabLayout) {
+				// a finger on the tab's view in the tab strip
+				Touch (((ViewGroup) tabLayout.GetChildAt (0)).GetChildAt (page - 1), 0);
+				return null;
+			}
+			pager.SetCurrentItem (page - 1, true);
 			Pump ();
 			return null;
 		}
@@ -315,11 +333,15 @@ namespace Android.Device
 			return true;
 		}
 
-		// The app's process ends: the threads that draw its GL views stop (they draw for the running device only).
+		// The app's process ends: the work of the libraries it runs stops (their replications), and the threads
+		// that draw its GL views stop (they draw for the running device only).
+		public static event Action Ending;
+
 		public void End ()
 		{
 			if (Current == this)
 				Current = null;
+			Ending?.Invoke ();
 			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0, TimeSpan.FromSeconds (2));
 		}
 

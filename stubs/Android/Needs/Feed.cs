@@ -332,8 +332,11 @@ namespace Android.Support.Design.Widget
 		readonly List<Tab> tabs = new List<Tab> ();
 		Android.Support.V4.View.ViewPager pager;
 
-		public TabLayout (Context context) : base (context) { }
-		public TabLayout (Context context, IAttributeSet attrs) : base (context, attrs) { }
+		// Its first child is the tab strip, a view a tab, as Android's TabLayout holds it; a tap on a tab selects it.
+		readonly Android.Widget.LinearLayout strip;
+
+		public TabLayout (Context context) : this (context, null) { }
+		public TabLayout (Context context, IAttributeSet attrs) : base (context, attrs) { AddView (strip = new Android.Widget.LinearLayout (context)); }
 
 		public int TabCount => tabs.Count;
 		int selectedTab;
@@ -359,12 +362,18 @@ namespace Android.Support.Design.Widget
 		{
 			pager = viewPager;
 			tabs.Clear ();
+			strip.RemoveAllViews ();
 			if (viewPager == null)
 				return;
 			dynamic page = viewPager;
 			int count = page.Adapter?.Count ?? 0;
-			for (var i = 0; i < count; i++)
-				tabs.Add (new Tab (this, i));
+			for (var i = 0; i < count; i++) {
+				var tab = new Tab (this, i);
+				tabs.Add (tab);
+				var view = new Android.Widget.TextView (Context) { Text = page.Adapter.GetPageTitleFormatted (i)?.ToString () };
+				view.Click += (s, e) => tab.Select ();
+				strip.AddView (view);
+			}
 		}
 
 		public partial class Tab : Java.Lang.Object

@@ -178,6 +178,14 @@ namespace Android.Views
 		public bool PostDelayed (Action action, long delayMillis) { Android.OS.Looper.MainLooper.Post (action, delayMillis); return true; }
 		public bool RemoveCallbacks (Action action) => true;
 
+		// A finger's touch (at the view's middle) as the device hands it: true when a Touch handler takes it.
+		internal bool TouchTaken (MotionEventActions action)
+		{
+			var args = new TouchEventArgs (true, new MotionEvent (action, Width / 2f, Height / 2f));
+			Touch?.Invoke (this, args);
+			return Touch != null && args.Handled;
+		}
+
 		internal bool OnTouchEventWithListeners (MotionEvent e)
 		{
 			if (Touch != null) {

@@ -218,8 +218,9 @@ namespace Android.Widget
 			}
 		}
 
-		public Java.Lang.Object GetItemAtPosition (int position) => rawAdapter?.GetItem (position);
-		public long GetItemIdAtPosition (int position) => rawAdapter?.GetItemId (position) ?? -1;
+		// positions count the list's header views first, as Android's HeaderViewListAdapter does
+		public Java.Lang.Object GetItemAtPosition (int position) => rawAdapter?.GetItem (position - HeaderCount);
+		public long GetItemIdAtPosition (int position) => rawAdapter?.GetItemId (position - HeaderCount) ?? -1;
 		public int GetPositionForView (View view) { for (var v = view; v != null; v = v.ParentGroup) if (v.ParentGroup == this) return IndexOfChild (v) - HeaderCount; return -1; }
 		internal virtual int HeaderCount => 0;
 
@@ -262,8 +263,8 @@ namespace Android.Widget
 		void ItemViewClicked (object sender, EventArgs e)
 		{
 			var v = (View) sender;
-			var position = IndexOfChild (v) - HeaderCount + FirstShown;
-			if (position >= 0)
+			var position = IndexOfChild (v) + FirstShown;
+			if (position >= HeaderCount)
 				PerformItemClick (v, position, GetItemIdAtPosition (position));
 		}
 

@@ -1,7 +1,8 @@
 // Stand-in for Couchbase Lite 1.x replication with a sync server over HTTP, in the sync gateway's
 // terms: a pull reads the server's changes feed since the last sequence it saw (GET <db>/_changes?since=N,
 // documents with their attachments inline), a push sends the documents changed here (POST <db>/_bulk_docs).
-// A continuous replication goes on until stopped: it waits for changes made here and polls the server.
+// A continuous replication goes on until stopped, or until the stand-in device ends the app's process: it waits
+// for changes made here and polls the server.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,6 +73,7 @@ namespace Couchbase.Lite
 			LastError = null;
 			if (!IsPull)
 				LocalDatabase.LocalChange += Wake;
+			global::Android.Device.StandInDevice.Ending += Stop;
 			Task.Run (() => Run (token));
 		}
 
@@ -82,6 +84,7 @@ namespace Couchbase.Lite
 				return;
 			cancel = null;
 			LocalDatabase.LocalChange -= Wake;
+			global::Android.Device.StandInDevice.Ending -= Stop;
 			c.Cancel ();
 			wake.Release ();
 		}

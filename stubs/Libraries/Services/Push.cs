@@ -1,6 +1,7 @@
 // Stand-in for the GCM client library (Gcm.Client): the receiver base that hands a push broadcast
 // to the app's GcmServiceBase, and the registration calls. No push server is rebuilt: registering
-// is accepted and answers nothing; a push message arrives when the stand-in device broadcasts one.
+// answers, as GCM does, with a REGISTRATION broadcast carrying a token of the stand-in's making, one a
+// device (kept in the device's preferences); a push message arrives when the stand-in device broadcasts one.
 using System;
 using Android.Content;
 
@@ -70,9 +71,19 @@ namespace Gcm.Client
 	{
 		public static void CheckDevice (Context context) { }
 		public static void CheckManifest (Context context) { }
-		public static void Register (Context context, params string [] senderIds) { }
+		static ISharedPreferences Preferences (Context context) => context.GetSharedPreferences ("com.google.android.gcm", FileCreationMode.Private);
+
+		// The token comes to the receivers of the REGISTRATION intent (on the UI loop, after the caller's code).
+		public static void Register (Context context, params string [] senderIds)
+		{
+			var token = GetRegistrationId (context);
+			if (!IsRegistered (context))
+				Preferences (context).Edit ().PutString ("regId", token = "gcm-" + Guid.NewGuid ().ToString ("N")).Commit ();
+			context.SendBroadcast (new Intent (Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK).PutExtra (Constants.EXTRA_REGISTRATION_ID, token));
+		}
+
 		public static void UnRegister (Context context) { }
-		public static string GetRegistrationId (Context context) => string.Empty;
-		public static bool IsRegistered (Context context) => false;
+		public static string GetRegistrationId (Context context) => Preferences (context).GetString ("regId", string.Empty);
+		public static bool IsRegistered (Context context) => GetRegistrationId (context).Length > 0;
 	}
 }
