@@ -232,6 +232,7 @@ namespace Android.Device
 
 		// Input. Each answers null when done, else why not; then the device pumps until idle.
 		// `nth` (from 1): of the views with that id the screen shows (a list's cells), the nth as the screen lists them.
+		// `id` may be a text instead: where no shown view has that id, the first shown view with that text (a row with no id).
 		public string Tap (string id, int nth = 1) => Hold (id, 0, nth);
 
 		// A finger on the view for `ms`, then off: its Touch handlers get down, then up (as the record button
@@ -239,6 +240,8 @@ namespace Android.Device
 		public string Hold (string id, int ms, int nth = 1)
 		{
 			var view = nth == 1 ? Find (id, out var problem) : Shown (id, nth, out problem);
+			if (view == null && nth == 1 && Shown (v => (v as Android.Widget.TextView)?.Text == id).FirstOrDefault () is { } withText)
+				(view, problem) = (withText, null);
 			if (view == null)
 				return problem;
 			if (!Shown (view))
@@ -279,6 +282,45 @@ namespace Android.Device
 					return handler;
 			}
 			return null;
+		}
+
+		// A finger's swipe down on a list with pull-to-refresh (the view, the layout around it, or the first in it).
+		public string Pull (string id)
+		{
+			var view = Find (id, out var problem);
+			if (view == null)
+				return problem;
+			var layout = view as Android.Support.V4.Widget.SwipeRefreshLayout;
+			for (var around = view.ParentGroup; layout == null && around != null; around = around.ParentGroup)
+				layout = around as Android.Support.V4.Widget.SwipeRefreshLayout;
+			layout ??= Descendants (view).OfType<Android.Support.V4.Widget.SwipeRefreshLayout> ().FirstOrDefault ();
+			if (layout == null)
+				return "The view " + id + " has no pull-to-refresh.";
+			layout.PullToRefresh ();
+			Pump ();
+			return null;
+		}
+
+		// A finger's scroll of a list to its last row.
+		public string Scroll (string id)
+		{
+			var view = Find (id, out var problem);
+			if (view is Android.Support.V7.Widget.RecyclerView recycler)
+				recycler.ScrollToPosition ((recycler.GetAdapter ()?.ItemCount ?? 1) - 1);
+			else if (view is Android.Widget.AbsListView list)
+				list.SetSelection (list.Count - 1);
+			else
+				return problem ?? "The view " + id + " is no list.";
+			Pump ();
+			return null;
+		}
+
+		static IEnumerable<View> Descendants (View view)
+		{
+			yield return view;
+			for (var i = 0; view is ViewGroup group && i < group.ChildCount; i++)
+				foreach (var v in Descendants (group.GetChildAt (i)))
+					yield return v;
 		}
 
 		public string Type (string id, string text)
@@ -377,26 +419,33 @@ namespace Android.Device
 
 		View Shown (string id, int nth, out string problem)
 		{
-			var found = new List<View> ();
 			var value = Android.Content.Context.AppResources.Identifiers.TryGetValue ("id/" + id, out var v) ? v : -1;
-			for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
-				Collect (Dialog.Showing [i].Content, value, found);
-			Collect (TopActivity?.Content, value, found);
+			var found = Shown (view => view.Id == value);
 			problem = nth >= 1 && nth <= found.Count ? null : "The screen shows " + found.Count + " views " + id + ".";
 			return problem == null ? found [nth - 1] : null;
 		}
 
-		static void Collect (View view, int id, List<View> found)
+		// The shown views that match, the topmost dialog's first, in screen order.
+		List<View> Shown (Func<View, bool> match)
+		{
+			var found = new List<View> ();
+			for (var i = Dialog.Showing.Count - 1; i >= 0; i--)
+				Collect (Dialog.Showing [i].Content, match, found);
+			Collect (TopActivity?.Content, match, found);
+			return found;
+		}
+
+		static void Collect (View view, Func<View, bool> match, List<View> found)
 		{
 			if (view == null || view.Visibility != ViewStates.Visible)
 				return;
-			if (view.Id == id)
+			if (match (view))
 				found.Add (view);
 			if (view is Android.Support.V4.View.ViewPager pager)
-				Collect (pager.CurrentPageView, id, found);
+				Collect (pager.CurrentPageView, match, found);
 			else if (view is ViewGroup group)
 				for (var i = 0; i < group.ChildCount; i++)
-					Collect (group.GetChildAt (i), id, found);
+					Collect (group.GetChildAt (i), match, found);
 		}
 
 		static bool Shown (View view)

@@ -38,7 +38,8 @@ namespace Xamarin.Facebook
 	[Activity (Label = "Facebook")]
 	public partial class FacebookActivity : Activity
 	{
-		public const string StandInToken = "standin-facebook-token";
+		// The stand-in user who signs in next on this device (in the stand-in, a user's id is their token).
+		public static string StandInToken = "standin-facebook-token";
 		internal const string TokenExtra = "access_token";
 
 		protected override void OnCreate (Bundle savedInstanceState)

@@ -48,7 +48,8 @@ namespace Xamarin.Auth
 	public partial class OAuth1Authenticator
 	{
 		public const string StandInUserName = "standin_twitter_user";
-		public const string StandInToken = "standin-twitter-token";
+		// The stand-in user who signs in next on this device (in the stand-in, a user's id is their token).
+		public static string StandInToken = "standin-twitter-token";
 
 		// The authenticator whose screen is open (as Xamarin.Auth keeps it while its activity runs).
 		internal static OAuth1Authenticator Pending { get; set; }
