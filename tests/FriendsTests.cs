@@ -164,6 +164,7 @@ namespace DittyDroid.Tests
 			app.AwaitScreen ("\"1 friend on Ditty\" shown", 8);
 			Assert.Contains ("#userDisplayNameText \"Bob Brown\" shown", app.Screen);
 			Assert.DoesNotContain ("zed", app.Screen);
+			Assert.DoesNotContain ("Dialog", app.Screen);
 
 			ShowTab (app, 2);
 			app.Tap ("button_facebookConnect");

@@ -216,8 +216,8 @@ namespace Ditty_Droid
 								};
 
 								TwitterFriendsList.Add(user);
-								Locator.LoadingViewService.ToggleLoadingView(false);
 							}
+							Locator.LoadingViewService.ToggleLoadingView(false);
 						}
 					}
 				}
