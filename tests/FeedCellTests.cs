@@ -12,7 +12,9 @@ namespace DittyDroid.Tests
 			using var app = new AppOnDevice ();
 			app.PassOnboarding ();
 			app.Server.Store ["accounts"] ["bob"] = new JObject { ["userName"] = "bob", ["displayName"] = "Bob Brown" };
-			FeedTests.AddDitty (app, "bob", "bobs song", 5);
+			var id = FeedTests.AddDitty (app, "bob", "bobs song", 5);
+			// its video one the server holds (a featured Ditty's)
+			app.Server.Store ["dittys"] [id] ["videoUrl"] = app.Server.BaseUrl + "videos/featured-ditty-1.mp4";
 			app.Boot ();
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
 			app.Device.Pump ();
@@ -35,6 +37,11 @@ namespace DittyDroid.Tests
 			Assert.Contains ("ShareBottomSheetOverlay shown", app.Screen);
 			Assert.Contains ("#share_name \"Instagram\" shown", app.Screen);
 			Assert.Contains ("#share_name \"More\" shown", app.Screen);
+
+			// the first share fetches the video to the cache and hands on the cached file
+			app.Tap ("bsoShare1");
+			app.Await (() => app.Device.HandedToOtherApps.Count > 0);
+			Assert.Equal ("com.instagram.android", app.Device.HandedToOtherApps [0].Package);
 		}
 	}
 }

@@ -264,7 +264,7 @@ namespace Ditty.ViewModel
                 if (!video.IsPrivate)
                 {
                     var cached = DeviceCache.CheckCache(video.VideoUrl) ?? await DeviceCache.DownloadFileAndCache(video.VideoUrl);
-                    videoPath = cached?.Path;
+                    videoPath = cached != null ? DeviceCache.CheckCache(video.VideoUrl).Path : null;
                 }
 
                 if (!string.IsNullOrEmpty(videoPath))
