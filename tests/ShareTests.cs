@@ -147,18 +147,25 @@ namespace DittyDroid.Tests
 		public void SavePrivatePutsTheDittyInThePrivateFeedOnly ()
 		{
 			using var app = SignedInComposing (out var account);
+			// a public post first
+			ComposeAndShare (app);
+			CaptionAnd (app, "for everyone", "ssbPost");
+			app.Await (() => Ditty_Droid.App.Locator.MainFeed.VideoToUpload?.UploadStatus == Ditty.Common.Enums.UploadStatus.Done);
+			app.Tap ("floating_button");
 			ComposeAndShare (app);
 			CaptionAnd (app, "just for me", "ssbPrivate");
 			Assert.Equal ("MainFeedActivity", app.TopActivity);
-			app.Await (() => app.Server.Store ["dittys"].Any ());
+			app.Await (() => app.Server.Store ["dittys"].Count == 2);
 
-			var ditty = app.Server.Store ["dittys"].Values.Single ();
+			var ditty = app.Server.Store ["dittys"].Values.Single (d => (string) d ["caption"] == "just for me");
 			Assert.True ((bool) ditty ["isPrivate"]);
 			var feeds = Ditty_Droid.App.Locator.MainFeed;
 			Assert.DoesNotContain ("just for me", app.Screen);
 			Assert.DoesNotContain (feeds.MainFeedListModel.DittyVideoList, v => v.Caption == "just for me");
-			feeds.UserPrivateListModel.RefreshList ();
-			app.Await (() => feeds.UserPrivateListModel.DittyVideoList.Any (v => v.Caption == "just for me"));
+			// the profile's Private tab lists it
+			Assert.Null (app.Device.ShowPage ("tabLayout", 2));
+			app.Tap ("buttonPrivatePosts");
+			app.AwaitScreen ("#TextViewCommentDescription \"just for me\" shown");
 		}
 
 		[Fact]

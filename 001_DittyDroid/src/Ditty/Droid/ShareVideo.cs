@@ -570,6 +570,9 @@ namespace Ditty.Droid
                     string thumbName = PrepareVideoThumbnail(dstFile);
 
                     DittyVideoManager.Instance.SavePrivateDittyVideo(dstFile, thumbName);
+                    var privateVideo = new DittyVideo(DataAccess.Instance.CbManager.GetLocalDoc(DittyVideo.ToRelativePath(dstFile)));
+                    privateVideo.Id = privateVideo.VideoUrl;
+                    MainFeedVM.AddSavedPrivateVideo(privateVideo);
                     IncrementDittyCountAndReport();
 
                     TrackShareSent("PrivateDitty", true);

@@ -47,6 +47,14 @@ namespace Ditty.ViewModel
 			}
 		}
 
+		/// <summary>
+		/// A Ditty saved privately heads the user's private list, as the upload heads the posts.
+		/// </summary>
+		public void AddSavedPrivateVideo(DittyVideo video)
+		{
+			AddToTop(UserPrivateListModel, video);
+		}
+
 		private void VideoToUpload_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			if (e.PropertyName == nameof(DittyVideo.UploadStatus) && sender == videoToUpload)
