@@ -169,6 +169,39 @@ namespace DittyDroid.Tests
 		}
 
 		[Fact]
+		public void TwoSharesThenTheProfileTabAskForARatingOnceUntilTwoMore ()
+		{
+			const string prompt = "\"How do you like Ditty?\" shown";
+			using var app = SignedInComposing (out _);
+			ComposeAndShare (app);
+			CaptionAnd (app, "one", "ssbPrivate");
+			app.Tap ("floating_button");
+			ComposeAndShare (app);
+			CaptionAnd (app, "two", "ssbPrivate");
+			Assert.DoesNotContain (prompt, app.Screen);
+
+			// the main screen come back to on the profile tab (from settings) asks, the next time not
+			Assert.Null (app.Device.ShowPage ("tabLayout", 2));
+			app.Tap ("settings_button");
+			app.Device.Back ();
+			app.AwaitScreen (prompt);
+			app.Device.Back ();
+			app.Tap ("settings_button");
+			app.Device.Back ();
+			Assert.DoesNotContain (prompt, app.Screen);
+
+			// two more shares (back to the profile tab) ask again
+			app.Tap ("floating_button");
+			ComposeAndShare (app);
+			CaptionAnd (app, "three", "ssbPrivate");
+			Assert.DoesNotContain (prompt, app.Screen);
+			app.Tap ("floating_button");
+			ComposeAndShare (app);
+			CaptionAnd (app, "four", "ssbPrivate");
+			app.AwaitScreen (prompt);
+		}
+
+		[Fact]
 		public void FailedUploadShowsTheFailureAndRetryInTheCell ()
 		{
 			using var app = SignedInComposing (out _);

@@ -30,6 +30,7 @@ using MoonlightGames.Net;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
+using Ditty.DL;
 using Ditty.ViewModel;
 using Ditty.ServiceAccessLayer;
 using Ditty.SAL;
@@ -865,6 +866,7 @@ namespace Ditty.Droid
 
         public void IncrementDittyCountAndReport()
         {
+            DataAccess.Instance.CbManager.IncrementCount(CouchbaseConstants.SharedDittyCountForRatingPrompt);
             if (AccountManager.Instance.PrivateProfile != null && SessionManager.Instance.UserSession != null && !String.IsNullOrEmpty(SessionManager.Instance.UserSession.AccountId))
             {
                 PrivateProfile privateProfile = AccountManager.Instance.PrivateProfile;

@@ -127,6 +127,11 @@ namespace Ditty.DAL.Couchbase
         {
             CreateLocalDoc(id, new Dictionary<string, object> { { CountKey, 0 } });
         }
+
+        public void IncrementCount(string id)
+        {
+            CreateLocalDoc(id, new Dictionary<string, object> { { CountKey, GetCountFromLocalDoc(id) + 1 } });
+        }
         #endregion
     }
 }
