@@ -1,8 +1,6 @@
 using System;
 using System.Threading.Tasks;
 using ICSharpCode.SharpZipLib.Zip;
-using Ditty.Droid.DAL;
-using Ditty.Droid.Util;
 using System.Threading;
 
 namespace Ditty.Common

@@ -1,6 +1,5 @@
 using System;
 using Newtonsoft.Json;
-using Ditty.ServiceAccessLayer.Search;
 
 namespace Ditty.Common
 {

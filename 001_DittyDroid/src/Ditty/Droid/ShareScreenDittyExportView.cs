@@ -9,6 +9,7 @@ using Android.OS;
 using Android.Animation;
 using Android.Graphics;
 using Android.Support.V7.Widget;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {
@@ -16,11 +17,11 @@ namespace Ditty.Droid
     {
         public ShareScreenDittyExportView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Inflate(Context, Resource.Layout.view_share_screen_ditty_export_view, this);
+            Inflate(Context, Resource.Layout.share_screen_ditty_export_view, this);
 
-            contentLayout = FindViewById<ConstraintLayout>(Resource.Id.contentLayout);
+            contentLayout = FindViewById<ConstraintLayout>(Resource.Id.content_layout);
 
-            dittyThumbnailView = FindViewById<AppCompatImageView>(Resource.Id.dittyThumbnail);
+            dittyThumbnailView = FindViewById<AppCompatImageView>(Resource.Id.ditty_thumbnail_view);
             progressBar = FindViewById<ProgressBar>(Resource.Id.progressBar);
             progressBar.AnimationDuration = 0;
             progressBar.Progress = 0;

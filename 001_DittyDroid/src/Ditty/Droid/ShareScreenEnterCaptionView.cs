@@ -10,6 +10,7 @@ using Android.Views.Animations;
 using Android.Graphics;
 using Android.Support.V7.Widget;
 using Ditty.ViewModel;
+using Ditty_Droid;
 
 namespace Ditty.Droid
 {
@@ -17,14 +18,14 @@ namespace Ditty.Droid
     {
         public ShareScreenEnterCaptionView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Inflate(Context, Resource.Layout.view_share_screen_enter_caption, this);
+            Inflate(Context, Resource.Layout.share_screen_enter_caption_view, this);
 
             parentLayout = FindViewById<ConstraintLayout>(Resource.Id.parent);
 
-            thumbnailImageView = FindViewById<AppCompatImageView>(Resource.Id.thumbnailImageView);
+            thumbnailImageView = FindViewById<AppCompatImageView>(Resource.Id.thumbnail_image_view);
             thumbnailImageView.SetOnClickListener(this);
 
-            captionEntryView = FindViewById<EditText>(Resource.Id.captionEditText);
+            captionEntryView = FindViewById<EditText>(Resource.Id.edit_text_view);
             captionEntryView.FocusChange += CaptionEntryView_FocusChange;
             captionEntryView.TextChanged += CaptionEntryView_TextChanged;
         }
@@ -96,7 +97,7 @@ namespace Ditty.Droid
 
         public void OnClick(View v)
         {
-            if (v.Id == Resource.Id.thumbnailImageView)
+            if (v.Id == Resource.Id.thumbnail_image_view)
             {
                 Delegate?.CaptionImageClicked();
             }

@@ -58,17 +58,17 @@ namespace Ditty.Droid
 
         public ShareScreenSectionTitleView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Inflate(Context, Resource.Layout.view_share_screen_section_title_view, this);
+            Inflate(Context, Resource.Layout.share_screen_section_title_view, this);
 
-            titleLabelView = FindViewById<TextView>(Resource.Id.titleLabel);
+            titleLabelView = FindViewById<TextView>(Resource.Id.titleLabelView);
 
-            switchView = FindViewById<Switch>(Resource.Id.switchView);
+            switchView = FindViewById<Switch>(Resource.Id.toggle);
             switchView.SetOnCheckedChangeListener(this);
         }
 
         public void OnCheckedChanged(CompoundButton buttonView, bool isChecked)
         {
-            if(buttonView.Id == Resource.Id.switchView)
+            if(buttonView.Id == Resource.Id.toggle)
             {
                 _toggled = isChecked;
                 Delegate?.ShareSectionTitleToggleSwitched(Type, isChecked);

@@ -15,15 +15,15 @@ namespace Ditty.Droid
     {
         public ShareScreenShareButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
-            Inflate(Context, Resource.Layout.view_share_screen_share_button, this);
+            Inflate(Context, Resource.Layout.share_screen_share_button, this);
 
-            savePrivateButton = FindViewById<ConstraintLayout>(Resource.Id.savePrivateButton); 
-            postPublicButton = FindViewById<ConstraintLayout>(Resource.Id.postPublicButton);
+            savePrivateButton = FindViewById<ConstraintLayout>(Resource.Id.button_save_private); 
+            postPublicButton = FindViewById<ConstraintLayout>(Resource.Id.button_post_public);
 
             savePrivateButton.SetOnClickListener(this);
             postPublicButton.SetOnClickListener(this);
 
-            string storedVal = PreferenceManager.GetDefaultSharedPreferences(context).GetString(ShareScreenTogglableOptionView.USER_PREF_KEY, ShareScreenTogglableOptionViewType.PostToPublic.ToString());
+            string storedVal = PreferenceManager.GetDefaultSharedPreferences(context).GetString("share_screen_togglable_option_selection", ShareScreenTogglableOptionViewType.PostToPublic.ToString());
             if(storedVal == ShareScreenTogglableOptionViewType.SaveToPrivate.ToString())
             {
                 _buttonState = State.SavePrivate;
