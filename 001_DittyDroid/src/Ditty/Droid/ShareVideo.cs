@@ -30,6 +30,7 @@ using MoonlightGames.Net;
 using Ditty.Common;
 using Ditty.Common.Enums;
 using Ditty.DAL;
+using Ditty.DL;
 using Ditty.ViewModel;
 using Ditty.ServiceAccessLayer;
 using Ditty.SAL;
@@ -570,6 +571,9 @@ namespace Ditty.Droid
                     string thumbName = PrepareVideoThumbnail(dstFile);
 
                     DittyVideoManager.Instance.SavePrivateDittyVideo(dstFile, thumbName);
+                    var privateVideo = new DittyVideo(DataAccess.Instance.CbManager.GetLocalDoc(DittyVideo.ToRelativePath(dstFile)));
+                    privateVideo.Id = privateVideo.VideoUrl;
+                    MainFeedVM.AddSavedPrivateVideo(privateVideo);
                     IncrementDittyCountAndReport();
 
                     TrackShareSent("PrivateDitty", true);
@@ -862,6 +866,7 @@ namespace Ditty.Droid
 
         public void IncrementDittyCountAndReport()
         {
+            DataAccess.Instance.CbManager.IncrementCount(CouchbaseConstants.SharedDittyCountForRatingPrompt);
             if (AccountManager.Instance.PrivateProfile != null && SessionManager.Instance.UserSession != null && !String.IsNullOrEmpty(SessionManager.Instance.UserSession.AccountId))
             {
                 PrivateProfile privateProfile = AccountManager.Instance.PrivateProfile;
