@@ -315,12 +315,13 @@ namespace Android.Device
 			return true;
 		}
 
-		// The app's process ends: the threads that draw its GL views stop (they draw for the running device only).
+		// The app's process ends: the threads that draw its GL views stop (they draw for the running device only),
+		// and the video decoders its players stopped finish.
 		public void End ()
 		{
 			if (Current == this)
 				Current = null;
-			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0, TimeSpan.FromSeconds (2));
+			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0 && Android.Media.MediaCodec.Decoding == 0, TimeSpan.FromSeconds (2));
 		}
 
 		public void Back ()

@@ -1,6 +1,6 @@
 // Stand-in for the members of Android.Graphics the app calls. Bitmaps keep their size but no pixels
 // (decoding reads a PNG's or JPEG's size); Matrix does its arithmetic; shaders,
-// paints and typefaces are plain holders; SurfaceTexture never receives frames. Also Android.Text's
+// paints and typefaces are plain holders; a SurfaceTexture hears of each frame a decoder renders on its surface. Also Android.Text's
 // TextPaint and the text events' argument types.
 using System;
 using Android.Runtime;
@@ -149,6 +149,7 @@ namespace Android.Graphics
 
 		public void SetOnFrameAvailableListener (IOnFrameAvailableListener listener) { this.listener = listener; }
 		public void UpdateTexImage () { }
+		internal void FrameAvailable () => listener?.OnFrameAvailable (this);
 
 		public void GetTransformMatrix (float [] mtx)
 		{

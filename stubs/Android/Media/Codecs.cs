@@ -1,7 +1,8 @@
 // Stand-in for Android.Media's codecs, muxer, players and metadata. An encoder with an input surface
 // takes a frame for each EGL swap on that surface (see Opengl.cs) and hands out, in order, its
 // output format (INFO_OUTPUT_FORMAT_CHANGED), its codec config, one small buffer per frame, and after SignalEndOfInputStream an end-of-stream buffer; a decoder
-// has nothing to decode (no input buffer is ever free). The muxer writes its file: an MP4 "ftyp" box,
+// decodes each sample queued (while fewer than 4 frames wait) into a frame, which it renders on its output surface when
+// released so (the surface's SurfaceTexture hears of it); the decoders running are counted. The muxer writes its file: an MP4 "ftyp" box,
 // a "stnd" box with the video's size and duration, and an "mdat" box with the samples written.
 // MediaMetadataRetriever reads that "stnd" box back (other files: no metadata). MediaPlayer plays
 // nothing: it prepares at once and, once started, completes on the UI loop after its duration (0 when unknown).
@@ -10,6 +11,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Android.Runtime;
 using Android.Views;
 using Java.Nio;
@@ -40,7 +42,12 @@ namespace Android.Media
 		readonly ByteBuffer [] buffers = Enumerable.Range (0, 4).Select (_ => ByteBuffer.Allocate (64)).ToArray ();
 		int nextBuffer;
 		bool started, ended, formatTold;
-		Surface inputSurface;
+		Surface inputSurface, outputSurface;
+		int nextInput;
+
+		// The decoders started and not yet stopped.
+		static int decoding;
+		internal static int Decoding => Volatile.Read (ref decoding);
 
 		MediaCodec (bool encoder) { this.encoder = encoder; }
 
@@ -52,18 +59,28 @@ namespace Android.Media
 		public MediaFormat InputFormat => OutputFormat;
 		public string Name => encoder ? "OMX.standin.avc.encoder" : "OMX.standin.avc.decoder";
 
-		public void Configure (MediaFormat format, Surface surface, MediaCrypto crypto, MediaCodecConfigFlags flags) { OutputFormat = format ?? new MediaFormat (); }
+		public void Configure (MediaFormat format, Surface surface, MediaCrypto crypto, MediaCodecConfigFlags flags) { OutputFormat = format ?? new MediaFormat (); outputSurface = surface; }
 		public Surface CreateInputSurface () => inputSurface = new Surface { Codec = this };
 
 		public void Start ()
 		{
+			if (!encoder && !started)
+				Interlocked.Increment (ref decoding);
 			started = true;
 			if (encoder)
 				lock (output)
 					output.Enqueue ((8, 0, MediaCodecBufferFlags.CodecConfig));
 		}
 
-		public void Stop () { started = false; lock (output) output.Clear (); }
+		public void Stop ()
+		{
+			if (!encoder && started)
+				Interlocked.Decrement (ref decoding);
+			started = false;
+			lock (output)
+				output.Clear ();
+		}
+
 		public void Release () { Stop (); if (inputSurface != null) inputSurface.Codec = null; }
 		public void Flush () { lock (output) output.Clear (); }
 		public void Reset () => Stop ();
@@ -89,13 +106,18 @@ namespace Android.Media
 		public ByteBuffer [] GetOutputBuffers () => buffers;
 		public ByteBuffer GetInputBuffer (int index) => buffers [index];
 		public ByteBuffer GetOutputBuffer (int index) => buffers [index];
-		public int DequeueInputBuffer (long timeoutUs) => InfoTryAgainLater;
+		public int DequeueInputBuffer (long timeoutUs)
+		{
+			lock (output)
+				return started && !encoder && output.Count < buffers.Length ? nextInput++ % buffers.Length : InfoTryAgainLater;
+		}
 
+		// A decoder decodes each sample into a frame; an encoder here takes its frames from its input surface.
 		public void QueueInputBuffer (int index, int offset, int size, long presentationTimeUs, MediaCodecBufferFlags flags)
 		{
-			if ((flags & MediaCodecBufferFlags.EndOfStream) != 0)
+			if (!encoder || (flags & MediaCodecBufferFlags.EndOfStream) != 0)
 				lock (output)
-					output.Enqueue ((0, presentationTimeUs, MediaCodecBufferFlags.EndOfStream));
+					output.Enqueue ((encoder ? 0 : size, presentationTimeUs, flags));
 		}
 
 		public int DequeueOutputBuffer (BufferInfo info, long timeoutUs)
@@ -121,7 +143,7 @@ namespace Android.Media
 			return index;
 		}
 
-		public void ReleaseOutputBuffer (int index, bool render) { }
+		public void ReleaseOutputBuffer (int index, bool render) { if (render) outputSurface?.Texture?.FrameAvailable (); }
 		public void ReleaseOutputBuffer (int index, long renderTimestampNs) { }
 
 		public sealed partial class BufferInfo : Java.Lang.Object
@@ -436,6 +458,7 @@ namespace Android.Views
 	public partial class Surface
 	{
 		internal Android.Media.MediaCodec Codec { get; set; }
+		internal Android.Graphics.SurfaceTexture Texture { get; }
 		internal void QueueFrame (long timeUs) => Codec?.QueueFrame (timeUs);
 	}
 }

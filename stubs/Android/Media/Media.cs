@@ -1,5 +1,6 @@
 // Stand-in for the members of Android.Media the app calls (EXIF, formats, extractor; the codecs, muxer,
-// players and metadata are in Codecs.cs). An extractor finds no tracks and EXIF tags answer their defaults.
+// players and metadata are in Codecs.cs). An extractor reads a file the stand-in's muxer wrote (its "stnd" box)
+// as one video track of a sync frame every 1/30 s up to its duration (other files: no tracks); EXIF tags answer their defaults.
 using System;
 using System.Collections.Generic;
 using Android.Views;
@@ -164,19 +165,33 @@ namespace Android.Media
 
 	public sealed partial class MediaExtractor : Java.Lang.Object
 	{
+		const long FrameUs = 1000000 / 30;
+		MediaFormat format;
+		long durationUs, sampleUs = -1;
 		public MediaExtractor () { }
-		public int TrackCount => 0;
-		public long SampleTime => -1;
+		public int TrackCount => format == null ? 0 : 1;
+		public long SampleTime => sampleUs;
 		// The app assigns it to MediaCodec.BufferInfo.Flags, with and without a cast: so it is of that type here.
-		public MediaCodecBufferFlags SampleFlags => MediaCodecBufferFlags.None;
-		public void SetDataSource (Java.IO.FileDescriptor fd, long offset, long length) { }
-		public void SetDataSource (string path) { }
-		public void SelectTrack (int index) => throw new ArgumentOutOfRangeException (nameof (index));
-		public MediaFormat GetTrackFormat (int index) => throw new ArgumentOutOfRangeException (nameof (index));
-		public void SeekTo (long timeUs, MediaExtractorSeekTo mode) { }
-		public int ReadSampleData (ByteBuffer byteBuf, int offset) => -1;
-		public bool Advance () => false;
-		public int SampleTrackIndex => -1;
+		public MediaCodecBufferFlags SampleFlags => sampleUs < 0 ? MediaCodecBufferFlags.None : MediaCodecBufferFlags.SyncFrame;
+		public void SetDataSource (Java.IO.FileDescriptor fd, long offset, long length) => SetDataSource (fd.Path);
+
+		public void SetDataSource (string path)
+		{
+			var info = path == null ? null : MediaMuxer.ReadInfo (path);
+			if (info == null)
+				return;
+			format = MediaFormat.CreateVideoFormat (MediaFormat.MimetypeVideoAvc, int.Parse (info ["width"]), int.Parse (info ["height"]));
+			durationUs = long.Parse (info ["durationMs"]) * 1000;
+			format.SetLong (MediaFormat.KeyDuration, durationUs);
+		}
+
+		public void SelectTrack (int index) { if (index >= TrackCount) throw new ArgumentOutOfRangeException (nameof (index)); sampleUs = 0; }
+		public MediaFormat GetTrackFormat (int index) => index < TrackCount ? format : throw new ArgumentOutOfRangeException (nameof (index));
+		// Every frame is a sync frame: a seek lands on the frame at or before the time (at most the last frame).
+		public void SeekTo (long timeUs, MediaExtractorSeekTo mode) { if (format != null) sampleUs = Math.Min (Math.Max (0, timeUs), durationUs) / FrameUs * FrameUs; }
+		public int ReadSampleData (ByteBuffer byteBuf, int offset) => sampleUs < 0 ? -1 : 16;
+		public bool Advance () { sampleUs = sampleUs < 0 || sampleUs + FrameUs > durationUs ? -1 : sampleUs + FrameUs; return sampleUs >= 0; }
+		public int SampleTrackIndex => sampleUs < 0 ? -1 : 0;
 		public void UnselectTrack (int index) { }
 		public void SetDataSource (Android.Content.Res.AssetFileDescriptor afd) { }
 		public void SetDataSource (Java.IO.FileDescriptor fd) { }

@@ -596,7 +596,7 @@ namespace Android.Views
 
 	public partial class Surface
 	{
-		public Surface (SurfaceTexture surfaceTexture) { }
+		public Surface (SurfaceTexture surfaceTexture) { Texture = surfaceTexture; }
 		public bool IsValid => true;
 	}
 
