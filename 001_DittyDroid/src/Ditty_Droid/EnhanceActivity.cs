@@ -693,6 +693,7 @@ namespace Ditty_Droid
         protected override void OnStop()
         {
             base.OnStop();
+            ViewModelEnhance.LeaveWrapper();
         }
 
         protected override void OnPause()

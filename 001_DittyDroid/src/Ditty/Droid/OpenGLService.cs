@@ -81,7 +81,7 @@ namespace Ditty.Droid
 
         public bool CheckUpdateTexture(int id)
         {
-            return SurfaceTextureManager.CheckUpdateTexture(id);
+            return Ditty_Droid.SurfaceTextureManager.CheckUpdateTexture(id);
         }
 
         public void GetTextureMatrix(int id, float[] matrix)

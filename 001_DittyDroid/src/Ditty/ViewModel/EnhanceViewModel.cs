@@ -323,6 +323,12 @@ namespace Ditty.ViewModel
             }
         }
 
+        public override void LeaveWrapper()
+        {
+            base.LeaveWrapper();
+            Pause();
+        }
+
         public override void DestroyWrapper()
         {
             base.DestroyWrapper();

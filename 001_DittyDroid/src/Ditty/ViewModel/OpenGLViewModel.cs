@@ -16,13 +16,15 @@ using GalaSoft.MvvmLight;
 using OpenTK;
 using TweenEngine;
 using Stitcher = Ditty.VideoStitcher.VideoStitcher;
+using DeviceTextureManager = Ditty_Droid.DeviceTextureManager;
 
 namespace Ditty.ViewModel
 {
     /// <summary>
     /// Drives the Evvitec engine on the GL view: the song render (the sung words with their timing),
     /// the scene of the words animated for the mood of the song, the GIF clips picked for the words and
-    /// the clips the user stitches on the song; plays, pauses and seeks the timeline frame by frame.
+    /// the clips the user stitches on the song; plays, pauses and seeks the timeline frame by frame, and the
+    /// clip under its time through the video service, drawn under the words.
     /// The renderer of the view calls InitFunction/ResetFunction when its surface changes, then
     /// GLTasks, UpdateFunction and DrawFunction for each frame.
     /// </summary>
@@ -116,6 +118,10 @@ namespace Ditty.ViewModel
         private readonly Stopwatch frameWatch = new Stopwatch();
         private bool sceneDirty;
         private LutNames? lutName;
+        // the unit square over the whole frame (at MAX_Z the frame is one unit high), under the words
+        private readonly SceneGraphObject clipFrame = new SceneGraphObject { mesh = new Mesh(), Position = new Vector3(-0.5f, -0.5f, SceneGraphObject.MAX_Z) };
+        private Texture imageTexture;
+        private object playingClip;
 
         public OpenGLViewModel()
         {
@@ -140,6 +146,7 @@ namespace Ditty.ViewModel
             DrawFunction = bounds =>
             {
                 UseFilter(EnableFilter ? (LutNames)FEOIndex : LutNames.LutDefault);
+                DrawClip();
                 scene?.Render(projection);
             };
         }
@@ -314,6 +321,70 @@ namespace Ditty.ViewModel
                 Stop();
                 SongFinished?.Invoke(this, EventArgs.Empty);
             }
+            else
+            {
+                PlayClipAt(CurrentTime, false);
+            }
+        }
+
+        /// <summary>
+        /// Plays the clip under a time of the song (ms) through the video service, from its source start for its length:
+        /// the clip the user placed there, or else (state Giphy) the GIF clip of the words. The export waits for the last one to stop.
+        /// </summary>
+        private void PlayClipAt(double time, bool wait)
+        {
+            var clip = VideoStitcher.ClipAt(time);
+            var gif = CurrentState == DittyVideoState.Giphy ? GifEntries.FirstOrDefault(e => time >= e.startTime && time < e.startTime + e.duration) : null;
+            var videoService = Locator.VideoService;
+            if (playingClip == ((object)clip ?? gif))
+            {
+                return;
+            }
+            videoService.Stop(wait).Wait();
+            if (videoService.IsPlaying())
+            {
+                return;
+            }
+
+            playingClip = (object)clip ?? gif;
+            imageTexture?.Release();
+            imageTexture = null;
+            var source = VideoStitcher.GetSource(clip);
+            if (source != null && source.IsImage)
+            {
+                imageTexture = new Texture();
+                imageTexture.LoadTexture(source.FilePath);
+            }
+            else if (source != null)
+            {
+                videoService.PlayAt(source.FilePath, timeline, source.SourceStart, (int)(clip.endTime - clip.startTime));
+            }
+            else if (gif != null)
+            {
+                videoService.PlayAt(gif.filepath, timeline, 0, gif.duration);
+            }
+        }
+
+        private void StopClip()
+        {
+            playingClip = null;
+            Locator.VideoService.Stop();
+        }
+
+        /// <summary>
+        /// Draws the clip that plays over the whole frame, under the words (through the chosen filter): its image, or the
+        /// video texture when the video service has a frame ready to flip.
+        /// </summary>
+        private void DrawClip()
+        {
+            ServiceManager.Instance.OpenGLService.CheckUpdateTexture(DeviceTextureManager.VideoTextureID);
+            var frame = imageTexture ?? (Locator.VideoService.FlipIsReady() ? new Texture(DeviceTextureManager.VideoTextureID, DeviceTextureManager.TextureType) : null);
+            if (frame != null)
+            {
+                clipFrame.texture = frame;
+                clipFrame.shader = EnableFilter ? OpenGLShaders.TextureLut : OpenGLShaders.Texture;
+                clipFrame.Render(projection);
+            }
         }
 
         #endregion
@@ -346,6 +417,7 @@ namespace Ditty.ViewModel
         {
             timeline?.Pause();
             IsPlaying = false;
+            StopClip();
         }
 
         public void Stop()
@@ -360,10 +432,11 @@ namespace Ditty.ViewModel
         public void Seek(double time)
         {
             timeline?.Seek((float)(time / 1000.0));
+            StopClip();
         }
 
         /// <summary>
-        /// Runs the song frame by frame (30 a second) through the scene without waiting: used by the export.
+        /// Runs the song frame by frame (30 a second) through its clips and the scene without waiting for the clock: used by the export.
         /// </summary>
         public int RenderAllFrames(Action<double> frame)
         {
@@ -381,7 +454,9 @@ namespace Ditty.ViewModel
             for (int i = 0; i <= frames; i++)
             {
                 double time = Math.Min(i * 1000.0 / 30.0, SongData.Duration);
-                Seek(time);
+                timeline?.Seek((float)(time / 1000.0));
+                PlayClipAt(time, true);
+                DrawClip();
                 scene?.Render(projection);
                 frame?.Invoke(time);
             }
