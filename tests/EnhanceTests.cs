@@ -293,5 +293,50 @@ namespace DittyDroid.Tests
 				Android.Device.StandInDevice.ConfirmsAtOnce = true;
 			}
 		}
+
+		[Fact]
+		public void GifsInTurnThenAPlacedClipPlayUnderTheWordsAndIntoTheExport ()
+		{
+			// the video reader says each file it starts to play: "Starting to play video <file>"
+			var log = new System.IO.StringWriter ();
+			var console = Console.Out;
+			Console.SetOut (log);
+			try {
+				using var app = StartEnhancing ("Hello dog and cat");
+				string [] Played () { lock (Console.Out) return System.Text.RegularExpressions.Regex.Matches (log.ToString (), "Starting to play video (.*)").Select (m => System.IO.Path.GetFileNameWithoutExtension (m.Groups [1].Value.Trim ())).ToArray (); }
+				var gifs = Gifs ();
+				app.Await (() => Played ().Length >= 4);
+				Assert.Equal (gifs, Played ());
+
+				// other GIFs, played from the start
+				app.Tap ("buttonAdd_image");
+				app.Await (() => Enhance.ShuffleCount == 1 && Played ().Length >= 8);
+				Assert.Equal (Gifs (), Played ().Skip (4));
+				Assert.NotEqual (gifs, Gifs ());
+
+				// a library video placed on the timeline plays at its place instead
+				var clip = app.Device.AddVideoToGallery ("clip.mp4", 1000);
+				SelectTab (app, 1);
+				app.Tap ("enhanceVideosFragment_accessBtn");
+				var cell = FindAll (app, "enhanceVideosFragment_listView", "cell_media_picker_button") [Ditty_Droid.App.Locator.VideoLibrary.VideoModels.TakeWhile (m => m.VideoItem.FileUrl != clip).Count ()];
+				cell.PerformClick ();
+				cell.PerformClick ();
+				app.Await (() => Played ().Last () == "clip");
+
+				// Next: the export plays it into the Ditty's video
+				var played = Played ().Length;
+				app.Tap ("enhance_toolbar_next_button");
+				app.Await (() => app.TopActivity == "ShareActivity");
+				Assert.Equal (new [] { "clip" }, Played ().Skip (played));
+
+				// back on enhance, the clip goes (the timeline's seek bar timer stops: it would post into the next test's loop)
+				app.Device.Back ();
+				app.Tap ("enhance_delete_button");
+				app.Tap ("enhance_delete_button");
+				Assert.Empty (OpenGL.VideoStitcher.VideoClips);
+			} finally {
+				Console.SetOut (console);
+			}
+		}
 	}
 }
