@@ -57,9 +57,8 @@ namespace Ditty.Server
 				["meta"] = new JObject { ["status"] = 200, ["msg"] = "OK" }
 			}));
 			// The GIF files themselves: blank placeholders of the right kind (an mp4: the blank video of Data/featured.mp4, in the device stand-in's format).
-			app.MapGet ("/giphy/media/{file}", (string file) => file.EndsWith (".mp4")
-				? Results.Bytes (File.ReadAllBytes (DataPath ("featured.mp4")), "video/mp4")
-				: Results.Bytes (new byte [] { 0 }, "image/gif"));
+			app.MapGet ("/giphy/media/{file}", (string file) =>
+				Results.Bytes (file.EndsWith (".mp4") ? File.ReadAllBytes (DataPath ("featured.mp4")) : new byte [] { 0 }, file.EndsWith (".mp4") ? "video/mp4" : "image/gif"));
 		}
 	}
 }

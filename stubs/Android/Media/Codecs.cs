@@ -72,15 +72,7 @@ namespace Android.Media
 					output.Enqueue ((8, 0, MediaCodecBufferFlags.CodecConfig));
 		}
 
-		public void Stop ()
-		{
-			if (!encoder && started)
-				Interlocked.Decrement (ref decoding);
-			started = false;
-			lock (output)
-				output.Clear ();
-		}
-
+		public void Stop () { if (!encoder && started) Interlocked.Decrement (ref decoding); started = false; lock (output) output.Clear (); }
 		public void Release () { Stop (); if (inputSurface != null) inputSurface.Codec = null; }
 		public void Flush () { lock (output) output.Clear (); }
 		public void Reset () => Stop ();

@@ -1,6 +1,6 @@
 // Stand-in for the members of Android.Media the app calls (EXIF, formats, extractor; the codecs, muxer,
 // players and metadata are in Codecs.cs). An extractor reads a file the stand-in's muxer wrote (its "stnd" box)
-// as one video track of a sync frame every 1/30 s up to its duration (other files: no tracks); EXIF tags answer their defaults.
+// as one video track of a frame every 1/30 s up to its duration (other files: no tracks); EXIF tags answer their defaults.
 using System;
 using System.Collections.Generic;
 using Android.Views;
@@ -172,7 +172,7 @@ namespace Android.Media
 		public int TrackCount => format == null ? 0 : 1;
 		public long SampleTime => sampleUs;
 		// The app assigns it to MediaCodec.BufferInfo.Flags, with and without a cast: so it is of that type here.
-		public MediaCodecBufferFlags SampleFlags => sampleUs < 0 ? MediaCodecBufferFlags.None : MediaCodecBufferFlags.SyncFrame;
+		public MediaCodecBufferFlags SampleFlags => MediaCodecBufferFlags.None;
 		public void SetDataSource (Java.IO.FileDescriptor fd, long offset, long length) => SetDataSource (fd.Path);
 
 		public void SetDataSource (string path)
@@ -187,11 +187,11 @@ namespace Android.Media
 
 		public void SelectTrack (int index) { if (index >= TrackCount) throw new ArgumentOutOfRangeException (nameof (index)); sampleUs = 0; }
 		public MediaFormat GetTrackFormat (int index) => index < TrackCount ? format : throw new ArgumentOutOfRangeException (nameof (index));
-		// Every frame is a sync frame: a seek lands on the frame at or before the time (at most the last frame).
+		// A seek lands on the frame at or before the time (at most the last frame).
 		public void SeekTo (long timeUs, MediaExtractorSeekTo mode) { if (format != null) sampleUs = Math.Min (Math.Max (0, timeUs), durationUs) / FrameUs * FrameUs; }
 		public int ReadSampleData (ByteBuffer byteBuf, int offset) => sampleUs < 0 ? -1 : 16;
 		public bool Advance () { sampleUs = sampleUs < 0 || sampleUs + FrameUs > durationUs ? -1 : sampleUs + FrameUs; return sampleUs >= 0; }
-		public int SampleTrackIndex => sampleUs < 0 ? -1 : 0;
+		public int SampleTrackIndex => -1;
 		public void UnselectTrack (int index) { }
 		public void SetDataSource (Android.Content.Res.AssetFileDescriptor afd) { }
 		public void SetDataSource (Java.IO.FileDescriptor fd) { }
