@@ -375,8 +375,8 @@ namespace Android.Device
 			return true;
 		}
 
-		// The app's process ends: the work of the libraries it runs stops (their replications), and the threads
-		// that draw its GL views stop (they draw for the running device only).
+		// The app's process ends: the work of the libraries it runs stops (their replications), the threads
+		// that draw its GL views stop (they draw for the running device only), and the video decoders its players stopped finish.
 		public static event Action Ending;
 
 		public void End ()
@@ -384,7 +384,7 @@ namespace Android.Device
 			if (Current == this)
 				Current = null;
 			Ending?.Invoke ();
-			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0, TimeSpan.FromSeconds (2));
+			SpinWait.SpinUntil (() => Android.Opengl.GLSurfaceView.Drawing == 0 && Android.Media.MediaCodec.Decoding == 0, TimeSpan.FromSeconds (2));
 		}
 
 		public void Back ()
