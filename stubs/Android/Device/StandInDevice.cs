@@ -252,25 +252,28 @@ namespace Android.Device
 
 		void Touch (View view, int ms)
 		{
-			var taken = view.TouchTaken (MotionEventActions.Down);
+			// the finger at the view's middle
+			MotionEvent Finger (MotionEventActions action) => new MotionEvent (action, view.Width / 2f, view.Height / 2f);
+			var taken = view.TouchTaken (Finger (MotionEventActions.Down));
 			if (ms > 0) {
 				var held = System.Diagnostics.Stopwatch.StartNew ();
 				Looper.MainLooper.PumpUntilIdle (() => sync.Operations, TimeSpan.FromMilliseconds (ms), 0);
 				Thread.Sleep (Math.Max (0, ms - (int) held.ElapsedMilliseconds));
 			}
-			taken |= view.TouchTaken (MotionEventActions.Up);
+			taken |= view.TouchTaken (Finger (MotionEventActions.Up));
 			// a view that takes no clicks passes the touch to the first shown view in it that does (a row's button),
 			// else to the nearest view around it that does (a list's cell around its title)
 			if (!taken && !view.PerformClick ())
-				(ClickHandler (view as ViewGroup) ?? ClickableAround (view))?.PerformClick ();
+				(ClickHandler (view as ViewGroup) ?? Around (view, v => v.HandlesClicks))?.PerformClick ();
 			Pump ();
 		}
 
-		static View ClickableAround (View view)
+		// The view, else the nearest view around it, that matches.
+		static View Around (View view, Func<View, bool> match)
 		{
-			for (var around = view.ParentGroup; around != null; around = around.ParentGroup)
-				if (around.HandlesClicks)
-					return around;
+			for (var v = view; v != null; v = v.ParentGroup)
+				if (match (v))
+					return v;
 			return null;
 		}
 
@@ -290,10 +293,8 @@ namespace Android.Device
 			var view = Find (id, out var problem);
 			if (view == null)
 				return problem;
-			var layout = view as Android.Support.V4.Widget.SwipeRefreshLayout;
-			for (var around = view.ParentGroup; layout == null && around != null; around = around.ParentGroup)
-				layout = around as Android.Support.V4.Widget.SwipeRefreshLayout;
-			layout ??= Descendants (view).OfType<Android.Support.V4.Widget.SwipeRefreshLayout> ().FirstOrDefault ();
+			static bool Refreshes (View v) => v is Android.Support.V4.Widget.SwipeRefreshLayout;
+			var layout = (Android.Support.V4.Widget.SwipeRefreshLayout) (Around (view, Refreshes) ?? Descendants (view).FirstOrDefault (Refreshes));
 			if (layout == null)
 				return "The view " + id + " has no pull-to-refresh.";
 			layout.PullToRefresh ();

@@ -178,24 +178,17 @@ namespace Android.Views
 		public bool PostDelayed (Action action, long delayMillis) { Android.OS.Looper.MainLooper.Post (action, delayMillis); return true; }
 		public bool RemoveCallbacks (Action action) => true;
 
-		// A finger's touch (at the view's middle) as the device hands it: true when a Touch handler takes it.
-		internal bool TouchTaken (MotionEventActions action)
+		// The view's Touch handlers get the event: true when one takes it (the device's finger asks this alone).
+		internal bool TouchTaken (MotionEvent e)
 		{
-			var args = new TouchEventArgs (true, new MotionEvent (action, Width / 2f, Height / 2f));
-			Touch?.Invoke (this, args);
-			return Touch != null && args.Handled;
+			if (Touch == null)
+				return false;
+			var args = new TouchEventArgs (true, e);
+			Touch (this, args);
+			return args.Handled;
 		}
 
-		internal bool OnTouchEventWithListeners (MotionEvent e)
-		{
-			if (Touch != null) {
-				var args = new TouchEventArgs (true, e);
-				Touch (this, args);
-				if (args.Handled)
-					return true;
-			}
-			return OnTouchEvent (e);
-		}
+		internal bool OnTouchEventWithListeners (MotionEvent e) => TouchTaken (e) || OnTouchEvent (e);
 
 		internal bool DispatchKey (KeyEvent e)
 		{

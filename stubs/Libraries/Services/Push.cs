@@ -77,7 +77,7 @@ namespace Gcm.Client
 		public static void Register (Context context, params string [] senderIds)
 		{
 			var token = GetRegistrationId (context);
-			if (!IsRegistered (context))
+			if (token.Length == 0)
 				Preferences (context).Edit ().PutString ("regId", token = "gcm-" + Guid.NewGuid ().ToString ("N")).Commit ();
 			context.SendBroadcast (new Intent (Constants.INTENT_FROM_GCM_REGISTRATION_CALLBACK).PutExtra (Constants.EXTRA_REGISTRATION_ID, token));
 		}
