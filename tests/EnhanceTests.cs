@@ -329,20 +329,41 @@ namespace DittyDroid.Tests
 				app.Await (() => Played ().Length >= 4);
 				Assert.Equal (gifs, Played ());
 
+				// paused and played on part-way through the clip that plays from start (ms), the clip plays on from there, its frames drawn under the words
+				var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+				var reader = (Ditty_Droid.VideoReader) typeof (Ditty.Droid.VideoService).GetField ("videoReader", flags).GetValue (Ditty_Droid.App.Locator.VideoService);
+				var frame = (Evvitec.Video.SceneGraphObject) typeof (OpenGLViewModel).GetField ("clipFrame", flags).GetValue (OpenGL);
+				void PauseAndPlayOnInside (double start)
+				{
+					app.Await (() => OpenGL.CurrentTime > start + 300);
+					app.Tap ("enhance_interaction_view");
+					var into = OpenGL.CurrentTime - start;
+					var count = Played ().Length;
+					app.Tap ("enhance_interaction_view");
+					app.Await (() => Played ().Length > count && reader.mTexture?.ReadyCount () > 4);
+					Assert.InRange ((long) typeof (Ditty_Droid.VideoReader).GetField ("playStartUS", flags).GetValue (reader) / 1000, into - 1, into + 100);
+					frame.texture = null;
+					app.Await (() => frame.texture != null);
+				}
+				PauseAndPlayOnInside (OpenGL.GifEntries [3].startTime);
+				Assert.Equal (gifs [3], Played ().Last ());
+
 				// other GIFs, played from the start
 				app.Tap ("buttonAdd_image");
-				app.Await (() => Enhance.ShuffleCount == 1 && Played ().Length >= 8);
-				Assert.Equal (Gifs (), Played ().Skip (4));
+				app.Await (() => Enhance.ShuffleCount == 1 && Played ().Length >= 9);
+				Assert.Equal (Gifs (), Played ().Skip (5));
 				Assert.NotEqual (gifs, Gifs ());
 
 				// a library video placed on the timeline plays at its place instead
-				var clip = app.Device.AddVideoToGallery ("clip.mp4", 1000);
+				var clip = app.Device.AddVideoToGallery ("clip.mp4", 3000);
 				SelectTab (app, 1);
 				app.Tap ("enhanceVideosFragment_accessBtn");
 				var cell = FindAll (app, "enhanceVideosFragment_listView", "cell_media_picker_button") [Ditty_Droid.App.Locator.VideoLibrary.VideoModels.TakeWhile (m => m.VideoItem.FileUrl != clip).Count ()];
 				cell.PerformClick ();
 				cell.PerformClick ();
 				app.Await (() => Played ().Last () == "clip");
+				PauseAndPlayOnInside (OpenGL.VideoStitcher.VideoClips [0].startTime);
+				Assert.Equal ("clip", Played ().Last ());
 
 				// Next: the export plays it into the Ditty's video
 				var played = Played ().Length;

@@ -328,7 +328,7 @@ namespace Ditty.ViewModel
         }
 
         /// <summary>
-        /// Plays the clip under a time of the song (ms) through the video service, from its source start for its length:
+        /// Plays the clip under a time of the song (ms) through the video service, from that time's place in it to its end:
         /// the clip the user placed there, or else (state Giphy) the GIF clip of the words. The export waits for the last one to stop.
         /// </summary>
         private void PlayClipAt(double time, bool wait)
@@ -357,11 +357,11 @@ namespace Ditty.ViewModel
             }
             else if (source != null)
             {
-                videoService.PlayAt(source.FilePath, timeline, source.SourceStart, (int)(clip.endTime - clip.startTime));
+                videoService.PlayAt(source.FilePath, timeline, source.SourceStart + (int)(time - clip.startTime), (int)(clip.endTime - time));
             }
             else if (gif != null)
             {
-                videoService.PlayAt(gif.filepath, timeline, 0, gif.duration);
+                videoService.PlayAt(gif.filepath, timeline, (int)(time - gif.startTime), (int)(gif.startTime + gif.duration - time));
             }
         }
 
@@ -373,12 +373,12 @@ namespace Ditty.ViewModel
 
         /// <summary>
         /// Draws the clip that plays over the whole frame, under the words (through the chosen filter): its image, or the
-        /// video texture when the video service has a frame ready to flip.
+        /// video texture once the video service has decoded a frame into it.
         /// </summary>
         private void DrawClip()
         {
             ServiceManager.Instance.OpenGLService.CheckUpdateTexture(DeviceTextureManager.VideoTextureID);
-            var frame = imageTexture ?? (Locator.VideoService.FlipIsReady() ? new Texture(DeviceTextureManager.VideoTextureID, DeviceTextureManager.TextureType) : null);
+            var frame = imageTexture ?? (Locator.VideoService.PlayIsReady() ? new Texture(DeviceTextureManager.VideoTextureID, DeviceTextureManager.TextureType) : null);
             if (frame != null)
             {
                 clipFrame.texture = frame;
