@@ -336,7 +336,8 @@ namespace Ditty.ViewModel
             var clip = VideoStitcher.ClipAt(time);
             var gif = CurrentState == DittyVideoState.Giphy ? GifEntries.FirstOrDefault(e => time >= e.startTime && time < e.startTime + e.duration) : null;
             var videoService = Locator.VideoService;
-            if (playingClip == ((object)clip ?? gif))
+            var playing = (object)clip ?? gif;
+            if (playingClip == playing)
             {
                 return;
             }
@@ -346,7 +347,7 @@ namespace Ditty.ViewModel
                 return;
             }
 
-            playingClip = (object)clip ?? gif;
+            playingClip = playing;
             imageTexture?.Release();
             imageTexture = null;
             var source = VideoStitcher.GetSource(clip);

@@ -263,8 +263,11 @@ namespace Ditty.ViewModel
                 string videoPath = video.IsPrivate ? video.VideoUrl : null;
                 if (!video.IsPrivate)
                 {
-                    var cached = DeviceCache.CheckCache(video.VideoUrl) ?? await DeviceCache.DownloadFileAndCache(video.VideoUrl);
-                    videoPath = cached != null ? DeviceCache.CheckCache(video.VideoUrl).Path : null;
+                    if (DeviceCache.CheckCache(video.VideoUrl) == null)
+                    {
+                        await DeviceCache.DownloadFileAndCache(video.VideoUrl);
+                    }
+                    videoPath = DeviceCache.CheckCache(video.VideoUrl)?.Path;
                 }
 
                 if (!string.IsNullOrEmpty(videoPath))
