@@ -8,6 +8,8 @@ namespace Ditty.Common.ControlViewModel
 	{
 		private Timer mainFeedUpdateTimer;
 		private TimerCallback mainFeedUpdateTimerCallback;
+		private readonly object timerLock = new object();
+		private object timerGeneration;
 		private long timeBetweenUpdates = 30000;
 
 		public long TimeBetweenUpdates
@@ -32,22 +34,36 @@ namespace Ditty.Common.ControlViewModel
 			{
 				CheckCounter++;
 				await Task.Run(RefreshAction);
-				Start();
+				lock (timerLock)
+				{
+					if (state != null && ReferenceEquals(state, timerGeneration))
+					{
+						Start();
+					}
+				}
 			});
 		}
 
 		public void Start()
 		{
-			Stop();
-			mainFeedUpdateTimer = new Timer(mainFeedUpdateTimerCallback, null, TimeBetweenUpdates, 0);
+			lock (timerLock)
+			{
+				Stop();
+				timerGeneration = new object();
+				mainFeedUpdateTimer = new Timer(mainFeedUpdateTimerCallback, timerGeneration, TimeBetweenUpdates, 0);
+			}
 		}
 
 		public void Stop()
 		{
-			if (mainFeedUpdateTimer != null)
+			lock (timerLock)
 			{
-				mainFeedUpdateTimer.Dispose();
-				mainFeedUpdateTimer = null;
+				timerGeneration = null;
+				if (mainFeedUpdateTimer != null)
+				{
+					mainFeedUpdateTimer.Dispose();
+					mainFeedUpdateTimer = null;
+				}
 			}
 		}
 	}
