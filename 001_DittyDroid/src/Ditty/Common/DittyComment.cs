@@ -132,7 +132,7 @@ namespace Ditty.Common
 		{
 			ProcessDittyComments();
 
-			return null;
+			return Task.CompletedTask;
 		}
 	}
 }
