@@ -47,6 +47,9 @@ namespace Ditty.Common
 
         private async void InitAsync()
         {
+            if (string.IsNullOrEmpty(DittyId))
+                return;
+
             await RefreshSharedList();
         }
 
