@@ -49,7 +49,13 @@ namespace Ditty.Common
                 {
                     if (stream == null)
                     {
-                        StopPreview();
+                        lock (playerLock)
+                        {
+                            if (playingSong == song)
+                            {
+                                StopPreview();
+                            }
+                        }
                         return;
                     }
 
@@ -81,7 +87,13 @@ namespace Ditty.Common
             }
             catch (Exception ex)
             {
-                StopPreview();
+                lock (playerLock)
+                {
+                    if (playingSong == song)
+                    {
+                        StopPreview();
+                    }
+                }
                 Locator.CrashLogService.Report(ex);
             }
         }
@@ -92,7 +104,13 @@ namespace Ditty.Common
             {
                 if (player != null)
                 {
-                    player.Stop();
+                    try
+                    {
+                        player.Stop();
+                    }
+                    catch (Java.Lang.IllegalStateException)
+                    {
+                    }
                     player.Release();
                     player = null;
                 }
