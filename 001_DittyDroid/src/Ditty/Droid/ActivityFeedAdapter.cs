@@ -51,14 +51,16 @@ namespace Ditty.Droid
             ActivityFeedVM.NoMoreActivity += ActivityFeedVM_NoMoreActivity;
             ActivityFeedVM.ActivityList.CollectionChanged += ActivityList_CollectionChanged;
 
-            SessionManager.Instance.UserSignedOut += () =>
+            SessionManager.Instance.UserSignedOut += SessionManager_UserSignedOut;
+        }
+
+        private void SessionManager_UserSignedOut()
+        {
+            context.RunOnUiThread(() =>
             {
-                context.RunOnUiThread(() =>
-                {
-                    ActivityFeedVM.ActivityList.Clear();
-                    NotifyDataSetChanged();
-                });
-            };
+                ActivityFeedVM.ActivityList.Clear();
+                NotifyDataSetChanged();
+            });
         }
 
         public void SetRecyclerView(RecyclerView recycler)
@@ -101,7 +103,7 @@ namespace Ditty.Droid
 
             context.RunOnUiThread(() =>
             {
-                NotifyItemRangeInserted(ActivityFeedVM.ActivityList.Count, addedCount);
+                NotifyItemRangeInserted(ActivityFeedVM.ActivityList.Count - addedCount, addedCount);
             });
         }
 
@@ -115,7 +117,10 @@ namespace Ditty.Droid
 
         private void ActivityFeedVM_NoMoreActivity(bool noMoreActivity)
         {
-            footerView.ToggleSpinner(!noMoreActivity, false);
+            context.RunOnUiThread(() =>
+            {
+                footerView?.ToggleSpinner(!noMoreActivity, false);
+            });
         }
 
         public void RefreshActivityFeed()
@@ -215,6 +220,8 @@ namespace Ditty.Droid
             ActivityFeedVM.ActivityList.CollectionChanged -= ActivityList_CollectionChanged;
             ActivityFeedVM.NewItemsAdded -= ActivityFeedVM_NewItemsAdded;
             ActivityFeedVM.OldItemsAdded -= ActivityFeedVM_OldItemsAdded;
+            ActivityFeedVM.NoMoreActivity -= ActivityFeedVM_NoMoreActivity;
+            SessionManager.Instance.UserSignedOut -= SessionManager_UserSignedOut;
         }
     }
 }
