@@ -16,6 +16,7 @@ namespace Ditty.Droid
 
         SpannableString spanString;
         bool highlightedBackgroundColor;
+        BackgroundColorSpan backgroundSpan;
         int _start;
         int _end;
 
@@ -79,10 +80,15 @@ namespace Ditty.Droid
 		public override void UpdateDrawState(TextPaint ds)
 		{
             ds.UnderlineText = false;
-            spanString
-                ?.SetSpan(new BackgroundColorSpan(highlightedBackgroundColor
+            if (backgroundSpan != null)
+            {
+                spanString?.RemoveSpan(backgroundSpan);
+            }
+            backgroundSpan = new BackgroundColorSpan(highlightedBackgroundColor
                 ? Android.Graphics.Color.LightGray
-                : Android.Graphics.Color.Transparent)
+                : Android.Graphics.Color.Transparent);
+            spanString
+                ?.SetSpan(backgroundSpan
                 , _start
                 , _end
                 , SpanTypes.ExclusiveExclusive);
