@@ -87,6 +87,7 @@ namespace Ditty.Droid
 				{
 					text.Replace(i, i + 1, "");
 					selectionStart--;
+					i--;
 				}
 			}
 
