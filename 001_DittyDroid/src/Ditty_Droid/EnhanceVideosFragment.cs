@@ -33,6 +33,7 @@ namespace Ditty_Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = (ViewGroup)inflater.Inflate(Resource.Layout.EnhanceVideosFragment, container, false);
+			_gridView = null; _accessBtn = null; _loadingSpinner = null; _emptyGalleryTV = null;
 
 			return RootView;
 		}

@@ -29,6 +29,7 @@ namespace Ditty.Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = (ViewGroup)inflater.Inflate(Resource.Layout.container_enhance_record, container, false);
+			_buttonRecord = null;
 			return RootView;
 		}
 

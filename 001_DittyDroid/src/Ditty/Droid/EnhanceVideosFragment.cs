@@ -34,6 +34,7 @@ namespace Ditty.Droid
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             RootView = (ViewGroup)inflater.Inflate(Resource.Layout.EnhanceFragment, container, false);
+            _gridView = null; _accessBtn = null; _loadingSpinner = null; _emptyGalleryTV = null;
             return RootView;
         }
 
