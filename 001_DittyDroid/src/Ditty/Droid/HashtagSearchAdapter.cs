@@ -43,6 +43,21 @@ namespace Ditty.Droid
 			SearchHashtagVM.SearchList.CollectionChanged -= SearchList_CollectionChanged;
 		}
 
+		public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
+		{
+			base.OnAttachedToRecyclerView(recyclerView);
+			SearchHashtagVM.SearchList.CollectionChanged -= SearchList_CollectionChanged;
+			SearchHashtagVM.SearchList.CollectionChanged += SearchList_CollectionChanged;
+			HashtagList = SearchHashtagVM.SearchList.ToList();
+			NotifyDataSetChanged();
+		}
+
+		public override void OnDetachedFromRecyclerView(RecyclerView recyclerView)
+		{
+			SearchHashtagVM.SearchList.CollectionChanged -= SearchList_CollectionChanged;
+			base.OnDetachedFromRecyclerView(recyclerView);
+		}
+
 		void SearchList_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
 		{
 			HashtagList = SearchHashtagVM.SearchList.ToList();
