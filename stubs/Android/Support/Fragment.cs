@@ -2,7 +2,7 @@
 // A fragment attaches to its activity's fragment manager (the pager adapters attach theirs) and
 // follows the activity's lifecycle: OnCreate once the activity is created, OnCreateView (its view
 // added to its container) and OnActivityCreated once the activity's OnCreate has returned, then
-// OnStart/OnResume/OnPause/OnStop/OnDestroy as the activity passes them on.
+// OnStart/OnResume/OnPause/OnStop/OnDestroyView/OnDestroy as the activity passes them on.
 using System;
 using System.Collections.Generic;
 using Android.OS;
@@ -31,6 +31,7 @@ namespace Android.Support.V4.App
 		public virtual void OnResume () { }
 		public virtual void OnPause () { }
 		public virtual void OnStop () { }
+		public virtual void OnDestroyView () { }
 		public virtual void OnDestroy () { }
 
 		internal void PerformCreateView ()
@@ -74,6 +75,8 @@ namespace Android.Support.V4.App
 		{
 			Dispatch (State.Created);
 			foreach (var f in fragments.ToArray ()) {
+				if (f.State >= State.ActivityCreated)
+					f.OnDestroyView ();
 				f.OnDestroy ();
 				f.State = State.Initializing;
 			}

@@ -109,6 +109,7 @@ namespace Ditty.Droid
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             mRootView = (ViewGroup)inflater.Inflate(Resource.Layout.main_feed_fragment, container, false);
+            listView = null; signInUpsellView = null; fetchingDittysView = null; pullToRefresh = null; emptyFeedFeatureView = null; _newDittysToast = null;
 
             EmptyFeedView.Visibility = ViewStates.Gone;
             NewDittysToast.Visibility = ViewStates.Invisible;
@@ -163,6 +164,14 @@ namespace Ditty.Droid
         {
             base.OnResume();
             dittyBackgroundUpdater?.Start();
+        }
+
+        public override void OnDestroyView()
+        {
+            ViewModelMainFeed.MainFeedListModel.ListIsRefreshing -= DittyListModel_ListIsRefreshing;
+            ViewModelMainFeed.MainFeedListModel.DittysLoadingComplete -= DittyListModel_DittysLoadingComplete;
+            DetatchBindings();
+            base.OnDestroyView();
         }
         #endregion
 
