@@ -559,6 +559,7 @@ namespace Ditty_Droid
                 SetFollowersCount(0);
                 SetFollowingCount(0);
                 SetViewsBasedOnUser(false);
+                ButtonFollow.Visibility = ViewStates.Gone;
                 SetPrivateDittyCount(0);
                 SetLikedDittyCount(0);
             });

@@ -397,6 +397,7 @@ namespace Ditty.Droid
                 SetFollowersCount(0);
                 SetFollowingCount(0);
                 SetViewsBasedOnUser(false);
+                buttonFollow.Visibility = ViewStates.Gone;
             });
         }
 
