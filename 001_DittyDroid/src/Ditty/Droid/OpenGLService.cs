@@ -54,7 +54,10 @@ namespace Ditty.Droid
                 bitmap = BitmapFactory.DecodeStream(Application.Context.Assets.Open(path), null, options);
             }
 
-            GLUtils.TexImage2D((int)GLES20.GlTexture2d, 0, bitmap, 0);
+            if (bitmap != null)
+            {
+                GLUtils.TexImage2D((int)GLES20.GlTexture2d, 0, bitmap, 0);
+            }
             return true;
         }
 
