@@ -95,6 +95,10 @@ namespace Ditty.Droid
                 var perms = new string[] { Manifest.Permission.Camera };
                 ActivityCompat.RequestPermissions(AppCompatActivityBase.CurrentActivity, perms, cameraID);
             }
+            else if (allow != null)
+            {
+                allow();
+            }
         }
 
         public void RequestDevicePermission(Action allow = null, Action deny = null)
@@ -106,6 +110,10 @@ namespace Ditty.Droid
 
                 var perms = new string[] { Manifest.Permission.ReadPhoneState };
                 ActivityCompat.RequestPermissions(AppCompatActivityBase.CurrentActivity, perms, devicePermissionID);
+            }
+            else if (allow != null)
+            {
+                allow();
             }
         }
 
