@@ -254,7 +254,7 @@ namespace Ditty_Droid
 
 				case MotionEventActions.Move:
 
-					float newLeftX = e.Event.RawX - leftHandleOffset;
+					float newLeftX = handleLeft.GetX() + e.Event.GetX() - leftHandleOffset;
 
 					handleLeft.SetX(newLeftX);
 
@@ -301,7 +301,7 @@ namespace Ditty_Droid
 
 				case MotionEventActions.Move:
 
-					float newRightX = e.Event.RawX - rightHandleOffset;
+					float newRightX = handleRight.GetX() + e.Event.GetX() - rightHandleOffset;
 
 					handleRight.SetX(newRightX);
 

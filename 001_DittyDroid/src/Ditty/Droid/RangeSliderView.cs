@@ -204,7 +204,7 @@ namespace Ditty.Droid
                     leftHandleOffset = e.Event.GetX();
                     break;
                 case MotionEventActions.Move:
-                    float handleLeftX = e.Event.RawX - leftHandleOffset;
+                    float handleLeftX = handleLeft.GetX() + e.Event.GetX() - leftHandleOffset;
 
                     this.handleLeft.SetX(handleLeftX);
 
@@ -242,7 +242,7 @@ namespace Ditty.Droid
                     rightHandleOffset = e.Event.GetX();
                     break;
                 case MotionEventActions.Move:
-                    var handleRightX = e.Event.RawX - rightHandleOffset;
+                    var handleRightX = handleRight.GetX() + e.Event.GetX() - rightHandleOffset;
                     handleRight.SetX(handleRightX);
 
                     if (handleRight.GetX() < handleLeft.GetX() + handleLeft.Width + this.minDistancePx)
