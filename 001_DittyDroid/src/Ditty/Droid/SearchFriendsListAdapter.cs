@@ -38,6 +38,7 @@ namespace Ditty.Droid
         public ASearchUserListAdapter(Activity context)
 		{
 			mContext = context;
+            this.UsersList = this.GetSearchList().ToList();
             this.GetSearchList().CollectionChanged += SearchList_CollectionChanged;
         }
 
