@@ -109,10 +109,19 @@ namespace Ditty.Droid
                     {
                         try
                         {
-                            Java.IO.FileInputStream fs = new Java.IO.FileInputStream(path);
-                            MediaMetadataRetriever retriever = new MediaMetadataRetriever();
-                            retriever.SetDataSource(fs.FD);
-                            duration = float.Parse(retriever.ExtractMetadata(MetadataKey.Duration)) / 1000f;
+                            using (Java.IO.FileInputStream fs = new Java.IO.FileInputStream(path))
+                            {
+                                MediaMetadataRetriever retriever = new MediaMetadataRetriever();
+                                try
+                                {
+                                    retriever.SetDataSource(fs.FD);
+                                    duration = float.Parse(retriever.ExtractMetadata(MetadataKey.Duration)) / 1000f;
+                                }
+                                finally
+                                {
+                                    retriever.Release();
+                                }
+                            }
                         }
                         catch (Exception e)
                         {
@@ -144,6 +153,7 @@ namespace Ditty.Droid
                 {
                     dataHolder = MediaStore.Video.Thumbnails.GetThumbnail(contentResolver, (long)id, VideoThumbnailKind.MicroKind, null);
                     dataHolder.Dispose();
+                    dataHolder = null;
                 }
             }
 
@@ -799,7 +809,6 @@ namespace Ditty.Droid
                 if(AccountManager.Instance.PrivateProfile != null && SessionManager.Instance.UserSession != null && !String.IsNullOrEmpty(SessionManager.Instance.UserSession.AccountId))
                 {
                     PrivateProfile privateProfile = AccountManager.Instance.PrivateProfile;
-                    privateProfile.DittyCount = ++privateProfile.DittyCount;
                     AccountManager.Instance.SetPrivateProfile(privateProfile.ToDictionary());
 
                     Locator.AnalyticsService.SetUserAttributes(new Dictionary<string, object> {
