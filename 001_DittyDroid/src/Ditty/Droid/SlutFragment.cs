@@ -29,11 +29,18 @@ namespace Ditty.Droid
         public SlutFragment(string slutName)
         {
             this.slutName = slutName;
+            var args = new Bundle();
+            args.PutString("slutName", slutName);
+            this.Arguments = args;
         }
 
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            if (this.Arguments != null)
+            {
+                slutName = this.Arguments.GetString("slutName");
+            }
         }
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
