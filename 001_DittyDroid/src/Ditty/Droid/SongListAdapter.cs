@@ -185,13 +185,21 @@ namespace Ditty.Droid
                     viewHolder.SongAlbumView.SetImageBitmap(null);
                 }
 
+                var song = Songs[position];
+                viewHolder.BoundSong = song;
+
                 Task.Run(async () =>
                 {
-                    var databaseId = Songs[position].DatabaseId;
+                    var databaseId = song.DatabaseId;
                     var imageStream = await DataAccess.Instance.GetAttachmentStream(databaseId, "thumbnail");
                     var imageStreamBytes = imageStream.ReadAllBytes();
 
                     ((Android.App.Activity)context).RunOnUiThread(() => {
+                        if (viewHolder.BoundSong != song)
+                        {
+                            return;
+                        }
+
                         glide.AsDrawable()
                             .Load(imageStreamBytes)
                             .Apply(RequestOptions.DiskCacheStrategyOf(Com.Bumptech.Glide.Load.Engine.DiskCacheStrategy.All))
@@ -261,6 +269,7 @@ namespace Ditty.Droid
             public FrameLayout PlayPauseButtonView;
             public PurchaseButton PurchaseButton;
             public TextView FreeLabel;
+            public Song BoundSong;
         }
     }
 }
