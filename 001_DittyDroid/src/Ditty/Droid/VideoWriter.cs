@@ -527,6 +527,7 @@ namespace Ditty.Droid
                 return;
             }
 
+            encoder.SignalEndOfInputStream();
             var waitTime = new Stopwatch();
             waitTime.Start();
             while (pendingFrames > 0)
