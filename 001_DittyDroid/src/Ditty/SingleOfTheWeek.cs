@@ -104,12 +104,12 @@ namespace Ditty
 
         public bool IsCurrent()
         {
-            return DateTime.Now >= StartDateTime && DateTime.Now <= EndDateTime;
+            return DateTime.UtcNow >= StartDateTime && DateTime.UtcNow <= EndDateTime;
         }
 
         public string GetRemainingTime()
         {
-            var remainingTime = EndDateTime.Subtract(DateTime.Now);                        
+            var remainingTime = EndDateTime.Subtract(DateTime.UtcNow);                        
             return String.Format("{0:00}:{1:00}:{2:00}:{3:00}", remainingTime.Days, remainingTime.Hours, remainingTime.Minutes, remainingTime.Seconds);            
         }
 
