@@ -327,6 +327,11 @@ namespace Ditty.ViewModel
         {
             base.LeaveWrapper();
             Pause();
+            if (TabSelectedIndex == CameraTab)
+            {
+                StopRecording();
+                StopCamera();
+            }
         }
 
         public override void DestroyWrapper()
