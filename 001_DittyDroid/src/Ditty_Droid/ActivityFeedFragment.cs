@@ -74,6 +74,7 @@ namespace Ditty_Droid
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
             RootView = inflater.Inflate(Resource.Layout.profile_activity_feed, container, false);
+            _activitiesListView = null; signInUpsellView = null; emptyFeedFeatureView = null; pullToRefresh = null;
             return RootView;
         }
 
