@@ -100,11 +100,21 @@ namespace Ditty_Droid
 						try 
 						{
 							FileInputStream fs = new FileInputStream (path);
-							MediaMetadataRetriever retriever = new MediaMetadataRetriever();
-							retriever.SetDataSource(fs.FD);
+							MediaMetadataRetriever retriever = null;
+							try
+							{
+								retriever = new MediaMetadataRetriever();
+								retriever.SetDataSource(fs.FD);
 
-							String metaRetriever = retriever.ExtractMetadata(MetadataKey.Duration);
-							d = float.Parse(metaRetriever) / 1000f;
+								String metaRetriever = retriever.ExtractMetadata(MetadataKey.Duration);
+								d = float.Parse(metaRetriever) / 1000f;
+							}
+							finally
+							{
+								if (retriever != null)
+									retriever.Release();
+								fs.Close();
+							}
 						}
 						catch(System.Exception ex) 
 						{
@@ -138,7 +148,9 @@ namespace Ditty_Droid
 				if (int.TryParse (key, out vidIntKey)) 
 				{
 					dataHolder = MediaStore.Video.Thumbnails.GetThumbnail (cr, vidIntKey, VideoThumbnailKind.MicroKind, null);
-					dataHolder.Dispose ();
+					if (dataHolder != null)
+						dataHolder.Dispose ();
+					dataHolder = null;
 				}
 			}
 			    
