@@ -76,6 +76,7 @@ namespace Ditty_Droid
         {
             if (encoder != null)
             {
+                encoder.SignalEndOfInputStream();
                 Drain(true);
             }
         }
