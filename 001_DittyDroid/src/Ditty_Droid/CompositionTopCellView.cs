@@ -194,6 +194,10 @@ namespace Ditty_Droid
             {
                 SongArtistTagLine03.Text = Vm.ChosenSong.ArtistTagLine;
             }
+            else
+            {
+                SongArtistTagLine03.Text = string.Empty;
+            }
 
             SongArtist03.Text = Vm.ChosenSong.Artist;
         }
