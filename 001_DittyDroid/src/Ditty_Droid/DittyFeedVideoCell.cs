@@ -99,8 +99,24 @@ namespace Ditty_Droid
         {
             if (FooterView != null)
             {
-                FooterView.ToggleSpinner(!moreDittysAvailable);
+                FooterView.ToggleSpinner(moreDittysAvailable);
             }
+        }
+
+        public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
+        {
+            base.OnAttachedToRecyclerView(recyclerView);
+            ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete += DittysLoadingComplete;
+            ViewModelMainFeed.UserPrivateListModel.DittyVideoList.CollectionChanged -= ListModified;
+            ViewModelMainFeed.UserPrivateListModel.DittyVideoList.CollectionChanged += ListModified;
+        }
+
+        public override void OnDetachedFromRecyclerView(RecyclerView recyclerView)
+        {
+            ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserPrivateListModel.DittyVideoList.CollectionChanged -= ListModified;
+            base.OnDetachedFromRecyclerView(recyclerView);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
