@@ -92,6 +92,10 @@ namespace Ditty_Droid
 		public override AndroidView OnCreateView(Android.Views.LayoutInflater inflater, AndroidViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = inflater.Inflate(Resource.Layout.FriendsList, container, false);
+			friendsListView = null;
+			relativeContent = null;
+			loadingView = null;
+			textviewEmptyCoverMessage = null;
 
 			return RootView;
 		}
