@@ -51,14 +51,15 @@ namespace Ditty_Droid
                 //draw function
                 view.Vm.DrawFunction?.Invoke(bounds);
 
-                if (ScreenshotFunction != null)
+                var screenshot = ScreenshotFunction;
+                ScreenshotFunction = null;
+                if (screenshot != null)
                 {
                     Bitmap bm;
                     bm = CreateBitmapFromGLSurface(bounds.X, bounds.Y, bounds.Width, bounds.Height, gl);
                     JimBobBennett.MvvmLight.AppCompat.AppCompatActivityBase.CurrentActivity.RunOnUiThread(() =>
                     {
-                        ScreenshotFunction(OpenGLView.Blur(bm));
-                        ScreenshotFunction = null;
+                        screenshot(OpenGLView.Blur(bm));
                     });
                 }
             }
@@ -117,7 +118,7 @@ namespace Ditty_Droid
                     for (int j = 0; j < w; j++)
                     {
                         int texturePixel = bitmapBuffer[offset1 + j];
-                        int pixel = texturePixel;
+                        int pixel = (texturePixel & unchecked((int)0xff00ff00)) | ((texturePixel << 16) & 0x00ff0000) | ((texturePixel >> 16) & 0xff);
                         bitmapSource[offset2 + j] = pixel;
                     }
                 }
