@@ -236,12 +236,12 @@ namespace Ditty_Droid
                 horizontalPosition = HorizontalPosition.Middle;
 
             VerticalPosition verticalPosition;
-            if (tooltipPosition.Y > AndroidUtils.WindowWidthPx(windowService) * 0.6f)
+            if (tooltipPosition.Y > Resources.DisplayMetrics.HeightPixels * 0.6f)
             {
                 verticalPosition = VerticalPosition.Bottom;
                 CarrotView.Rotation = 180f;
             }
-            else if (tooltipPosition.Y < AndroidUtils.WindowWidthPx(windowService) * 0.4f)
+            else if (tooltipPosition.Y < Resources.DisplayMetrics.HeightPixels * 0.4f)
                 verticalPosition = VerticalPosition.Top;
             else
                 verticalPosition = VerticalPosition.Middle;
