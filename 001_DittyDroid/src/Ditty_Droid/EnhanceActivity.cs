@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
@@ -343,10 +344,7 @@ namespace Ditty_Droid
             {
                 return !enabled;
             }));
-            ViewModelOpenGL.VideoStitcher.VideoClips.CollectionChanged += (sender, e) =>
-            {
-                NextButtonHighlighted = ViewModelOpenGL.VideoStitcher.VideoClips.Count > 0;
-            };
+            ViewModelOpenGL.VideoStitcher.VideoClips.CollectionChanged += OnVideoClipsChanged;
             bindings.Add(
                 this.SetBinding(
                    () => ViewModelEnhance.NextButtonHighlighted,
@@ -423,6 +421,11 @@ namespace Ditty_Droid
             ViewModelEnhance.CreateWrapper();
 
             ParentLayout.ViewTreeObserver.GlobalLayout += PostLayout;
+        }
+
+        private void OnVideoClipsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            NextButtonHighlighted = ViewModelOpenGL.VideoStitcher.VideoClips.Count > 0;
         }
 
         private void PostLayout(object sender, EventArgs e)
@@ -706,6 +709,7 @@ namespace Ditty_Droid
         protected override void OnDestroy()
         {
             base.OnDestroy();
+            ViewModelOpenGL.VideoStitcher.VideoClips.CollectionChanged -= OnVideoClipsChanged;
             ViewModelEnhance.DestroyWrapper();
         }
 
