@@ -40,6 +40,7 @@ namespace Ditty_Droid
 		{
 			//Return the controlled xml doc. Map the lsitview
 			RootView = (ViewGroup)inflater.Inflate (Resource.Layout.edit_screen_tab_gif, container, false);
+			_buttonGifs = null;
 
 			ButtonGifs.ButtonAdd.Click += (sender, e) =>
 			{
