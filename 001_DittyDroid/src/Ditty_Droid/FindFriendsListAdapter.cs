@@ -96,9 +96,13 @@ namespace Ditty_Droid
             }
 
             if (viewHolder != null) {
-                viewHolder.InviteButton.Click += (a, b) => {
+                if (viewHolder.InviteClick != null) {
+                    viewHolder.InviteButton.Click -= viewHolder.InviteClick;
+                }
+                viewHolder.InviteClick = (a, b) => {
                     ShowCustomAlertScreen(position);
                 };
+                viewHolder.InviteButton.Click += viewHolder.InviteClick;
 
                 if (viewHolder.DisplayName != null) {
                     viewHolder.DisplayName.Text = FriendsList [position].DisplayName;
@@ -114,9 +118,9 @@ namespace Ditty_Droid
                 }
 
                 if (viewHolder.Thumbnail != null) {
-                    if (imageDownloadingTask != null) {
-                        imageDownloadingTask.Cancel();
-                        imageDownloadingTask = null;
+                    if (viewHolder.ImageTask != null) {
+                        viewHolder.ImageTask.Cancel();
+                        viewHolder.ImageTask = null;
                     }
 
                     if (string.IsNullOrEmpty (FriendsList [position].ProfilePicture)) {
@@ -141,6 +145,7 @@ namespace Ditty_Droid
                                                            .LoadingPlaceholder ("default_profile_photo", ImageSource.CompiledResource)
                                                            .Transform (new CircleTransformation ()).Into(viewHolder.Thumbnail);
                     }
+                    viewHolder.ImageTask = imageDownloadingTask;
                 }
             }
 
@@ -261,6 +266,10 @@ namespace Ditty_Droid
             public FollowButton FollowButton { get; set; }
 
             public DittyTextView InviteButton { get; set; }
+
+            public System.EventHandler InviteClick { get; set; }
+
+            public IScheduledWork ImageTask { get; set; }
         }
     }
 }
