@@ -68,6 +68,10 @@ namespace DittyDroid.Tests
 			Assert.Equal (new [] { "featured-karaoke-kate" }, Followed (app, amy));
 			Assert.True (Cell (app, "Karaoke Kate").FollowButton.IsFollowed);
 			Assert.False (Cell (app, "Ditty").FollowButton.IsFollowed);
+			// a followed user's button shows the "added" icon, the others the "add" one
+			var icon = typeof (Ditty_Droid.FollowButton).GetField ("iconFriendAdded", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			Assert.Same (icon.GetValue (Cell (app, "Karaoke Kate").FollowButton), Cell (app, "Karaoke Kate").FollowButton.Drawable);
+			Assert.NotSame (icon.GetValue (Cell (app, "Ditty").FollowButton), Cell (app, "Ditty").FollowButton.Drawable);
 		}
 
 		// A follow by hand after "follow all" ends its undo: the header offers "follow all" again, which follows

@@ -139,7 +139,7 @@ namespace Ditty_Droid
 
             Visibility = ViewStates.Visible;
 
-            if (isFollowed)
+            if (!isFollowed)
             {
                 SetImageDrawable(iconFriendAdd);
                 Background = backgroundFriendAdd;
