@@ -267,7 +267,7 @@ namespace Ditty_Droid
                 {
                     try
                     {
-						filteredObjects.AddRange(mAadapter.mListModel.UserList.Where(user => user.DisplayName.ToLower().Contains(constraint.ToString())));
+						filteredObjects.AddRange(mAadapter.mListModel.UserList.Where(user => user.DisplayName.ToLower().Contains(constraint.ToString().ToLower())));
                     }
                     catch (Exception)
                     {
@@ -285,13 +285,15 @@ namespace Ditty_Droid
 
             protected override void PublishResults(Java.Lang.ICharSequence constraint, FilterResults results)
             {
+                if (results.Values != null)
                 using (var values = results.Values)
 					mAadapter.UsersList = values.ToArray<Java.Lang.Object>().Select(r => r.ToNetObject<UserModel>()).ToList();
 
 
                 mAadapter.NotifyDataSetChanged();
 
-                constraint.Dispose();
+                if (constraint != null)
+                    constraint.Dispose();
                 results.Dispose();
             }
         }

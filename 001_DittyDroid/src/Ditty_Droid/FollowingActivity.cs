@@ -457,6 +457,7 @@ namespace Ditty_Droid
 
 
 			protected override void PublishResults (Java.Lang.ICharSequence constraint, FilterResults results) {
+				if (results.Values != null)
 				using (var values = results.Values)
 					mAadapter.UsersList = values.ToArray<Java.Lang.Object>()
 						.Select(r => r.ToNetObject<UserModel>()).ToList();
@@ -464,7 +465,8 @@ namespace Ditty_Droid
 				mAadapter.NotifyDataSetChanged();
 
 				// Don't do this and see GREF counts rising
-				constraint.Dispose ();
+				if (constraint != null)
+					constraint.Dispose ();
 				results.Dispose ();
 			}
 		}
