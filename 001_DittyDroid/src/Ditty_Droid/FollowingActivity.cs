@@ -13,6 +13,7 @@ using Android.Support.V7.Widget;
 using Android.Support.V7.App;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Database;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Helpers;
@@ -95,6 +96,7 @@ namespace Ditty_Droid
 
 			followingListAdapter = new FollowingListAdapter (this);
 			FollowingListView.Adapter = followingListAdapter;
+			followingListAdapter.RegisterDataSetObserver (new EmptyStateObserver (this));
 
 			PullToRefresh.SetOnRefreshListener (this);
 
@@ -165,6 +167,23 @@ namespace Ditty_Droid
 			} 
 			else {
 				EmptyFollowingTV.Visibility = ViewStates.Visible;
+			}
+		}
+
+		private class EmptyStateObserver : DataSetObserver
+		{
+			private readonly FollowingActivity _activity;
+
+			public EmptyStateObserver(FollowingActivity activity)
+			{
+				_activity = activity;
+			}
+
+			public override void OnChanged ()
+			{
+				base.OnChanged ();
+				_activity.EmptyFollowingTV.Visibility = _activity.followingListAdapter.UsersList.Count > 0
+					? ViewStates.Invisible : ViewStates.Visible;
 			}
 		}
 
