@@ -86,6 +86,7 @@ namespace Ditty_Droid
 						else
 						{
 							actionfriends(new List<UserModel>());
+							Locator.LoadingViewService.ToggleLoadingView(false);
 						}
 
 					}
@@ -93,6 +94,7 @@ namespace Ditty_Droid
 					{
 						Console.WriteLine(exception.Message);
 						actionfriends(new List<UserModel>());
+						Locator.LoadingViewService.ToggleLoadingView(false);
 					}
 				}
 			};
@@ -172,6 +174,7 @@ namespace Ditty_Droid
 			{
 				actionfriends(phoneContactsList);
 			}
+			cursor.Close();
 		}
 
 		public void GetTwitterFriends(Account twitterAccount, Action<List<UserModel>> actionfriends)
