@@ -93,7 +93,7 @@ namespace Ditty_Droid
             string path = null;
 
             string selection = MediaStore.Images.Media.InterfaceConsts.Id + " =? ";
-            using (var cursor = activity.ManagedQuery(MediaStore.Images.Media.ExternalContentUri, null, selection, new[] { doc_id }, null))
+            using (var cursor = activity.ContentResolver.Query(MediaStore.Images.Media.ExternalContentUri, null, selection, new[] { doc_id }, null))
             {
                 if (cursor == null || cursor.Count <= 0) return path;
                 var columnIndex = cursor.GetColumnIndexOrThrow(MediaStore.Images.Media.InterfaceConsts.Data);
