@@ -121,6 +121,7 @@ namespace Ditty_Droid
 		bool newFrame;
 		System.Diagnostics.Stopwatch frameTimer;
 		long lastCount;
+		readonly object countLock = new object ();
 
 		public SurfaceTextureGL(int id) : base (id)
 		{
@@ -149,6 +150,7 @@ namespace Ditty_Droid
 		/// <returns><c>true</c>, if update texture was tryed, <c>false</c> otherwise.</returns>
 		public bool TryUpdateTexture()
 		{
+			lock (countLock) {
 			if (this.updateCount > 0) {
 				try {
 					this.UpdateTexImage ();
@@ -167,6 +169,7 @@ namespace Ditty_Droid
 			}
 
 			return false;
+			}
 		}
 
 		/// <summary>
@@ -175,12 +178,14 @@ namespace Ditty_Droid
 		/// <param name="wait">If set to <c>true</c> wait.</param>
 		public void ClearUpdates(bool wait = false)
 		{
+			lock (countLock) {
 			if (wait)
 				this.removeCount = this.updateCount;
 			else
 				this.updateCount = 0;
 
 			this.readyCount = 0;
+			}
 
 			System.Console.WriteLine ("Clearing texture " + removeCount + " " + updateCount);
 		}
@@ -192,7 +197,9 @@ namespace Ditty_Droid
 		public void OnFrameAvailable(SurfaceTexture surfaceTexture)
 		{
 			// Update the surface in the open video player; callback when buffer flips
-			this.updateCount++;
+			lock (countLock) {
+				this.updateCount++;
+			}
 			lastCount = this.frameTimer.ElapsedMilliseconds;
 		}
 			
