@@ -238,7 +238,6 @@ namespace Ditty_Droid
 			this.duration = 0.0f;
 
             var sameAudioFile = audioRequest.Src == this.audioFile;
-            this.audioFile = audioRequest.Src;
 
             // Limit access to this block in case of race conditions
 			lock (playerLock) 
@@ -259,6 +258,8 @@ namespace Ditty_Droid
                     Stop();
                 }
 			}
+
+            this.audioFile = audioRequest.Src;
 
             try
             {
@@ -302,7 +303,6 @@ namespace Ditty_Droid
                 {
                     audioRequest.syncableVideoView.SetOnLoadCompletedAction(() =>
                     {
-                        player.Prepare();
                         player.Start();
 
                         this.SyncWebView(player, audioRequest);
