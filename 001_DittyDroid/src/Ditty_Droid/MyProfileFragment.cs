@@ -194,6 +194,9 @@ namespace Ditty_Droid
             mDittyFeedPrivateAdapter = new DittyFeedPrivateAdapter(this.Activity);
             mDittyFeedLikedAdapter = new DittyFeedLikedAdapter(this.Activity);
 
+            ViewModelMainFeed.UserPublicListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserLikedDittysListModel.DittysLoadingComplete -= DittysLoadingComplete;
             ViewModelMainFeed.UserPublicListModel.DittysLoadingComplete += DittysLoadingComplete;
             ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete += DittysLoadingComplete;
             ViewModelMainFeed.UserLikedDittysListModel.DittysLoadingComplete += DittysLoadingComplete;
@@ -235,6 +238,12 @@ namespace Ditty_Droid
         public override void OnDestroy()
         {
             base.OnDestroy();
+
+            ViewModelMainFeed.UserPublicListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserPrivateListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            ViewModelMainFeed.UserLikedDittysListModel.DittysLoadingComplete -= DittysLoadingComplete;
+            SessionManager.Instance.UserSignedIn -= UserSignedIn;
+            SessionManager.Instance.UserSignedOut -= UserSignedOut;
 
             if(this.Activity != null)
             {
