@@ -28,6 +28,10 @@ namespace Ditty_Droid
         { 
             pageLayout = layoutResource;
             uriResource = videoResource;
+            var args = new Bundle();
+            args.PutInt("pageLayout", layoutResource);
+            args.PutInt("uriResource", videoResource);
+            Arguments = args;
         }
 
         private OnboardingViewModel ViewModelOnboarding
@@ -75,6 +79,11 @@ namespace Ditty_Droid
 
         public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
         {
+            if (Arguments != null)
+            {
+                pageLayout = Arguments.GetInt("pageLayout", pageLayout);
+                uriResource = Arguments.GetInt("uriResource", uriResource);
+            }
             RootView = (ViewGroup)inflater.Inflate(pageLayout, container, false);
 
             var topSectionParams = new RelativeLayout.LayoutParams(RelativeLayout.LayoutParams.MatchParent, AndroidUtils.ScreenWidthPx(Resources.DisplayMetrics));

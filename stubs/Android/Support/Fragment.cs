@@ -23,6 +23,7 @@ namespace Android.Support.V4.App
 		public Android.Content.Res.Resources Resources => (Activity ?? Android.App.Application.Context)?.Resources;
 		public Android.Views.View View { get; private set; }
 		public bool IsAdded => Activity != null;
+		public Bundle Arguments { get; set; }
 
 		public virtual void OnCreate (Bundle savedInstanceState) { }
 		public virtual Android.Views.View OnCreateView (LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
