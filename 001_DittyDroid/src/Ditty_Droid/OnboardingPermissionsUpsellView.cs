@@ -86,8 +86,8 @@ namespace Ditty_Droid
         {
             Clickable = isClickable;
 
-            PermissionButton.Clickable = isClickable;
-            SkipTextView.Clickable = isClickable;
+            if (PermissionButton != null) PermissionButton.Clickable = isClickable;
+            if (SkipTextView != null) SkipTextView.Clickable = isClickable;
         }
     }
 }
