@@ -90,6 +90,10 @@ namespace Ditty_Droid
                 };
                 ActivityCompat.RequestPermissions(AppCompatActivityBase.CurrentActivity, permissions, cameraID);
             }
+            else
+            {
+                allow?.Invoke();
+            }
         }
 
         public void RequestDevicePermission(Action allow = null, Action deny = null)
@@ -104,6 +108,10 @@ namespace Ditty_Droid
                     Manifest.Permission.ReadPhoneState,
                 };
                 ActivityCompat.RequestPermissions(AppCompatActivityBase.CurrentActivity, permissions, devicePermissionID);
+            }
+            else
+            {
+                allow?.Invoke();
             }
         }
 
