@@ -101,6 +101,7 @@ namespace Ditty_Droid
 
             if(blockedUsersListAdapter.Count >= blockedUsersListAdapter.ViewTypeCount) {
                 EmptyBlockedUserTV.Visibility = ViewStates.Invisible;
+                PullToRefresh.Visibility = ViewStates.Visible;
             } else {
                 PullToRefresh.Visibility = ViewStates.Invisible;
                 EmptyBlockedUserTV.Visibility = ViewStates.Visible;
