@@ -517,6 +517,7 @@ namespace Ditty_Droid
 
         protected override void OnDestroy()
         {
+            Locator.LoginSignUpViewService.GuestShareClicked -= DialogViewService_GuestShareClicked;
             DetatchBindings();
             base.OnDestroy();
         }
