@@ -178,6 +178,7 @@ namespace Ditty_Droid
 		public void SlideIn()
 		{
 			Alpha = 1;
+			Visibility = ViewStates.Visible;
 			AnimFinished = false;
 			var slideInSheetAnimation = AnimationUtils.LoadAnimation(Context, Ditty_Droid.Resource.Animation.anim_bottom_sheet_slide_in);
 			Sheet.StartAnimation(slideInSheetAnimation);
