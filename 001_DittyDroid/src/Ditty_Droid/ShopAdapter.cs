@@ -104,6 +104,11 @@ namespace Ditty_Droid
                 item.Invalidate();
                 item.Visibility = ViewStates.Gone;
             }
+            else
+            {
+                item.LayoutParameters = new ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
+                item.Visibility = ViewStates.Visible;
+            }
 
             
            
