@@ -14,6 +14,9 @@ namespace Ditty_Droid
         public SlutFragment(string slutName)
         {
             this.slutName = slutName;
+            var args = new Android.OS.Bundle();
+            args.PutString("slut_name", slutName);
+            Arguments = args;
         }
 
         public ViewGroup RootView { get; set; }
@@ -38,7 +41,7 @@ namespace Ditty_Droid
                        Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState)
         {
             RootView = (Android.Views.ViewGroup)inflater.Inflate(Resource.Layout.fragment_lut_generics, container, false);
-            LutNameTextView.Text = slutName;
+            LutNameTextView.Text = Arguments != null ? Arguments.GetString("slut_name") : slutName;
             RootView.Click += (sender, e) =>
             {
             };
