@@ -155,7 +155,10 @@ namespace Ditty_Droid
                 var asset = Vm.CategoryModels[i].asset;
                 FFImageLoading.ImageService.Instance.LoadStream(token => Ditty.DataAccess.Instance.GetAttachmentStream(asset, "iphone6")).FadeAnimation(true, true, 500).Success(() =>
                 {
-                    Activity.RunOnUiThread(() => {
+                    var activity = Activity;
+                    if (activity == null)
+                        return;
+                    activity.RunOnUiThread(() => {
 
                         if (gradientView.Visibility != ViewStates.Visible)
                         {
