@@ -69,6 +69,11 @@ namespace Ditty_Droid
 
 		public void OnItemClick (AdapterView parent, View view, int position, long id)
 		{
+			//Check See if row is the header view
+			if (position < 1)
+			{
+				return;
+			}
 			//Check See if row is separator
 			if (Vm.SongModels [position - 1].Artist.CompareTo ("SEPARATOR") == 0) 
 			{
