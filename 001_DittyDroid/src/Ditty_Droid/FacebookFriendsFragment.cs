@@ -105,6 +105,7 @@ namespace Ditty_Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = inflater.Inflate(Resource.Layout.FacebookFriendsFragment, container, false);
+			loadingView = null; _layoutContent = null; _textviewEmptyCoverMessage = null; _buttonFacebook = null; _friendsListView = null; _inviteFacebookFriends = null;
 			return RootView;
 		}
 			

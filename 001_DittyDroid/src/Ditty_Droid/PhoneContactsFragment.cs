@@ -101,6 +101,7 @@ namespace Ditty_Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = inflater.Inflate(Resource.Layout.PhoneConstactsFragment, container, false);
+			_layoutContent = null; _textviewEmptyCoverMessage = null; _friendsListView = null; _buttonConnectMyContacts = null; loadingView = null;
 			return RootView;
 		}
 

@@ -107,6 +107,7 @@ namespace Ditty_Droid
 		public override View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState)
 		{
 			RootView = inflater.Inflate(Resource.Layout.TwitterFriendsFragment, container, false);
+			_layoutContent = null; _textviewEmptyCoverMessage = null; _buttonTwitter = null; _friendsListView = null; loadingView = null;
 			return RootView;
 		}
 
