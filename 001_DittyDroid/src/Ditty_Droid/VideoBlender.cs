@@ -69,6 +69,14 @@ namespace Ditty_Droid
         {
             OpenExtractor();
             SetupEncoder();
+            if (decoder == null)
+            {
+                if (finishEvent != null)
+                {
+                    finishEvent(false);
+                }
+                return;
+            }
             SetupOverlay();
             SetupMuxer(outputFilePath);
             DecodeToSurface();
@@ -89,6 +97,7 @@ namespace Ditty_Droid
                 catch(Exception e)
                 {
                     Console.WriteLine(e.Message + System.Environment.NewLine + e.StackTrace);
+                    throw;
                 }
 
                 Console.WriteLine("Video found tracks " + videoExtract.TrackCount);
@@ -202,6 +211,11 @@ namespace Ditty_Droid
             catch(Exception e)
             {
                 Console.WriteLine(e.Message + System.Environment.NewLine + e.StackTrace);
+                if (decoder != null)
+                {
+                    decoder.Release();
+                    decoder = null;
+                }
             }
             
 
