@@ -386,7 +386,7 @@ namespace Ditty_Droid
 						decoder.Flush ();
 						eof = isInput = false;
 
-						beginPosInCurrentTimeMS = CurrentTime () - playStartUS / 1000;
+						UpdatePlayerValuesToSeek (playStartUS);
 						System.Console.WriteLine ("Looping to " + (playStartUS / 1000));
 						if (!looping && durationUS > 0)
 							durationUS -= clipLengthUS;
