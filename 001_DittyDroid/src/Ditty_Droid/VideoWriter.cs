@@ -584,6 +584,7 @@ namespace Ditty_Droid
             // Wait for frames to process
             if (muxer != null && encoder != null)
             {
+                encoder.SignalEndOfInputStream();
                 System.Diagnostics.Stopwatch timer = new System.Diagnostics.Stopwatch();
                 timer.Start();
                 while (pendingFrames > 0)
