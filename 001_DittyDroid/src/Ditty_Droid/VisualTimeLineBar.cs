@@ -130,6 +130,7 @@ namespace Ditty_Droid
 
 		private View progressSeekBar;
 		private Timer seekTimer;
+		private bool seekTimerWasRunning;
 
 		private bool seekTask;
 		private float endTimeMS;
@@ -158,14 +159,7 @@ namespace Ditty_Droid
 			AddView(fakeClipView);
 			AddView(progressSeekBar);
 
-			ViewModelVisualTimelineBar.VideoModels.CollectionChanged += HandleClipCollectionChanged;
-
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.FakeClipLength, () => FakeClipLength, BindingMode.TwoWay));
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.TotalTime, () => TotalTime, BindingMode.TwoWay));
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.AsProcessBar, () => AsProcessingBar, BindingMode.TwoWay));
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.ProgressBarOn, () => ProgressBarOn, BindingMode.TwoWay));
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.LoopingClipIndex, () => LoopingClipIndex, BindingMode.TwoWay));
-			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.Progress, () => Progress, BindingMode.TwoWay));
+			AttachViewModel();
 
 			seekTimer = new Timer(24);
 			seekTimer.Elapsed += (a, b) =>
@@ -185,6 +179,41 @@ namespace Ditty_Droid
 					Console.WriteLine(e.Message + "\n" + e.StackTrace);
 				}
 			};
+		}
+
+		private void AttachViewModel()
+		{
+			ViewModelVisualTimelineBar.VideoModels.CollectionChanged += HandleClipCollectionChanged;
+
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.FakeClipLength, () => FakeClipLength, BindingMode.TwoWay));
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.TotalTime, () => TotalTime, BindingMode.TwoWay));
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.AsProcessBar, () => AsProcessingBar, BindingMode.TwoWay));
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.ProgressBarOn, () => ProgressBarOn, BindingMode.TwoWay));
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.LoopingClipIndex, () => LoopingClipIndex, BindingMode.TwoWay));
+			bindings.Add(this.SetBinding(() => ViewModelVisualTimelineBar.Progress, () => Progress, BindingMode.TwoWay));
+		}
+
+		protected override void OnAttachedToWindow()
+		{
+			base.OnAttachedToWindow();
+			if (bindings.Count == 0)
+				AttachViewModel();
+			if (seekTimerWasRunning)
+			{
+				seekTimerWasRunning = false;
+				seekTimer.Start();
+			}
+		}
+
+		protected override void OnDetachedFromWindow()
+		{
+			ViewModelVisualTimelineBar.VideoModels.CollectionChanged -= HandleClipCollectionChanged;
+			foreach (Binding binding in bindings)
+				binding.Detach();
+			bindings.Clear();
+			seekTimerWasRunning = seekTimer.Enabled;
+			seekTimer.Stop();
+			base.OnDetachedFromWindow();
 		}
 
 		protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
