@@ -22,7 +22,7 @@ namespace Evvitec.Video
 	            if (i < bundle.DittyColorPalette.BackgroundColors.Length)
 	                colors[i] = bundle.DittyColorPalette.BackgroundColors[i];
 	            else
-	                colors[i] = ColorEquations.ShiftColor(bundle.DittyColorPalette.BackgroundColors[i - bundle.DittyColorPalette.BackgroundColors.Length], 10);
+	                colors[i] = ColorEquations.ShiftColor(bundle.DittyColorPalette.BackgroundColors[i % bundle.DittyColorPalette.BackgroundColors.Length], 10);
 	        }
 
 	        for (int i = 0; i < amountOfSegements; i++)
