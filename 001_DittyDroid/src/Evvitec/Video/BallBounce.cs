@@ -40,7 +40,8 @@ namespace Evvitec.Video
 	        var colorNum = Toolbox.RandomNumber(0, bundle.DittyColorPalette.BackgroundColors.Length);
 	        var useColor = bundle.DittyColorPalette.BackgroundColors[colorNum];
 
-	        while (useColor == BackgroundAnimationFactory.CurrentBackgroundColor)
+	        while (useColor == BackgroundAnimationFactory.CurrentBackgroundColor
+	            && System.Array.Exists(bundle.DittyColorPalette.BackgroundColors, c => !(c == BackgroundAnimationFactory.CurrentBackgroundColor)))
 	        {
 	            colorNum = Toolbox.RandomNumber(0, bundle.DittyColorPalette.BackgroundColors.Length);
 	            useColor = bundle.DittyColorPalette.BackgroundColors[colorNum];

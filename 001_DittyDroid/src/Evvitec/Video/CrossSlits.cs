@@ -54,7 +54,8 @@ namespace Evvitec.Video
 			var n = Toolbox.RandomNumber (0, bundle.DittyColorPalette.BackgroundColors.Length);
 			var useColor = bundle.DittyColorPalette.BackgroundColors [n];
 
-			while (useColor == BackgroundAnimationFactory.CurrentBackgroundColor) {
+			while (useColor == BackgroundAnimationFactory.CurrentBackgroundColor
+				&& System.Array.Exists (bundle.DittyColorPalette.BackgroundColors, c => !(c == BackgroundAnimationFactory.CurrentBackgroundColor))) {
 				n = Toolbox.RandomNumber (0, bundle.DittyColorPalette.BackgroundColors.Length);
 				useColor = bundle.DittyColorPalette.BackgroundColors [n];
 			}
