@@ -26,7 +26,7 @@ namespace Evvitec.Video
             }
             catch(Exception e)
             {
-                keywords = null;
+                keywords = new Dictionary<string, bool>();
                 return;
             }
 
