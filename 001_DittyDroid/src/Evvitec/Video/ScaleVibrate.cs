@@ -26,7 +26,7 @@ namespace Evvitec.Video
 			bundle.Parent.Add(wordClone);
 
 			float startTime = Math.Max(bundle.DittyWord.StartTime, 0.1f);
-			int cycles = (int) System.Math.Ceiling(bundle.DittyWord.NoteLength * 100.0);
+			int cycles = (int) System.Math.Floor(bundle.DittyWord.NoteLength * 0.7 * 30.0);
 
 			Animator.Enabled(bundle.Timeline, wordClone, startTime, Math.Min(startTime + bundle.DittyWord.NoteLength, bundle.FinalTime));
 			Animator.ScaleXYZ(bundle.Timeline, wordClone, new OpenTK.Vector3(goalScale, goalScale, 1.0f), bundle.DittyWord.NoteLength * 0.2f, startTime, TweenEngine.TweenEquations.easeInQuart);
