@@ -36,7 +36,7 @@ namespace Evvitec.Video
                 var middleOfCurrentWord = bundle.DittyWord.StartTime + bundle.DittyWord.NoteLength * 0.5f;
                 var middleOfPreviousWord = previousWord.StartTime + previousWord.NoteLength * 0.5f;
                 
-                starTime = Math.Max(bundle.DittyWord.StartTime + bundle.DittyWord.NoteLength - previousWord.NoteLength * 0.5f, bundle.DittyWord.StartTime - 0.5f);
+                starTime = Math.Max(bundle.DittyWord.StartTime - previousWord.NoteLength * 0.5f, bundle.DittyWord.StartTime - 0.5f);
                 duration = Math.Min(middleOfCurrentWord - middleOfPreviousWord, 1.5f);
             }
             
