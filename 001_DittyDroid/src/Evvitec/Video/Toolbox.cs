@@ -85,7 +85,7 @@ namespace Evvitec.Video
 		{
 			if (random == null)
 				InititializeRandom ((int)DateTime.UtcNow.Ticks);
-			return min + (random.NextDouble() * (max));
+			return min + (random.NextDouble() * (max - min));
 		}
 
 		public static int RandomNumberInInterval(int min, int max)
