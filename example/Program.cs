@@ -46,7 +46,7 @@ namespace DittyDroid.Example
 
 				var device = StandInDevice.Boot (typeof (Ditty_Droid.Resource).Assembly);
 				if (device.Problem != null)
-					return 0;
+					return 1;
 				Console.Write (device.Screen ());
 				Console.WriteLine (Help);
 				string line;
