@@ -13,6 +13,7 @@ using Android.Support.V7.Widget;
 using Android.Support.V7.App;
 using Android.Graphics;
 using Android.Graphics.Drawables;
+using Android.Database;
 
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Helpers;
@@ -95,6 +96,7 @@ namespace Ditty_Droid
 
 			followingListAdapter = new FollowingListAdapter (this);
 			FollowingListView.Adapter = followingListAdapter;
+			followingListAdapter.RegisterDataSetObserver (new EmptyStateObserver (this));
 
 			PullToRefresh.SetOnRefreshListener (this);
 
@@ -165,6 +167,23 @@ namespace Ditty_Droid
 			} 
 			else {
 				EmptyFollowingTV.Visibility = ViewStates.Visible;
+			}
+		}
+
+		private class EmptyStateObserver : DataSetObserver
+		{
+			private readonly FollowingActivity _activity;
+
+			public EmptyStateObserver(FollowingActivity activity)
+			{
+				_activity = activity;
+			}
+
+			public override void OnChanged ()
+			{
+				base.OnChanged ();
+				_activity.EmptyFollowingTV.Visibility = _activity.followingListAdapter.UsersList.Count > 0
+					? ViewStates.Invisible : ViewStates.Visible;
 			}
 		}
 
@@ -457,6 +476,7 @@ namespace Ditty_Droid
 
 
 			protected override void PublishResults (Java.Lang.ICharSequence constraint, FilterResults results) {
+				if (results.Values != null)
 				using (var values = results.Values)
 					mAadapter.UsersList = values.ToArray<Java.Lang.Object>()
 						.Select(r => r.ToNetObject<UserModel>()).ToList();
@@ -464,7 +484,8 @@ namespace Ditty_Droid
 				mAadapter.NotifyDataSetChanged();
 
 				// Don't do this and see GREF counts rising
-				constraint.Dispose ();
+				if (constraint != null)
+					constraint.Dispose ();
 				results.Dispose ();
 			}
 		}
