@@ -85,7 +85,7 @@ namespace Ditty_Droid
 		{
 			get
 			{
-				return _buttonConnectMyContacts ?? (_buttonConnectMyContacts = RootView.FindViewById<DittyButton>(2131624263));
+				return _buttonConnectMyContacts ?? (_buttonConnectMyContacts = RootView.FindViewById<DittyButton>(Resource.Id.buttonConnectContacts));
 			}
 		}
 		FetchingDittyLoadingView LoadingView

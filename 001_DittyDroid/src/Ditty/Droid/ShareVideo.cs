@@ -879,7 +879,7 @@ namespace Ditty.Droid
             if (AccountManager.Instance.PrivateProfile != null && SessionManager.Instance.UserSession != null && !String.IsNullOrEmpty(SessionManager.Instance.UserSession.AccountId))
             {
                 PrivateProfile privateProfile = AccountManager.Instance.PrivateProfile;
-                privateProfile.DittyCount = ++privateProfile.DittyCount;
+                privateProfile.DittyCount++;
                 AccountManager.Instance.SetPrivateProfile(privateProfile.ToDictionary());
 
                 Locator.AnalyticsService.SetUserAttributes(new Dictionary<string, object> {

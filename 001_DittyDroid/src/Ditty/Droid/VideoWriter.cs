@@ -171,7 +171,7 @@ namespace Ditty.Droid
             format.SetInteger(MediaFormat.KeyBitRate, 2000000);
             format.SetInteger(MediaFormat.KeyFrameRate, frameRate);
             format.SetInteger(MediaFormat.KeyCaptureRate, frameRate);
-            format.SetInteger(MediaFormat.KeyColorFormat, 0x7f000789);// COLOR_FormatSurface
+            format.SetInteger(MediaFormat.KeyColorFormat, (int)MediaCodecCapabilities.Formatsurface);
             format.SetInteger(MediaFormat.KeyIFrameInterval, 5);
 
             if ((int)Build.VERSION.SdkInt >= 21)
