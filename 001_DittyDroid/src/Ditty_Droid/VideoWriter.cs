@@ -68,7 +68,7 @@ namespace Ditty_Droid
             origContext = EGL14.EglGetCurrentContext();
             origDrawSurface = EGL14.EglGetCurrentSurface(EGL14.EglDraw);
             origReadSurface = EGL14.EglGetCurrentSurface(EGL14.EglRead);
-            OpenTK.Graphics.ES20.GL.GetInteger(SeldaNo.Viewport, origViewportParams);
+            OpenTK.Graphics.ES20.GL.GetInteger(OpenTK.Graphics.ES20.GetPName.Viewport, origViewportParams);
 
             return videoFilePath;
         }
