@@ -166,12 +166,16 @@ namespace DittyDroid.Tests
 			Assert.Null (app.Device.ShowPage ("tabLayout", 2));
 			app.Tap ("buttonPrivatePosts");
 			app.AwaitScreen ("#TextViewCommentDescription \"just for me\" shown");
-			// pulled to refresh, it is still all there is: the list's footer shows no spinner
-			Assert.Null (app.Device.Pull ("DittyFeedView"));
-			var pull = (Android.Support.V4.Widget.SwipeRefreshLayout) app.Device.Find ("DittyFeedPullToRefreshView");
-			app.Await (() => !pull.Refreshing);
-			var privateFeed = (Ditty_Droid.DittyFeedPrivateAdapter) ((Android.Support.V7.Widget.RecyclerView) app.Device.Find ("DittyFeedView")).GetAdapter ();
-			Assert.Equal (Android.Views.ViewStates.Gone, privateFeed.FooterView.GetChildAt (0).Visibility);
+			// pulled to refresh, each list is still all there is: its footer shows no spinner
+			foreach (var tab in new [] { "buttonPrivatePosts", "buttonPublicPosts" }) {
+				app.Tap (tab);
+				Assert.Null (app.Device.Pull ("DittyFeedView"));
+				var pull = (Android.Support.V4.Widget.SwipeRefreshLayout) app.Device.Find ("DittyFeedPullToRefreshView");
+				app.Await (() => !pull.Refreshing);
+				var list = ((Android.Support.V7.Widget.RecyclerView) app.Device.Find ("DittyFeedView")).GetAdapter ();
+				var footer = (View) list.GetType ().GetProperty ("FooterView").GetValue (list);
+				Assert.Equal (ViewStates.Gone, ((ViewGroup) footer).GetChildAt (0).Visibility);
+			}
 		}
 
 		[Fact]

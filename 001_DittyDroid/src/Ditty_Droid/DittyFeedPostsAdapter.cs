@@ -67,7 +67,7 @@ namespace Ditty_Droid
         void DittysLoadingComplete(bool moreDittysAvailable)
         {
             if (FooterView != null)
-                FooterView.ToggleSpinner(!moreDittysAvailable);
+                FooterView.ToggleSpinner(moreDittysAvailable);
         }
 
         public override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType)
