@@ -16,6 +16,7 @@ using Android.Support.V4.View;
 using Android.Graphics;
 using Android.Runtime;
 using System.Threading.Tasks;
+using Android.Database;
 
 namespace Ditty_Droid
 {
@@ -87,6 +88,7 @@ namespace Ditty_Droid
             } 
                 followersListAdapter = new FollowersListAdapter(this);
                 FollowersListView.Adapter = followersListAdapter;
+                followersListAdapter.RegisterDataSetObserver(new EmptyStateObserver(this));
                 PullToRefresh.SetOnRefreshListener(this);
              
 
@@ -158,6 +160,23 @@ namespace Ditty_Droid
             }
 
         }
+
+		private class EmptyStateObserver : DataSetObserver
+		{
+			private readonly FollowersActivity _activity;
+
+			public EmptyStateObserver(FollowersActivity activity)
+			{
+				_activity = activity;
+			}
+
+			public override void OnChanged()
+			{
+				base.OnChanged();
+				_activity.EmptyFollowerTV.Visibility = _activity.followersListAdapter.UsersList.Count > 0
+					? Android.Views.ViewStates.Invisible : Android.Views.ViewStates.Visible;
+			}
+		}
 
 		private class SearchViewExpandListener : Java.Lang.Object, MenuItemCompat.IOnActionExpandListener
 		{
