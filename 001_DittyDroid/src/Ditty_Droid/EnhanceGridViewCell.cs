@@ -141,7 +141,7 @@ namespace Ditty_Droid
 		}
 
 		public void SelectCell() {
-			var duration = context.Resources.GetInteger (2131558649);
+			var duration = context.Resources.GetInteger (Resource.Dimension.enhance_screen_cell_selection_fade_in_animation_duration);
 			var animCellSelect = ValueAnimator.OfFloat (new float[] { 0, 1 });
 			animCellSelect.SetDuration (duration);
 			animCellSelect.SetInterpolator (new DecelerateInterpolator ());
@@ -167,7 +167,7 @@ namespace Ditty_Droid
 			if (VisualElements.ScaleX >= 1) {
 				return;
 			}
-			var duration = context.Resources.GetInteger (2131558650);
+			var duration = context.Resources.GetInteger (Resource.Dimension.enhance_screen_cell_selection_fade_out_animation_duration);
 			var animCellDeselect = ValueAnimator.OfFloat (new float[] { 0, 1 });
 			animCellDeselect.SetDuration (duration);
 			animCellDeselect.SetInterpolator (new DecelerateInterpolator ());
@@ -193,8 +193,8 @@ namespace Ditty_Droid
 
 		public void ConfirmCell() {
 
-			var fadeCells = context.Resources.GetInteger (2131558653);
-			var fadeCheck = context.Resources.GetInteger (2131558652);
+			var fadeCells = context.Resources.GetInteger (Resource.Dimension.enhance_screen_cell_selection_checkmark_fade_out_animation_duration);
+			var fadeCheck = context.Resources.GetInteger (Resource.Dimension.enhance_screen_cell_selection_checkmark_delay_animation_duration);
 
 			var animSelectedEnd = ValueAnimator.OfFloat (new float[] { 0, 1 });
 			animSelectedEnd.SetDuration (fadeCells);
