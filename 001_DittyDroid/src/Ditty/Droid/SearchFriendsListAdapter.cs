@@ -47,6 +47,21 @@ namespace Ditty.Droid
             this.GetSearchList().CollectionChanged -= SearchList_CollectionChanged;
         }
 
+        public override void OnAttachedToRecyclerView(RecyclerView recyclerView)
+        {
+            base.OnAttachedToRecyclerView(recyclerView);
+            this.GetSearchList().CollectionChanged -= SearchList_CollectionChanged;
+            this.GetSearchList().CollectionChanged += SearchList_CollectionChanged;
+            this.UsersList = this.GetSearchList().ToList();
+            NotifyDataSetChanged();
+        }
+
+        public override void OnDetachedFromRecyclerView(RecyclerView recyclerView)
+        {
+            this.GetSearchList().CollectionChanged -= SearchList_CollectionChanged;
+            base.OnDetachedFromRecyclerView(recyclerView);
+        }
+
         void SearchList_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             this.UsersList = this.GetSearchList().ToList();
